@@ -1,0 +1,4 @@
+/**
+ * Callback for when the available slots for in app purchase actions change
+ */
+public delegate void AvailableSlotsChanged();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Passes the concrete BuildingState, unlike ConstructionFinished.
+/// </summary>
+public delegate void ConstructionStarted(BuildingState room);

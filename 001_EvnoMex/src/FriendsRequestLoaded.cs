@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using MinoVo.Social.Inbox;
+
+/// <summary>
+/// Receives the friend requests loaded from the social inbox, as a mutable list.
+/// </summary>
+public delegate void FriendsRequestLoaded(List<FriendRequest> friends);

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using MinoVo.Social.Inbox;
+
+/// <summary>
+/// Receives the gifts loaded from the social inbox, as a mutable list.
+/// </summary>
+public delegate void GiftsLoaded(List<Gift> gifts);

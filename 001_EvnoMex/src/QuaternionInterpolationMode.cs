@@ -1,0 +1,12 @@
+/// <summary>
+/// Selects how quaternions are blended.
+/// </summary>
+public enum QuaternionInterpolationMode
+{
+    NoFlip,
+    Average,
+    Shortest,
+    Longest,
+    Cached,
+    Slime
+}

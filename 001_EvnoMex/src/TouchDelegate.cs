@@ -1,0 +1,4 @@
+/// <summary>
+/// A parameterless callback for touch events.
+/// </summary>
+public delegate void TouchDelegate();
