@@ -4,14 +4,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public enum TooltipType
-{
-    None,
-    Construction,
-    Complete,
-    Collect
-}
-
 public enum BuildingConstructionState
 {
     None,

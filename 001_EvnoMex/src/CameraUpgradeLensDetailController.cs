@@ -5,7 +5,6 @@ using PBSpecies;
 using UnityEngine.UI;
 using UnityEngine.SocialPlatforms;
 using System;
-using PBConfigSerializer;
 
 /// <summary>
 /// Detail panel for one camera's zoom lens upgrade. It shows the level, the locked reason or the

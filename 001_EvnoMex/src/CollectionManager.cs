@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using PBConfig;
+using PBGame;
 using MinoVo;
 
 public class CollectionManager : ICollectionManager, ICollectionPredicates {

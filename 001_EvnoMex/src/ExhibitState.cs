@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PBConfig;
 using PBGame;
-using PBConfigSerializer;
 
 public class ExhibitState : BuildingState
 {

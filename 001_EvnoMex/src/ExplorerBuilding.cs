@@ -5,7 +5,6 @@ using PBConfig;
 using System.Linq;
 using PBGame;
 using MinoVo;
-using PBConfigSerializer;
 using UnityEngine;
 
 /// <summary>

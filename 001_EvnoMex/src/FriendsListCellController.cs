@@ -4,8 +4,8 @@ using UnityEngine.Scripting;
 using UnityEngine.UI;
 
 using MinoVo;
-using MinoVo.Social;
-using MinoVo.Social.Inbox;
+using static MinoVo.Social;
+using static MinoVo.Social.Inbox;
 
 /// <summary>
 /// One row shows either a pending request (invitePanel) or a friend (giftPanel). A non-null

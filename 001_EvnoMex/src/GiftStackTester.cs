@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using MinoVo.Social;
+using static MinoVo.Social;
 using PBGame;
 using UnityEngine;
 

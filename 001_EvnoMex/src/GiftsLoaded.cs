@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using MinoVo.Social.Inbox;
+using static MinoVo.Social.Inbox;
 
 /// <summary>
 /// Receives the gifts loaded from the social inbox, as a mutable list.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using PBGame;
-using PBConfigState = PBConfigSerializer.PBConfigSerializer;
+using PBConfigState = PBConfigSerializer;
 
 /// <summary>
 /// Player profile contract. Museum, Wallet, Vault and ObjectivesProgress have only getters, so

@@ -1,6 +1,6 @@
 using UnityEngine;
 using PBGameState = PBGameSerializer.PBGameSerializer;
-using PBConfigState = PBConfigSerializer.PBConfigSerializer;
+using PBConfigState = PBConfigSerializer;
 using PBGame;
 
 public interface IPlayerManager {

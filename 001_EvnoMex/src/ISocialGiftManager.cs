@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using MinoVo.Social;
-using MinoVo.Social.Inbox;
+using static MinoVo.Social;
+using static MinoVo.Social.Inbox;
 
 /// <summary>
 /// Accept methods return rewards as string-to-int dictionaries. SendGift takes either a friend uid

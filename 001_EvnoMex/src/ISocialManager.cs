@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MinoVo.Social.Inbox;
-using MinoVo.Social;
+using static MinoVo.Social.Inbox;
+using static MinoVo.Social;
 
 public interface ISocialManager
 {

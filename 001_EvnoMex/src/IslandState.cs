@@ -1,5 +1,4 @@
 using PBConfig;
-using PBConfigSerializer;
 using PBGame;
 using UnityEngine;
 using System.Collections;

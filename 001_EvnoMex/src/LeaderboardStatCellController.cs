@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MinoVo.Social;
+using static MinoVo.Social;
 using PBGame;
 using UnityEngine.UI;
 

@@ -43,7 +43,7 @@ public class LevelSession : MonoBehaviour
 
     private void SetQuality()
     {
-        if (Singleton<GeneralManager>.Instance.GameQuality == GameQuality.LOW && levelQualitySettings != null)
+        if (Singleton<GeneralManager>.Instance.GameQuality == GeneralManager.Quality.LOW && levelQualitySettings != null)
             levelQualitySettings.SetLowQuality();
     }
 

@@ -92,7 +92,7 @@ public class MuseumManager : MonoBehaviour, IPurchaser
 					Purchase (item as DecorationConfig);
 				}
 			} else {
-				dialogModalManager.ShowNoMoreCurrencyModal (price);
+				dialogModalManager.ShowNoMoreCurrencyModal (price, null);
 			}
 		} else {
 			dialogModalManager.ShowNoMoreWorkers (item.Name);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using MinoVo;
 using PBConfig;
-using PBConfigSerializer;
 using PBGame;
 using UnityEngine;
 using UnityEngine.UI;

@@ -85,7 +85,7 @@ public class RemoteAssetLoader : MonoBehaviour
 		
 		AssetDownloadManager.OnDownloadProgress += OnDownloadProgress;
 	}
-    public void LoadBundleIndex(PBConfig.Config config) {
+    public void LoadBundleIndex(Config config) {
         bundleMap = config.Get<BundleIndex.BundleIndexConfig>();
     }
 	void OnDestroy() {

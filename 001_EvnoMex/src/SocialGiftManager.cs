@@ -10,11 +10,6 @@ using User = MinoVo.Social.User;
 using Error = MinoVo.Social.Error;
 
 /// <summary>
-/// Receives the gifts from one inbox load.
-/// </summary>
-public delegate void GiftsLoaded(List<MinoVo.Social.Inbox.Gift> gifts);
-
-/// <summary>
 /// Handles the receiving and sending of gifts
 /// </summary>
 public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicates

@@ -2,17 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using MinoVo.Social;
-using MinoVo.Social.Inbox;
+using static MinoVo.Social;
+using static MinoVo.Social.Inbox;
 using PBConfig;
 using Singleton;
 using UnityEngine;
 using UnityEngine.Events;
 using VoxelBusters.NativePlugins;
-
-public delegate void PictureShared();
-public delegate void FriendsRequestLoaded(List<FriendRequest> friendRequests);
-public delegate void FriendsRequestFailed(Error error);
 
 public class SocialManager : IPlayerRequired, ISocialManager, ISocialManagerPredicates
 {

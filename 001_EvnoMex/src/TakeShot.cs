@@ -4,7 +4,7 @@ using System;
 using PBGame;
 using PBConfig;
 using System.Collections.Generic;
-using Extensions;
+using static Extensions;
 using MinoVo;
 using System.IO;
 using UnityEngine.UI;
