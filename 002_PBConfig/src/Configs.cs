@@ -1030,6 +1030,7 @@ namespace PBConfig
 	}
 }
 
+#if false // LocalizedTextConfig, LanguageConfigDict, LanguageConfig: built from 003_PBConfig/src/PBConfig/PBConfig.cs
 namespace PBConfig
 {
 	
@@ -1100,6 +1101,7 @@ namespace PBConfig
 		#endregion
 	}
 }
+#endif
 namespace PBConfig
 {
 	[ProtoContract]

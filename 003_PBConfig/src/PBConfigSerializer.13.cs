@@ -429,7 +429,7 @@ public sealed partial class PBConfigSerializer : TypeModel
             // field.
             if (tmp != 0L)
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
                 ProtoWriter.WriteInt64(tmp, dest);
             }
         }
@@ -471,7 +471,7 @@ public sealed partial class PBConfigSerializer : TypeModel
             // any negative value such as -1 takes ten, because it is sign-extended to 64 bits.
             if (tmp != 0)
             {
-                ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -507,7 +507,7 @@ public sealed partial class PBConfigSerializer : TypeModel
             var tmp = value.Version;
             if (tmp != 0)
             {
-                ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -553,7 +553,7 @@ public sealed partial class PBConfigSerializer : TypeModel
             var tmp = value.DownloadPriority;
             if (tmp != 0)
             {
-                ProtoWriter.WriteFieldHeader(17, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(17, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -946,7 +946,7 @@ public sealed partial class PBConfigSerializer : TypeModel
             var tmp = value.Priority;
             if (tmp != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -1062,7 +1062,7 @@ public sealed partial class PBConfigSerializer : TypeModel
             var tmp = value.DropType;
             if (tmp != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -1071,7 +1071,7 @@ public sealed partial class PBConfigSerializer : TypeModel
             var tmp = value.PlayerLevel;
             if (tmp != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(tmp, dest);
             }
         }

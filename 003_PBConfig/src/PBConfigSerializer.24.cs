@@ -258,29 +258,29 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 		if (waypointsLeft != null) {
 			// Field numbers 1 to 5 are part of the wire format and must match the Read cases
 			// below. Renumbering breaks existing data.
-			foreach(int __value in waypointsLeft) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(__value, writer); }
+			foreach(int __value in waypointsLeft) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(__value, writer); }
 		}
 		var spawnpointsLeft = obj.SpawnpointsLeft;
 		if (spawnpointsLeft != null) {
-			foreach(int __value in spawnpointsLeft) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); ProtoWriter.WriteInt32(__value, writer); }
+			foreach(int __value in spawnpointsLeft) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(__value, writer); }
 		}
 		var idlepoints = obj.Idlepoints;
 		if (idlepoints != null) {
-			foreach(int __value in idlepoints) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(__value, writer); }
+			foreach(int __value in idlepoints) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(__value, writer); }
 		}
 		var waypointsRight = obj.WaypointsRight;
 		if (waypointsRight != null) {
-			foreach(int __value in waypointsRight) { ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer); ProtoWriter.WriteInt32(__value, writer); }
+			foreach(int __value in waypointsRight) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(__value, writer); }
 		}
 		var spawnpointsRight = obj.SpawnpointsRight;
 		if (spawnpointsRight != null) {
-			foreach(int __value in spawnpointsRight) { ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer); ProtoWriter.WriteInt32(__value, writer); }
+			foreach(int __value in spawnpointsRight) { ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt32(__value, writer); }
 		}
 		var useBothSide = obj.UseBothSide;
 		// False is the default and is not written. Reading data without field 6 leaves UseBothSide
 		// at its constructed value.
 		if (useBothSide != false) {
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(useBothSide, writer);
 		}
 	}
@@ -310,7 +310,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 					do { waypointsLeft.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(field1));
 				} else {
 					var tok2 = ProtoReader.StartSubItem(reader);
-					while(ProtoReader.HasSubValue(WireType.Varint, reader)) waypointsLeft.Add(reader.ReadInt32());
+					while(ProtoReader.HasSubValue(WireType.Variant, reader)) waypointsLeft.Add(reader.ReadInt32());
 					ProtoReader.EndSubItem(tok2, reader);
 				}
 				// A list was created only when the property was null. If the reference still
@@ -329,7 +329,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 					do { spawnpointsLeft.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(field5));
 				} else {
 					var tok5 = ProtoReader.StartSubItem(reader);
-					while(ProtoReader.HasSubValue(WireType.Varint, reader)) spawnpointsLeft.Add(reader.ReadInt32());
+					while(ProtoReader.HasSubValue(WireType.Variant, reader)) spawnpointsLeft.Add(reader.ReadInt32());
 					ProtoReader.EndSubItem(tok5, reader);
 				}
 				list4 = ReferenceEquals(list4, spawnpointsLeft) ? null : spawnpointsLeft;
@@ -345,7 +345,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 					do { idlepoints.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(field8));
 				} else {
 					var tok8 = ProtoReader.StartSubItem(reader);
-					while(ProtoReader.HasSubValue(WireType.Varint, reader)) idlepoints.Add(reader.ReadInt32());
+					while(ProtoReader.HasSubValue(WireType.Variant, reader)) idlepoints.Add(reader.ReadInt32());
 					ProtoReader.EndSubItem(tok8, reader);
 				}
 				list7 = ReferenceEquals(list7, idlepoints) ? null : idlepoints;
@@ -361,7 +361,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 					do { waypointsRight.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(field11));
 				} else {
 					var tok11 = ProtoReader.StartSubItem(reader);
-					while(ProtoReader.HasSubValue(WireType.Varint, reader)) waypointsRight.Add(reader.ReadInt32());
+					while(ProtoReader.HasSubValue(WireType.Variant, reader)) waypointsRight.Add(reader.ReadInt32());
 					ProtoReader.EndSubItem(tok11, reader);
 				}
 				list10 = ReferenceEquals(list10, waypointsRight) ? null : waypointsRight;
@@ -377,7 +377,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 					do { spawnpointsRight.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(field14));
 				} else {
 					var tok14 = ProtoReader.StartSubItem(reader);
-					while(ProtoReader.HasSubValue(WireType.Varint, reader)) spawnpointsRight.Add(reader.ReadInt32());
+					while(ProtoReader.HasSubValue(WireType.Variant, reader)) spawnpointsRight.Add(reader.ReadInt32());
 					ProtoReader.EndSubItem(tok14, reader);
 				}
 				list13 = ReferenceEquals(list13, spawnpointsRight) ? null : spawnpointsRight;

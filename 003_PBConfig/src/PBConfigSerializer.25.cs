@@ -228,7 +228,7 @@ public sealed partial class PBConfigSerializer : TypeModel {
     // negative version is still written as a 10-byte varint.
     if (version != 0)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
       global::ProtoBuf.ProtoWriter.WriteInt32(version, b);
     }
     List<string> dependencies = a.dependencies;
@@ -486,7 +486,7 @@ public sealed partial class PBConfigSerializer : TypeModel {
     // Weight is the last field, so returning here skips nothing else.
     if (weight == 0)
       return;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
     global::ProtoBuf.ProtoWriter.WriteInt32(weight, b);
   }
 
@@ -723,7 +723,7 @@ public sealed partial class PBConfigSerializer : TypeModel {
     // A Price of 0 reads back as 0. A negative price is written as a 10-byte varint.
     if (price == 0L)
       return;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
     global::ProtoBuf.ProtoWriter.WriteInt64(price, b);
   }
 

@@ -75,7 +75,7 @@ public sealed partial class PBConfigSerializer : TypeModel {
 		}
 		long value2 = value.Value;
 		// Unlike ZoneAnimalProb, the value is always written, even when it is zero.
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(value2, writer);
 	}
 
@@ -197,17 +197,17 @@ public sealed partial class PBConfigSerializer : TypeModel {
 		// the values already on a merged one.
 		int weight = obj.Weight;
 		if (weight != 0) {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(weight, writer);
 		}
 		int max = obj.Max;
 		if (max != 0) {
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(max, writer);
 		}
 		bool useBothSides = obj.UseBothSides;
 		if (useBothSides) {
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(useBothSides, writer);
 		}
 	}

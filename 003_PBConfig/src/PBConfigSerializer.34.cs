@@ -10,7 +10,7 @@ public sealed partial class PBConfigSerializer : TypeModel {
     /// key stands for exactly one type, so the numbers here have to agree with whatever produced
     /// the key.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
+    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
         // There is no default branch, so a key above 196 or below 0 writes nothing and raises no
         // error. The caller gets no sign that the value was skipped.
         switch (key) {

@@ -862,7 +862,7 @@ public sealed partial class PBConfigSerializer :
             {
                 // A field-2 varint header is the single byte (2 << 3) | 0 = 0x10.
                 global::ProtoBuf.ProtoWriter
-                    .WriteFieldHeader(2, global::ProtoBuf.WireType.Varint,
+                    .WriteFieldHeader(2, global::ProtoBuf.WireType.Variant,
                         dest);
                 // Int32 is written as a varint. Small positive numbers are short, for example 100
                 // takes one byte. Negative numbers are sign-extended to 64 bits, so -1 takes ten
@@ -876,7 +876,7 @@ public sealed partial class PBConfigSerializer :
             if (value != default)
             {
                 global::ProtoBuf.ProtoWriter
-                    .WriteFieldHeader(3, global::ProtoBuf.WireType.Varint,
+                    .WriteFieldHeader(3, global::ProtoBuf.WireType.Variant,
                         dest);
                 // RequiredXP is a 64-bit varint. For example, 300 encodes as the two bytes 0xAC
                 // 0x02.
@@ -923,7 +923,7 @@ public sealed partial class PBConfigSerializer :
             if (value != default)
             {
                 global::ProtoBuf.ProtoWriter
-                    .WriteFieldHeader(5, global::ProtoBuf.WireType.Varint,
+                    .WriteFieldHeader(5, global::ProtoBuf.WireType.Variant,
                         dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(value, dest);
             }
@@ -961,7 +961,7 @@ public sealed partial class PBConfigSerializer :
             if (value != default)
             {
                 global::ProtoBuf.ProtoWriter
-                    .WriteFieldHeader(7, global::ProtoBuf.WireType.Varint,
+                    .WriteFieldHeader(7, global::ProtoBuf.WireType.Variant,
                         dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(value, dest);
             }
@@ -1270,7 +1270,7 @@ public sealed partial class PBConfigSerializer :
             if (value != default)
             {
                 global::ProtoBuf.ProtoWriter
-                    .WriteFieldHeader(3, global::ProtoBuf.WireType.Varint,
+                    .WriteFieldHeader(3, global::ProtoBuf.WireType.Variant,
                         dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(value, dest);
             }
@@ -1447,7 +1447,7 @@ public sealed partial class PBConfigSerializer :
                             __pb_val = __pb_arr[__pb_i];
                         global::ProtoBuf.ProtoWriter
                             .WriteFieldHeader(5,
-                                global::ProtoBuf.WireType.Varint, dest);
+                                global::ProtoBuf.WireType.Variant, dest);
                         // Negative amounts are sign-extended and take ten bytes each.
                         global::ProtoBuf.ProtoWriter.WriteInt32(__pb_val,
                             dest);
@@ -1494,7 +1494,7 @@ public sealed partial class PBConfigSerializer :
                             __pb_val = __pb_arr[__pb_i];
                         global::ProtoBuf.ProtoWriter
                             .WriteFieldHeader(8,
-                                global::ProtoBuf.WireType.Varint, dest);
+                                global::ProtoBuf.WireType.Variant, dest);
                         global::ProtoBuf.ProtoWriter.WriteInt32(__pb_val,
                             dest);
                     }
@@ -1515,7 +1515,7 @@ public sealed partial class PBConfigSerializer :
                             __pb_val = __pb_arr[__pb_i];
                         global::ProtoBuf.ProtoWriter
                             .WriteFieldHeader(9,
-                                global::ProtoBuf.WireType.Varint, dest);
+                                global::ProtoBuf.WireType.Variant, dest);
                         global::ProtoBuf.ProtoWriter.WriteInt32(__pb_val,
                             dest);
                     }
@@ -1529,7 +1529,7 @@ public sealed partial class PBConfigSerializer :
             if (value != default)
             {
                 global::ProtoBuf.ProtoWriter
-                    .WriteFieldHeader(10, global::ProtoBuf.WireType.Varint,
+                    .WriteFieldHeader(10, global::ProtoBuf.WireType.Variant,
                         dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(value, dest);
             }

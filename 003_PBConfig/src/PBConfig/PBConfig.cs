@@ -113,7 +113,7 @@ namespace PBConfig
     /// <summary>The unique identifier.</summary>
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Uid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(@"")]
-    public string Uid
+    public override string Uid
     {
       get { return _Uid; }
       set { _Uid = value; }
@@ -184,13 +184,13 @@ namespace PBConfig
     /// Each Price is its own length-delimited sub-message, so this list is never packed. Every
     /// entry carries its own header and length.
     /// </summary>
-    private System.Collections.Generic.List<PBConfig.Price> _Prices = null;
+    private System.Collections.Generic.List<global::PBConfig.Price> _Prices = null;
     /// <summary>A list of resource costs for this building to be updated in an explorer
     /// village, in order of upgrade level. Index 0 is the cost to build, index 1 for
     /// the first upgrade, and so on</summary>
     [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"Prices", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(@"")]
-    public System.Collections.Generic.List<PBConfig.Price> Prices
+    public System.Collections.Generic.List<global::PBConfig.Price> Prices
     {
       get { return _Prices; }
       set { _Prices = value; }
@@ -392,12 +392,12 @@ namespace PBConfig
     /// Each entry is a nested BuildingUnlockIconsConfig message, read as its own sub-item, so this
     /// list is not packed.
     /// </summary>
-    private System.Collections.Generic.List<PBConfig.BuildingUnlockIconsConfig> _UnlockIcons = null;
+    private System.Collections.Generic.List<global::PBConfig.BuildingUnlockIconsConfig> _UnlockIcons = null;
     /// <summary>A list that contains the index of each unlockable building, and the path to the
     /// icon that should be shown when the building is unlocked.</summary>
     [global::ProtoBuf.ProtoMember(24, IsRequired = true, Name=@"UnlockIcons", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(@"")]
-    public System.Collections.Generic.List<PBConfig.BuildingUnlockIconsConfig> UnlockIcons
+    public System.Collections.Generic.List<global::PBConfig.BuildingUnlockIconsConfig> UnlockIcons
     {
       get { return _UnlockIcons; }
       set { _UnlockIcons = value; }

@@ -1,5 +1,4 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace PBConfig {
 
     public sealed partial class PBConfigSerializer : global::ProtoBuf.Meta.TypeModel {
 
@@ -590,5 +589,4 @@ namespace PBConfig {
             }
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace PBConfig
-{
+using PBConfig;
 	public sealed partial class PBConfigSerializer : TypeModel
 	{
 		/// <summary>
@@ -58,7 +57,7 @@ namespace PBConfig
 						SubItemToken token = ProtoReader.StartSubItem(reader);
 						// Reads one key/value pair from inside the entry's bounds. The default
 						// pair passed in only supplies the type.
-						KeyValuePair<string, global::PBConfig.LockItemConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.LockItemConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.LockItemConfig>>)lockItemConfigList3).Add(item);
 					}
@@ -102,7 +101,7 @@ namespace PBConfig
 					// The length prefix is only settled when EndSubItem closes this token, so
 					// nothing else may be written between the two calls.
 					SubItemToken token = ProtoWriter.StartSubItem(null, writer);
-					global::PBConfig.PBConfigSerializer.Write(current, writer);
+					global::PBConfigSerializer.Write(current, writer);
 					ProtoWriter.EndSubItem(token, writer);
 				}
 			}
@@ -147,7 +146,7 @@ namespace PBConfig
 						// the read.
 						KeyValuePair<string, global::PBConfig.LevelConfig> key = default(KeyValuePair<string, global::PBConfig.LevelConfig>);
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						KeyValuePair<string, global::PBConfig.LevelConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.LevelConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.LevelConfig>>)levelConfigList3).Add(item);
 					}
@@ -181,7 +180,7 @@ namespace PBConfig
 					KeyValuePair<string, global::PBConfig.LobbyConfig> current = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem(null, writer);
-					global::PBConfig.PBConfigSerializer.Write(current, writer);
+					global::PBConfigSerializer.Write(current, writer);
 					ProtoWriter.EndSubItem(token, writer);
 				}
 			}
@@ -225,7 +224,7 @@ namespace PBConfig
 						global::PBConfig.LobbyConfigList lobbyConfigList3 = obj;
 						KeyValuePair<string, global::PBConfig.LobbyConfig> key = default(KeyValuePair<string, global::PBConfig.LobbyConfig>);
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						KeyValuePair<string, global::PBConfig.LobbyConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.LobbyConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.LobbyConfig>>)lobbyConfigList3).Add(item);
 					}
@@ -258,7 +257,7 @@ namespace PBConfig
 					KeyValuePair<string, global::PBConfig.LockReasonConfig> current = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem(null, writer);
-					global::PBConfig.PBConfigSerializer.Write(current, writer);
+					global::PBConfigSerializer.Write(current, writer);
 					ProtoWriter.EndSubItem(token, writer);
 				}
 			}
@@ -301,7 +300,7 @@ namespace PBConfig
 						global::PBConfig.LockReasonConfigList lockReasonConfigList3 = obj;
 						KeyValuePair<string, global::PBConfig.LockReasonConfig> key = default(KeyValuePair<string, global::PBConfig.LockReasonConfig>);
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						KeyValuePair<string, global::PBConfig.LockReasonConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.LockReasonConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.LockReasonConfig>>)lockReasonConfigList3).Add(item);
 					}
@@ -334,7 +333,7 @@ namespace PBConfig
 					KeyValuePair<string, global::PBConfig.ItemRewardConfig> current = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem(null, writer);
-					global::PBConfig.PBConfigSerializer.Write(current, writer);
+					global::PBConfigSerializer.Write(current, writer);
 					ProtoWriter.EndSubItem(token, writer);
 				}
 			}
@@ -377,7 +376,7 @@ namespace PBConfig
 						global::PBConfig.ItemRewardConfigList itemRewardConfigList3 = obj;
 						KeyValuePair<string, global::PBConfig.ItemRewardConfig> key = default(KeyValuePair<string, global::PBConfig.ItemRewardConfig>);
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						KeyValuePair<string, global::PBConfig.ItemRewardConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.ItemRewardConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.ItemRewardConfig>>)itemRewardConfigList3).Add(item);
 					}
@@ -410,7 +409,7 @@ namespace PBConfig
 					KeyValuePair<string, global::PBConfig.ItemRewardCategoryConfig> current = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem(null, writer);
-					global::PBConfig.PBConfigSerializer.Write(current, writer);
+					global::PBConfigSerializer.Write(current, writer);
 					ProtoWriter.EndSubItem(token, writer);
 				}
 			}
@@ -453,7 +452,7 @@ namespace PBConfig
 						global::PBConfig.ItemRewardCategoryConfigList itemRewardCategoryConfigList3 = obj;
 						KeyValuePair<string, global::PBConfig.ItemRewardCategoryConfig> key = default(KeyValuePair<string, global::PBConfig.ItemRewardCategoryConfig>);
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						KeyValuePair<string, global::PBConfig.ItemRewardCategoryConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.ItemRewardCategoryConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.ItemRewardCategoryConfig>>)itemRewardCategoryConfigList3).Add(item);
 					}
@@ -486,7 +485,7 @@ namespace PBConfig
 					KeyValuePair<string, global::PBConfig.PictureScoreConfig> current = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem(null, writer);
-					global::PBConfig.PBConfigSerializer.Write(current, writer);
+					global::PBConfigSerializer.Write(current, writer);
 					ProtoWriter.EndSubItem(token, writer);
 				}
 			}
@@ -529,7 +528,7 @@ namespace PBConfig
 						global::PBConfig.PictureScoreConfigList pictureScoreConfigList3 = obj;
 						KeyValuePair<string, global::PBConfig.PictureScoreConfig> key = default(KeyValuePair<string, global::PBConfig.PictureScoreConfig>);
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						KeyValuePair<string, global::PBConfig.PictureScoreConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.PictureScoreConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.PictureScoreConfig>>)pictureScoreConfigList3).Add(item);
 					}
@@ -562,7 +561,7 @@ namespace PBConfig
 					KeyValuePair<string, global::PBConfig.DecorationConfig> current = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem(null, writer);
-					global::PBConfig.PBConfigSerializer.Write(current, writer);
+					global::PBConfigSerializer.Write(current, writer);
 					ProtoWriter.EndSubItem(token, writer);
 				}
 			}
@@ -605,7 +604,7 @@ namespace PBConfig
 						global::PBConfig.DecorationConfigList decorationConfigList3 = obj;
 						KeyValuePair<string, global::PBConfig.DecorationConfig> key = default(KeyValuePair<string, global::PBConfig.DecorationConfig>);
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						KeyValuePair<string, global::PBConfig.DecorationConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.DecorationConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.DecorationConfig>>)decorationConfigList3).Add(item);
 					}
@@ -638,7 +637,7 @@ namespace PBConfig
 					KeyValuePair<string, global::PBConfig.PlayerLevelConfig> current = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem(null, writer);
-					global::PBConfig.PBConfigSerializer.Write(current, writer);
+					global::PBConfigSerializer.Write(current, writer);
 					global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 				}
 			}
@@ -681,7 +680,7 @@ namespace PBConfig
 						global::PBConfig.PlayerLevelConfigList playerLevelConfigList3 = obj;
 						KeyValuePair<string, global::PBConfig.PlayerLevelConfig> key = default(KeyValuePair<string, global::PBConfig.PlayerLevelConfig>);
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						KeyValuePair<string, global::PBConfig.PlayerLevelConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.PlayerLevelConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.PlayerLevelConfig>>)playerLevelConfigList3).Add(item);
 					}
@@ -714,7 +713,7 @@ namespace PBConfig
 					KeyValuePair<string, global::PBConfig.CollectionConfig> current = enumerator.Current;
 					ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 					SubItemToken token = ProtoWriter.StartSubItem(null, writer);
-					global::PBConfig.PBConfigSerializer.Write(current, writer);
+					global::PBConfigSerializer.Write(current, writer);
 					ProtoWriter.EndSubItem(token, writer);
 				}
 			}
@@ -757,7 +756,7 @@ namespace PBConfig
 						global::PBConfig.CollectionConfigList collectionConfigList3 = obj;
 						KeyValuePair<string, global::PBConfig.CollectionConfig> key = default(KeyValuePair<string, global::PBConfig.CollectionConfig>);
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						KeyValuePair<string, global::PBConfig.CollectionConfig> item = global::PBConfig.PBConfigSerializer.Read(key, reader);
+						KeyValuePair<string, global::PBConfig.CollectionConfig> item = global::PBConfigSerializer.Read(key, reader);
 						ProtoReader.EndSubItem(token, reader);
 						((ICollection<KeyValuePair<string, global::PBConfig.CollectionConfig>>)collectionConfigList3).Add(item);
 					}
@@ -866,4 +865,3 @@ namespace PBConfig
 			return obj;
 		}
 	}
-}

@@ -1,6 +1,4 @@
 #pragma warning disable CS0612, CS0618, CS1591, CS3021, IDE0079, IDE1006, RCS1036, RCS1057, RCS1085, RCS1192
-namespace PBConfig
-{
     public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -711,5 +709,4 @@ namespace PBConfig
             }
         }
     }
-}
 #pragma warning restore CS0612, CS0618, CS1591, CS3021, IDE0079, IDE1006, RCS1036, RCS1057, RCS1085, RCS1192

@@ -2,8 +2,7 @@ using ProtoBuf.Meta;
 using System;
 using System.Collections.Generic;
 
-namespace PBConfig
-{
+using PBConfig;
    public sealed partial class PBConfigSerializer : TypeModel
     {
         /// <summary>
@@ -39,7 +38,7 @@ namespace PBConfig
                         // The do/while loop takes one value, then keeps reading while the next
                         // header is also tag 4. A run of consecutive entries is consumed in one
                         // pass.
-                        do { ((val == null ? (obj.FinishedPrefabs = val = new List<string>()) : val).Add(reader.ReadString())); } while (reader.TryReadFieldHeader(fieldNumber));
+                        do { (val == null ? (obj.FinishedPrefabs = val = new List<string>()) : val).Add(reader.ReadString()); } while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 5:
                         List<float> val2 = obj.ConstructionTimes;
@@ -140,7 +139,7 @@ namespace PBConfig
                         continue;
                     case 16:
                         List<string> val7 = obj.Stats;
-                        do { ((val7 == null ? (obj.Stats = val7 = new List<string>()) : val7).Add(reader.ReadString())); } while (reader.TryReadFieldHeader(fieldNumber));
+                        do { (val7 == null ? (obj.Stats = val7 = new List<string>()) : val7).Add(reader.ReadString()); } while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 17:
                         obj.EmptyPlotPrefab = reader.ReadString();
@@ -150,7 +149,7 @@ namespace PBConfig
                         continue;
                     case 19:
                         List<string> val8 = obj.Tags;
-                        do { ((val8 == null ? (obj.Tags = val8 = new List<string>()) : val8).Add(reader.ReadString())); } while (reader.TryReadFieldHeader(fieldNumber));
+                        do { (val8 == null ? (obj.Tags = val8 = new List<string>()) : val8).Add(reader.ReadString()); } while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 20:
                         List<int> val9 = obj.PlayerXP;
@@ -171,7 +170,7 @@ namespace PBConfig
                         continue;
                     case 22:
                         List<string> val10 = obj.RewardIcons;
-                        do { ((val10 == null ? (obj.RewardIcons = val10 = new List<string>()) : val10).Add(reader.ReadString())); } while (reader.TryReadFieldHeader(fieldNumber));
+                        do { (val10 == null ? (obj.RewardIcons = val10 = new List<string>()) : val10).Add(reader.ReadString()); } while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 23:
                         obj.CooldownTime = reader.ReadInt32();
@@ -187,14 +186,14 @@ namespace PBConfig
                         continue;
                     case 25:
                         List<string> val12 = obj.UpgradeThumbnails;
-                        do { ((val12 == null ? (obj.UpgradeThumbnails = val12 = new List<string>()) : val12).Add(reader.ReadString())); } while (reader.TryReadFieldHeader(fieldNumber));
+                        do { (val12 == null ? (obj.UpgradeThumbnails = val12 = new List<string>()) : val12).Add(reader.ReadString()); } while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 26:
                         obj.ExhibitUid = reader.ReadString();
                         continue;
                     case 27:
                         List<string> val13 = obj.CompleteFlavorText;
-                        do { ((val13 == null ? (obj.CompleteFlavorText = val13 = new List<string>()) : val13).Add(reader.ReadString())); } while (reader.TryReadFieldHeader(fieldNumber));
+                        do { (val13 == null ? (obj.CompleteFlavorText = val13 = new List<string>()) : val13).Add(reader.ReadString()); } while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     default:
                         // Unknown tags are skipped instead of failing. Data written with newer
@@ -403,4 +402,3 @@ namespace PBConfig
         }
        
     }
-}

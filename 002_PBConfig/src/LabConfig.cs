@@ -1,0 +1,63 @@
+using System;
+using ProtoBuf;
+using System.Collections.Generic;
+
+namespace PBConfig
+{
+	[ProtoContract]
+	public class LabConfigList : Dictionary<string, LabConfig>
+	{
+	}
+
+	/// <summary>
+	/// Field numbers 1 to 22 are the stored layout.
+	/// </summary>
+	[ProtoContract]
+	public class LabConfig : PBConfig, IBuildingConfig, IItem
+	{
+		[ProtoMember(1)]
+		public override String Uid { get; set; }
+		[ProtoMember(2)]
+		public String Name { get; set; }
+		[ProtoMember(3)]
+		public String EmptyPlotPrefab { get; set; }
+		[ProtoMember(4)]
+		public String ConstructionPrefab { get; set; }
+		[ProtoMember(5)]
+		public List<String> FinishedPrefabs { get; set; }
+		[ProtoMember(6)]
+		public List<Single> ConstructionTimes { get; set; }
+		[ProtoMember(7)]
+		public String CurrencyType { get; set; }
+		[ProtoMember(8)]
+		public List<Price> Prices { get; set; }
+		[ProtoMember(9)]
+		public List<Int64> FastFinishPrices { get; set; }
+		[ProtoMember(10)]
+		public bool HideFromShop { get; set; }
+		[ProtoMember(11)]
+		public List<Int64> MuseumValues { get; set; }
+		[ProtoMember(12)]
+		public String NPCId { get; set; }
+		[ProtoMember(13)]
+		public String FlavorText { get; set; }
+		[ProtoMember(14)]
+		public List<string> Stats { get; set; }
+		[ProtoMember(15)]
+		public Int32 Type { get; set; }
+		[ProtoMember(16)]
+		public List<string> Tags { get; set; }
+		[ProtoMember(17)]
+		public String Prefab { get; set; }
+		[ProtoMember(18)]
+		public String Thumbnail { get; set; }
+		[ProtoMember(19)]
+		public List<BuildingUnlockIconsConfig> UnlockIcons { get; set; }
+		[ProtoMember(20)]
+		public List<string> UpgradeThumbnails { get; set; }
+		[ProtoMember(21)]
+		public String ExhibitUid { get; set; }
+		[ProtoMember(22)]
+		public List<string> CompleteFlavorText { get; set; }
+	}
+}
