@@ -140,7 +140,7 @@ public class CollectionRequirementCellController : MonoBehaviour {
 		// A null slot is treated as UNKNWON_SLOT_HISTORY, which falls through to the default
 		// branch.
 		switch (this.collectionSlot != null ?
-			this.collectionSlot.State : CollectionSlotState.UNKNWON_SLOT_HISTORY) {
+			(CollectionSlotState)this.collectionSlot.State : CollectionSlotState.UNKNWON_SLOT_HISTORY) {
 		case CollectionSlotState.UNLOCKED:
 			SetUnlockedBadge();
 			ShowLockThumbnail();
@@ -262,9 +262,9 @@ public class CollectionRequirementCellController : MonoBehaviour {
 
 		// The state is captured before it is overwritten with CURRENT because the switch below
 		// picks the message from it. A badge is only set for a non-null slot.
-		CollectionSlotState state = collectionSlot != null ? collectionSlot.State : CollectionSlotState.UNKNWON_SLOT_HISTORY;
+		CollectionSlotState state = collectionSlot != null ? (CollectionSlotState)collectionSlot.State : CollectionSlotState.UNKNWON_SLOT_HISTORY;
 
-		collectionSlot.State = CollectionSlotState.CURRENT;
+		collectionSlot.State = (int)CollectionSlotState.CURRENT;
 		transitionAnimator.SetTrigger(TRANSITION_TRIGGER);
 		// From now on the peek shows the revealed new picture.
 		this.peekImage = this.thumbnail.GetComponent<RawImage>();

@@ -179,7 +179,7 @@ public class ExplorerBuilding: Building, IExplorerPredicates {
 			this.explorerDO.VisitsAccumated = new List<long>();
 		}
 		this.explorerDO.VisitsAccumated.Insert(0, explorerDO.NumberOfVisits);
-		this.explorerDO.VisitsAccumated.Insert(0, timeManager.CurrentTimeStamp());
+		this.explorerDO.VisitsAccumated.Insert(0, (long)timeManager.CurrentTimeStamp());
 		this.explorerDO.NumberOfVisits = 0;
 		localNotificationManager.CancelNotification(this.uniqueId, NotificationType.EXPLORER_BACK);
 		this.playerManager.Save(false);
@@ -299,7 +299,7 @@ public class ExplorerBuilding: Building, IExplorerPredicates {
 	}
 
 	public void InvitedFriends(){
-		this.explorerDO.LastInvitationTime = this.timeManager.CurrentTimeStamp();
+		this.explorerDO.LastInvitationTime = (long)this.timeManager.CurrentTimeStamp();
 	}
 
 	public PBExplorerBuilding ExplorerDO{

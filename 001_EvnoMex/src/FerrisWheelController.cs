@@ -324,7 +324,7 @@ public class FerrisWheelController : MonoBehaviour, IWindow
 		// The winner is already chosen before the animation starts. isGolden selects the golden
 		// animation path.
 		player.FerrisWheel.NumTimesPlayed++;
-		player.FerrisWheel.LastTimePlayed = GeneralManager.Instance.TimeManager.CurrentTimeStamp();
+		player.FerrisWheel.LastTimePlayed = (long)GeneralManager.Instance.TimeManager.CurrentTimeStamp();
 		spinState = SpinState.Spinning;
 		wheelAnimator.SetTrigger("SpinWheel");
 		wheelAnimator.SetBool("isGolden", isGoldenPrize);

@@ -35,7 +35,7 @@ abstract class PBHelper
     private static byte[] GAMESAVE_HEADER_BYTES = Encoding.ASCII.GetBytes(GAMESAVE_HEADER);
     public static T DecodeByteArrayPB<T> (byte[] bytes)
     {
-        PBGameSerializer model = new PBGameSerializer();
+        PBGameSerializer.PBGameSerializer model = new PBGameSerializer.PBGameSerializer();
 
         T proto;
 
@@ -49,7 +49,7 @@ abstract class PBHelper
 
     public static byte[] EncodePBToByteArray (object proto) 
     {
-        PBGameSerializer model = new PBGameSerializer();
+        PBGameSerializer.PBGameSerializer model = new PBGameSerializer.PBGameSerializer();
 
         using (MemoryStream ms = new MemoryStream())
         {
