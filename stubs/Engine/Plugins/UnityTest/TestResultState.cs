@@ -1,0 +1,5 @@
+// Stand-in for Unity Test Tools (UnityTest.TestResultState): the game only names the type.
+namespace UnityTest
+{
+	public enum TestResultState { }
+}
