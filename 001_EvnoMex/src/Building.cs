@@ -390,6 +390,8 @@ public abstract class Building : IBuildingPredicates {
 		get { return buildingConfig; }
 	}
 
+	public const int EMPTY = (int)BuildingStatus.EMPTY;
+
 	public int State {
 		get { return buildingDO.State; }
 	}

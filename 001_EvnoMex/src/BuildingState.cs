@@ -22,6 +22,7 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired, I
     private const string CONSTRUCTION_TOOLTIP_PREFAB = "ConstructionTooltip_P";
     private const string COMPLETE_TOOLTIP_PREFAB = "CompleteTooltip_P";
     private const string COLLECT_PREFAB = "CollectTooltip_P";
+    public const BuildingStatus CONSTRUCTING = BuildingStatus.UNDER_CONSTRUCTION;
     [UniqueIdentifier]
     public string uniqueId;
     protected Building building;

@@ -6,7 +6,10 @@ public enum AnimalCollectionState
 	/// </summary>
 	NONE = 0,
 	UNLOCKED = 1,
-	NEW_IMAGES = 2
+	NEW_IMAGES = 2,
+	HAS_UNLOCKED_NEW_SLOT = UNLOCKED,
+	HAS_NEW_EMPTY = UNLOCKED,
+	HAS_NEW = NEW_IMAGES
 }
 
 public enum CollectionSlotState
@@ -17,5 +20,8 @@ public enum CollectionSlotState
 	FIRST_TIME_MASTERY = 3,
 	REPLACE_PICTURE = 4,
 	REPLACE_PICTURE_MASTERY = 5,
-	CREATED = 6
+	CREATED = 6,
+	NOT_UNLOCKED = NONE,
+	CURRENT = 7,
+	UNKNWON_SLOT_HISTORY = -1
 }

@@ -370,7 +370,7 @@ public class DebugController : WindowController
     {
         // The sender name and thumbnail come from the timestamp. now = 1234567 gives "John Debug
         // 67" and Social_Avatar_02, since 1 + 1234567 % 6 = 2. Thumbnails always fall in 01..06.
-        long now = timeManager.CurrentTimeStamp();
+        long now = (long)timeManager.CurrentTimeStamp();
 
         Dictionary<string, string> gift = new Dictionary<string, string>()
         {

@@ -274,7 +274,7 @@ public class ExplorerBuilding: Building, IExplorerPredicates {
 		if (this.explorerDO.VisitsAccumated == null || this.explorerDO.VisitsAccumated.Count < 2){
 			return 0;
 		}
-		long currentTime = this.timeManager.CurrentTimeStamp();
+		long currentTime = (long)this.timeManager.CurrentTimeStamp();
 		long yesterdayTime = currentTime - Util.SECONDS_IN_A_DAY;
 		// Reads the timestamp of the last pair in the list; pruning runs only when that one is at
 		// least a day old.

@@ -7,5 +7,6 @@ public enum ExplorerBuildingStatus
 	/// </summary>
 	TRAVELING = 10,
 	GENERATING_GIFTS = 11, // gifts will be ready soon
-	COOLDOWN = 12
+	COOLDOWN = 12,
+	WAITING = (int)BuildingStatus.FINISHED // built and idle, left to the base building
 }

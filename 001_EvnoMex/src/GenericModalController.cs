@@ -23,9 +23,9 @@ public class GenericModalController : WindowController
     /// Temporary modals attach themselves to a canvas, get a background, and are destroyed as soon
     /// as they are disabled.
     /// </summary>
-    public static GenericModalController CreateTemporary(string title, string message, GenericModalResult callback, string mainButtonText, string secondaryButtonText = null, bool specialDismiss = false)
+    public static GenericModalController CreateTemporary(string texId1, string texId2, GenericModalResult callback, string button1, string button2 = null, bool autoDestroy = false)
     {
-        GenericModalController controller = GenericModalController.Create(title, message, callback, mainButtonText, secondaryButtonText, specialDismiss);
+        GenericModalController controller = GenericModalController.Create(texId1, texId2, callback, button1, button2, autoDestroy);
         controller.FindCanvasAndAttach();
         controller.isTemporary = true;
         controller.CreateBackground();

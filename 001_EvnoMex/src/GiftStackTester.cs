@@ -34,7 +34,7 @@ public class GiftStackTester : MonoBehaviour {
 
         // A local user is set so code that reads User.localUser finds one during the test.
         User user = new User("testing", "Dev", string.Empty, null, null, null, null);
-        User.localUser = user;
+        MinoVo.Social.localUser = user;
 
         NotificationCenter.OnAcceptGift += OnAcceptGift;
     }

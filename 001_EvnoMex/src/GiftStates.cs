@@ -4,5 +4,6 @@ public enum GiftStates
 	/// NOT_CLAIMED is first, so it is the default value of a new GiftStates.
 	/// </summary>
 	NOT_CLAIMED,
-	CLAIMED
+	CLAIMED,
+	NotClaimed = NOT_CLAIMED
 }

@@ -4,5 +4,7 @@ public enum GiftTypes
 	/// EXPLORER is 0, so it is the default value of a new GiftTypes.
 	/// </summary>
 	EXPLORER,
-	SOCIAL
+	SOCIAL,
+	Regular,
+	GiftTypeTwoHours = Regular
 }

@@ -148,7 +148,7 @@ public class Island
     public string GetUnlockLockReason()
     {
         ILockManager lockManager = Singleton<GeneralManager>.Instance.LockManager;
-        return lockManager.LockedReasonText(GetUid(), LockTargetType.Island, true);
+        return lockManager.LockedReasonText(GetUid(), LockTargetType.Island, deepSearch: true);
     }
     
     public void UserPayUnlock()

@@ -8,7 +8,10 @@ public enum IslandStatus
     LOCKED,
     UNLOCKING,
     UNLOCK_READY,
-    UNLOCKED
+    UNLOCKED,
+    BARREN = LOCKED,
+    NEW_UNLOCKED = UNLOCK_READY,
+    UNLOCKED_FACTS = UNLOCKED
 }
 
 public delegate void IslandUnlockedHandler(string uid);

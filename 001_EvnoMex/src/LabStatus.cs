@@ -5,5 +5,6 @@
 public enum LabStatus
 {
 	WORKING = 10,
-	WORK_COMPLETE = 11
+	WORK_COMPLETE = 11,
+	NORMAL = (int)BuildingStatus.FINISHED // built and idle, left to the base building
 }

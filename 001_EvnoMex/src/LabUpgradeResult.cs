@@ -9,7 +9,8 @@ public enum StartUpgradeResult
 	STARTED = 0,
 	NOT_ENOUGH_MONEY = 1,
 	NO_WORKERS_AVAILABLE = 2,
-	INVALID = 3
+	INVALID = 3,
+	OK = STARTED
 }
 
 /// <summary>
@@ -24,5 +25,6 @@ public enum StartCameraUpgradeResult
 	STARTED = 0,
 	NOT_ENOUGH_MONEY = 1,
 	LAB_NOT_AVAILABLE = 2,
-	INVALID = 3
+	INVALID = 3,
+	SUCCESS = STARTED
 }

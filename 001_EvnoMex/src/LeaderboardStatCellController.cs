@@ -75,7 +75,7 @@ public class LeaderboardStatCellController : MonoBehaviour {
         go.FindInChildren("rank_text").GetComponent<Text>().text = position.ToString();
 
         // Arrows
-        if (person.user.customId == User.localUser.customId) {            
+        if (person.user.customId == MinoVo.Social.localUser.customId) {            
             // Arrows are only for the local player. A stored position of 0 means none is recorded
             // and gives no arrow. A stored 2 with a current 5 is a move down.
             int leaderBoardPosition = leaderboardController.activeLeaderboardType == SocialConstants.LEADERBOARD_GLOBAL? GeneralManager.Instance.Player.Leaderboard.LastPositionInGlobal:GeneralManager.Instance.Player.Leaderboard.LastPositionInFriends;

@@ -7,5 +7,7 @@ public enum ObjectiveState
     IN_PROGRESS = 1,    //Objective in progress
     DONE = 2,           //Objective finished, inactive but still necessary as prereq for others
     COMPLETED = 3,      //Objective is finished, the player collected the reward
-    EXPIRED = 4         //For quests: objectives that expire if the player has been away from the game for a long time
+    EXPIRED = 4,        //For quests: objectives that expire if the player has been away from the game for a long time
+    LOCKED = INACTIVE,  //Not started yet
+    COMPLETE = DONE     //Condition met, reward not collected yet
 }

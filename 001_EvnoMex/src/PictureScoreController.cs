@@ -80,7 +80,7 @@ public class PictureScoreController : WindowController {
 	private long currentPicPlayerXPEarned = 0;
 	private long currentPicCoinsEarned = 0;
 
-	private PictureScoreData currentPictureScoreData = null;
+	private PictureScoreData currentPictureScoreData;
 	private PictureScoreState pictureScoreState;
 
 	private IConfig config;

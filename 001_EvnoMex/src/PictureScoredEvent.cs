@@ -33,5 +33,6 @@ public enum TooltipType
     Construction,
     GalleryNew,
     LabWorking,
-    LabFinishedWorking
+    LabFinishedWorking,
+    Unlocked
 }

@@ -345,7 +345,7 @@ public class SocialManager : IPlayerRequired, ISocialManager, ISocialManagerPred
 		playerObjectivesManager.TrackProgress(ObjectiveMessages.INVITE_SENT, 1f, props);
 	}
 	
-	private void OnFriendRequestReady(List<InboxItem> friendRequests)
+	private void OnFriendRequestReady(List<Inbox.InboxItem> friendRequests)
 	{
 		// Every inbox item must be a FriendRequest, or Cast throws InvalidCastException.
 		friendRequestReceived = friendRequests.Cast<FriendRequest>().ToList();
@@ -373,7 +373,7 @@ public class SocialManager : IPlayerRequired, ISocialManager, ISocialManagerPred
 		// user-loaded event.
 		NotificationCenter.OnSocialUserLoaded -= OnSocialUserLoaded;
 
-		Inbox.GetInboxItems(InboxItem.Type.FriendRequest, OnFriendRequestReady, OnFriendRequestFail);
+		Inbox.GetInboxItems(Inbox.InboxItem.Type.FriendRequest, OnFriendRequestReady, OnFriendRequestFail);
 		MinoVo.Social.localUser.LoadFriends(OnFriendsLoaded);
 		MinoVo.Social.localUser.LoadStatistics(loaded =>
 		{
@@ -396,7 +396,7 @@ public class SocialManager : IPlayerRequired, ISocialManager, ISocialManagerPred
 	{
 		// Resetting to null makes HasLoadedFriendRequest false until the inbox answers again.
 		friendRequestReceived = null;
-		Inbox.GetInboxItems(InboxItem.Type.FriendRequest, OnFriendRequestReady, OnFriendRequestFail);
+		Inbox.GetInboxItems(Inbox.InboxItem.Type.FriendRequest, OnFriendRequestReady, OnFriendRequestFail);
 	}
 
 	private void OnPictureScored(PictureScoreData psd, PictureScoredInfo info)

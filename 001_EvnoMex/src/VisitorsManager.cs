@@ -36,7 +36,7 @@ public class VisitorsManager : MonoBehaviour, IConfigRequired, IDialogModalManag
     void Start()
     {
         this.visitorsConfig = new List<VisitorConfig>();
-        IDictionary<string, VisitorConfig> configs = this.config.Get<VisitorConfig>();
+        IDictionary<string, VisitorConfig> configs = (IDictionary<string, VisitorConfig>)this.config.Get<VisitorConfig>();
         foreach (VisitorConfig config in configs.Values)
         {
             this.visitorsConfig.Add(config);

@@ -5,5 +5,6 @@ public enum WorldCameraState
 {
     IslandView = 0,
     ArchipelagoView = 1,
-    MovingToTarget = 2
+    MovingToTarget = 2,
+    Normal = IslandView
 }

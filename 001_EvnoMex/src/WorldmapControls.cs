@@ -50,6 +50,11 @@ public class WorldmapControls : MonoBehaviour
 		TourReturn,
 	}
 
+	// Still camera: NONE is the island view (getCameraState).
+	public static class CameraMovementState {
+		public const WorldCameraState NONE = WorldCameraState.Normal;
+	}
+
 	//The default is ArchipelagoView, but it gets overwriten
 	//to IslandView outside this class if it's not a new context
 	//game (ie. gaining focus after pause)
@@ -292,6 +297,12 @@ public class WorldmapControls : MonoBehaviour
 		{
 			OnWorldmapInteract();
 		}
+	}
+
+	// A move with this object's ease curve, at most duration long (shorter below 50 units).
+	public void MoveTo(Vector3 worldPosition, float duration, System.Action callback)
+	{
+		MoveTo(worldPosition, duration, 50f, easeCurve, false, callback);
 	}
 
 	public void MoveTo(Vector3 worldPosition, float duration, float distance, AnimationCurve easeCurve, bool ignorePitchCurve, System.Action callback)
