@@ -1,0 +1,174 @@
+// Stand-in for the Unity engine (physics, layers, navigation): no physics world, so casts find nothing; the
+// navigation mesh is taken as the whole plane; bodies and agents keep the values set on them.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public struct LayerMask
+	{
+		// The project's layer names are editor settings that are not here: Unity's built-in names keep their
+		// numbers and any other name gets the next free user layer (8..31) the first time it is asked for.
+		static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
+		int m_Mask;
+		public int value { get { return m_Mask; } set { m_Mask = value; } }
+		public static implicit operator int(LayerMask m) => m.m_Mask;
+		public static implicit operator LayerMask(int i) => new LayerMask { m_Mask = i };
+		public static int NameToLayer(string name)
+		{
+			lock (names)
+			{
+				int i = string.IsNullOrEmpty(name) ? -1 : names.IndexOf(name);
+				if (i < 0 && !string.IsNullOrEmpty(name) && names.Count < 32) { i = names.Count; names.Add(name); }
+				return i;
+			}
+		}
+		public static string LayerToName(int layer) { lock (names) return layer >= 0 && layer < names.Count ? names[layer] : ""; }
+		public static int GetMask(params string[] layerNames)
+		{
+			int m = 0;
+			foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
+			return m;
+		}
+	}
+
+	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+
+	public struct RaycastHit
+	{
+		public Vector3 point { get; set; }
+		public Vector3 normal { get; set; }
+		public float distance { get; set; }
+		public Collider collider { get; set; }
+		public Transform transform => collider != null ? collider.transform : null;
+		public Rigidbody rigidbody => collider != null ? collider.GetComponent<Rigidbody>() : null;
+	}
+
+	public static class Physics
+	{
+		public const int DefaultRaycastLayers = ~(1 << 2);
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => false;
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => new RaycastHit[0];
+		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
+		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
+		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) => new Collider[0];
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { }
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true, isTrigger;
+		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
+		protected Bounds WorldBounds(Vector3 center, Vector3 size)
+		{
+			var b = new Bounds(transform.TransformPoint(center), Vector3.zero);
+			for (int i = 0; i < 8; i++)
+				b.Encapsulate(transform.TransformPoint(center + Vector3.Scale(size * 0.5f, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1))));
+			return b;
+		}
+	}
+	public class BoxCollider : Collider
+	{
+		public Vector3 center, size = Vector3.one;
+		public override Bounds bounds => WorldBounds(center, size);
+	}
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity, angularVelocity;
+		public bool isKinematic, useGravity = true;
+		public float mass = 1f;
+		// Nothing simulates the body: only the instant kinds of force change its velocity.
+		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
+		{
+			if (mode == ForceMode.VelocityChange) velocity += force;
+			else if (mode == ForceMode.Impulse) velocity += force / mass;
+		}
+		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
+		{
+			if (mode == ForceMode.VelocityChange) angularVelocity += torque;
+			else if (mode == ForceMode.Impulse) angularVelocity += torque / mass;
+		}
+		public bool IsSleeping() => velocity == Vector3.zero && angularVelocity == Vector3.zero;
+	}
+
+	public struct ContactPoint
+	{
+		public Vector3 point { get; set; }
+		public Vector3 normal { get; set; }
+		public Collider thisCollider { get; set; }
+	}
+	public class Collision
+	{
+		public Collider collider { get; set; }
+		public ContactPoint[] contacts { get; set; } = new ContactPoint[0];
+		public GameObject gameObject => collider != null ? collider.gameObject : null;
+		public Transform transform => collider != null ? collider.transform : null;
+	}
+
+	public class CharacterController : Collider
+	{
+		public float radius = 0.5f, height = 2f;
+		public Vector3 center;
+		public Vector3 velocity { get; private set; }
+		public CollisionFlags Move(Vector3 motion)
+		{
+			transform.position += motion;
+			velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
+			return CollisionFlags.None;
+		}
+	}
+	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+
+	public struct NavMeshHit
+	{
+		public Vector3 position { get; set; }
+		public Vector3 normal { get; set; }
+		public float distance { get; set; }
+		public int mask { get; set; }
+		public bool hit { get; set; }
+	}
+
+	public static class NavMesh
+	{
+		static readonly List<string> areas = new List<string> { "Walkable", "Not Walkable", "Jump" };
+		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
+		{
+			hit = new NavMeshHit { position = sourcePosition, normal = Vector3.up, mask = areaMask, hit = true };
+			return true;
+		}
+		// Area names are editor settings that are not here: built-in names keep their numbers, others get the next free one.
+		public static int GetNavMeshLayerFromName(string name)
+		{
+			lock (areas)
+			{
+				int i = areas.IndexOf(name);
+				if (i < 0 && areas.Count < 32) { i = areas.Count; areas.Add(name); }
+				return i;
+			}
+		}
+	}
+
+	public class NavMeshAgent : Behaviour
+	{
+		public float radius = 0.5f, height = 2f, speed = 3.5f, angularSpeed = 120f, acceleration = 8f, stoppingDistance;
+		public bool updateRotation = true, updatePosition = true;
+		public int walkableMask = -1;
+		public Vector3 velocity;
+		public bool hasPath { get; private set; }
+		public bool pathPending => false;
+		public Vector3 destination { get; private set; }
+		public Vector3 steeringTarget => hasPath ? destination : transform.position;
+		public float remainingDistance => hasPath ? Vector3.Distance(transform.position, destination) : 0f;
+		public bool SetDestination(Vector3 target) { destination = target; hasPath = true; return true; }
+		public void ResetPath() { hasPath = false; }
+		public bool Warp(Vector3 newPosition) { transform.position = newPosition; hasPath = false; return true; }
+	}
+
+	public class NavMeshObstacle : Behaviour
+	{
+		public float radius = 0.5f, height = 2f;
+		public bool carving;
+	}
+}

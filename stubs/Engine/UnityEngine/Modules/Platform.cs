@@ -1,0 +1,120 @@
+// Stand-in for the Unity engine (Screen, SystemInfo, Input, Touch, KeyCode, AndroidJava*, Social, Unity Analytics,
+// iOS ReplayKit): a desktop screen with no input device; Java, Game Center, analytics and screen recording are not there.
+using System;
+using System.Security.Cryptography;
+using System.Text;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine
+{
+	public static class Screen
+	{
+		public static int width = 1280, height = 720;
+		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
+	}
+
+	public static class SystemInfo
+	{
+		static string id;
+		public static string deviceUniqueIdentifier => id ?? (id = Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "|" + Application.persistentDataPath))).ToLowerInvariant());
+		public static string deviceModel => "PC";
+		public static string deviceName => Environment.MachineName;
+		public static string operatingSystem => Environment.OSVersion.ToString();
+		public static int systemMemorySize => (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20);
+		public static int processorCount => Environment.ProcessorCount;
+		public static string processorType => System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture.ToString();
+		public static int graphicsMemorySize => 0;
+		public static string graphicsDeviceName => "Null Device";
+		public static string graphicsDeviceVendor => "";
+		public static string graphicsDeviceVersion => "NULL";
+		public static int graphicsDeviceID => 0;
+		public static int graphicsDeviceVendorID => 0;
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public struct Touch
+	{
+		public int fingerId { get; set; }
+		public Vector2 position { get; set; }
+		public TouchPhase phase { get; set; }
+	}
+	public enum KeyCode { None = 0, Escape = 27, B = 98, H = 104, R = 114 }
+
+	public static class Input
+	{
+		public static int touchCount => 0;
+		public static bool multiTouchEnabled = true;
+		public static Vector3 mousePosition => Vector3.zero;
+		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+		public static bool GetMouseButton(int button) => false;
+		public static bool GetKey(KeyCode key) => false;
+		public static bool GetKeyDown(KeyCode key) => false;
+		public static bool GetKeyUp(KeyCode key) => false;
+		public static float GetAxis(string axisName) => 0f;
+	}
+
+	public class AndroidJavaObject : IDisposable
+	{
+		public AndroidJavaObject(string className, params object[] args) { }
+		protected AndroidJavaObject() { }
+		public void Call(string method, params object[] args) { }
+		public T Call<T>(string method, params object[] args) => default(T);
+		public void CallStatic(string method, params object[] args) { }
+		public T CallStatic<T>(string method, params object[] args) => default(T);
+		public T GetStatic<T>(string field) => default(T);
+		public void Dispose() { }
+	}
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) { }
+	}
+
+	public static class Social
+	{
+		public static ILocalUser localUser { get; } = new GameCenterUser();
+		class GameCenterUser : ILocalUser
+		{
+			public string id => "";
+			public string userName => "";
+			public bool authenticated => false;
+			public void Authenticate(Action<bool> callback) { if (callback != null) callback(false); }
+		}
+	}
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+	public interface ILocalUser
+	{
+		string id { get; }
+		string userName { get; }
+		bool authenticated { get; }
+		void Authenticate(Action<bool> callback);
+	}
+}
+
+namespace UnityEngine.Cloud.Analytics
+{
+	public enum AnalyticsResult { Ok, NotInitialized, AnalyticsDisabled, TooManyItems, SizeLimitReached, TooManyRequests, InvalidData, UnsupportedPlatform }
+	public static class UnityAnalytics
+	{
+		public static AnalyticsResult StartSDK(string appId) => AnalyticsResult.Ok;
+		public static void SetUserId(string userId) { }
+		public static AnalyticsResult CustomEvent(string customEventName, System.Collections.Generic.IDictionary<string, object> eventData) => AnalyticsResult.Ok;
+	}
+}
+
+namespace UnityEngine.iOS
+{
+	public static class ReplayKit
+	{
+		public static bool APIAvailable => false;
+		public static bool recordingAvailable => false;
+		public static bool isRecording => false;
+		public static bool IsReplayKitAvailable() => false;
+		public static bool StartRecording(bool enableMicrophone = false) => false;
+		public static bool StopRecording() => false;
+		public static bool Discard() => false;
+		public static bool Preview() => false;
+	}
+}
