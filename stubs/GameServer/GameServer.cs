@@ -143,7 +143,8 @@ public class GameServer : IDisposable
 		return tables;
 	}
 
-	private string SaveFile(string uid)
+	/// <summary>Where the save last received for uid is kept (base64, as saveGame sent it).</summary>
+	public string SaveFile(string uid)
 	{
 		return Path.Combine(saveFolder, Safe(uid) + ".save");
 	}
