@@ -96,23 +96,18 @@ namespace UnityEngine
 		internal class Store
 		{
 			public Dictionary<string, int> Ints { get; set; } = new Dictionary<string, int>();
-			public Dictionary<string, float> Floats { get; set; } = new Dictionary<string, float>();
 			public Dictionary<string, string> Strings { get; set; } = new Dictionary<string, string>();
 		}
 		internal static Store _store;
 		static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
 		static Store S => _store ??= File.Exists(FilePath) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(FilePath)) : new Store();
 
-		static void Remove(string key) { S.Ints.Remove(key); S.Floats.Remove(key); S.Strings.Remove(key); }
+		static void Remove(string key) { S.Ints.Remove(key); S.Strings.Remove(key); }
 		public static void SetInt(string key, int value) { Remove(key); S.Ints[key] = value; }
-		public static void SetFloat(string key, float value) { Remove(key); S.Floats[key] = value; }
 		public static void SetString(string key, string value) { Remove(key); S.Strings[key] = value; }
 		public static int GetInt(string key, int defaultValue = 0) => S.Ints.TryGetValue(key, out var v) ? v : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0f) => S.Floats.TryGetValue(key, out var v) ? v : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => S.Strings.TryGetValue(key, out var v) ? v : defaultValue;
-		public static bool HasKey(string key) => S.Ints.ContainsKey(key) || S.Floats.ContainsKey(key) || S.Strings.ContainsKey(key);
 		public static void DeleteKey(string key) => Remove(key);
-		public static void DeleteAll() => _store = new Store();
 		public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(S));
 	}
 }
