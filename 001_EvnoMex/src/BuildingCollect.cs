@@ -56,9 +56,22 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
         this.localNotificationManager = localNotificationManager;
     }
 
-    // Use this for initialization
+    // Runs after the building state's SetBuildingDO and Init, which the placement code calls
+    // right after instantiating the building.
     void Start () {
-    
+        Init();
+    }
+
+    /// <summary>
+    /// The cycle counts down by museum time while collecting; the tooltip shows once it is worth
+    /// collecting, except during the cool-down after a collect that found the bank full.
+    /// </summary>
+    void Update () {
+        if (buildingDO.CollectState == PBBuilding.CollectStates.COLLECTING && !IsReadyToCollect()) {
+            buildingDO.CollectRemainingTime = Mathf.Max(0, buildingDO.CollectRemainingTime - timeManager.GetMuseumTime().Time);
+        }
+        tooltipCoolDown -= Time.deltaTime;
+        bs.SetShowCollectTooltip(buildingDO.CollectState == PBBuilding.CollectStates.COLLECTING && tooltipCoolDown <= 0 && ShouldShowCollectTooltip());
     }
 
     /// <summary>

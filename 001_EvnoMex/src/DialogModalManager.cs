@@ -45,6 +45,20 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
     public GameObject endofGameMuseumPrefab;
     public GameObject endofGamePerfectScorePrefab;
     public GameObject endofGameMasteryPrefab;
+    public GameObject upgradeModalPrefab;
+    public GameObject notEnoughModalPrefab;
+    public GameObject notEnoughRollsModalPrefab;
+    public GameObject noWorkersModalPrefab;
+    public GameObject marketModalPrefab;
+    public GameObject marketCategoryModalPrefab;
+    public GameObject askFriendsModalPrefab;
+    public GameObject iapModalPrefab;
+    public GameObject inboxModalPrefab;
+    public GameObject levelUpModalPrefab;
+    public GameObject premiumConfirmationModalPrefab;
+    public GameObject unbarrenModalPrefab;
+    public GameObject dailySnapModalPrefab;
+    public GameObject ferrisWheelModalPrefab;
 
     // Window controllers
     private GameObject currentModal;
@@ -71,6 +85,20 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
     private EndOfGameController endofGameMuseumController;
     private EndOfGameController endofGamePerfectScoreController;
     private EndOfGameController endofGameMasteryController;
+    private UpgradeModalController upgradeModalController;
+    private NotEnoughController notEnoughController;
+    private NotEnoughRollsController notEnoughRollsController;
+    private NoWorkersController noWorkersController;
+    private MarketController marketController;
+    private MarketCategoryController marketCategoryController;
+    private AskFriendsController askFriendsController;
+    private IAPController iapController;
+    private InboxController inboxController;
+    private LevelUpController levelUpController;
+    private PremiumConfirmationController premiumConfirmationController;
+    private ArchipelagoHUD archipelagoHud;
+    private DailySnapController dailySnapController;
+    private FerrisWheelController ferrisWheelController;
 
     // Other templates
     private LabState labState;
@@ -307,7 +335,27 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
         endofGamePerfectScoreController = InstantiateModal<EndOfGameController>(endofGamePerfectScorePrefab);
         endofGameMasteryController = InstantiateModal<EndOfGameController>(endofGameMasteryPrefab);
 
+        upgradeModalController = InstantiateModal<UpgradeModalController>(upgradeModalPrefab);
+        notEnoughController = InstantiateModal<NotEnoughController>(notEnoughModalPrefab);
+        notEnoughController.Init(playerManager);
+        notEnoughRollsController = InstantiateModal<NotEnoughRollsController>(notEnoughRollsModalPrefab);
+        notEnoughRollsController.Init(config, playerManager);
+        noWorkersController = InstantiateModal<NoWorkersController>(noWorkersModalPrefab);
+        noWorkersController.Init(buildingManager);
+        marketController = InstantiateModal<MarketController>(marketModalPrefab);
+        marketCategoryController = InstantiateModal<MarketCategoryController>(marketCategoryModalPrefab);
+        askFriendsController = InstantiateModal<AskFriendsController>(askFriendsModalPrefab);
+        iapController = InstantiateModal<IAPController>(iapModalPrefab);
+        inboxController = InstantiateModal<InboxController>(inboxModalPrefab);
+        levelUpController = InstantiateModal<LevelUpController>(levelUpModalPrefab);
+        premiumConfirmationController = InstantiateModal<PremiumConfirmationController>(premiumConfirmationModalPrefab);
+
         genericModalController = InstantiateModal<GenericModalController>(genericModalPrefab);
+
+        archipelagoHud = InstantiateModal<ArchipelagoHUD>(archipelagoHudPrefab);
+        dailySnapController = InstantiateModal<DailySnapController>(dailySnapModalPrefab);
+        ferrisWheelController = InstantiateModal<FerrisWheelController>(ferrisWheelModalPrefab);
+        ferrisWheelController.Init(playerManager, playerObject, generalManager.FerrisWheelManager, worldHudController, archipelagoHud);
 
         // These two are moved under this object after all modals are created. Being the last
         // siblings, they draw above every modal created above. Modals added later, such as
@@ -374,6 +422,8 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
 
     public void ShowUpgradeModal(IBuildingState buildingState)
     {
+        upgradeModalController.SetBuildingState(buildingState);
+        upgradeModalController.Show();
     }
 	
 	public void ShowExhibitUpgradeModal(IBuildingState buildingState)
@@ -398,14 +448,23 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
 
     public void ShowNoMoreCurrencyModal(PBConfig.Price price, NotEnoughController.ResourcePurchasedCallback callback, string itemUid = "")
     {
+        notEnoughController.SetItemUid(itemUid);
+        notEnoughController.SetPrice(price);
+        notEnoughController.SetCallback(callback);
+        notEnoughController.Show();
     }
 
     public void ShowNoMoreRollsModal(NotEnoughRollsController.ResourcePurchasedCallback callback, string itemUid = "")
     {
+        notEnoughRollsController.SetItemUid(itemUid);
+        notEnoughRollsController.SetCallback(callback);
+        notEnoughRollsController.Show();
     }
 
     public void ShowNoMoreWorkers(string buildingName)
     {
+        noWorkersController.Init(buildingName);
+        noWorkersController.Show();
     }
 
     public void ShowExplorerVisitModal(ExplorerState explorerState)
@@ -471,22 +530,29 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
 
 	public void ShowMarketModal()
 	{
+        marketController.Show();
     }
 
     public void ShowMarketCategoryModal(string categoryUid)
     {
+        marketCategoryController.SetCategory(categoryUid);
+        marketCategoryController.Show();
 	}
 
     public void ShowMarketCategoryModal(int itemType)
     {
+        marketCategoryController.SetCategory(itemType);
+        marketCategoryController.Show();
     }
 
     public void ShowAksFriendsModal()
     {
+        askFriendsController.Show();
     }
 
     public void ShowDailySnapModal(string source = "HUD")
     {
+        dailySnapController.Show();
     }
 
     public bool OnTakeMeThere(IDictionary<string, object> targetParams)
@@ -587,6 +653,8 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
                 }
                 else if (TakeMeThere.SHOW_DAILYSNAP.Equals(action))
                 {
+                    ShowDailySnapModal("TakeMeThere");
+                    handled = true;
                 }
             }
             else if (!string.IsNullOrEmpty(action) && modelName.StartsWith("OpenURL"))
@@ -615,10 +683,13 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
 
     public void ShowPremiumIAPModal(string source = "", string category = null)
     {
+        // The store window sells nothing here: there is no billing, so source and category are unused.
+        iapController.Show();
     }
 
     public void ShowInboxModal()
     {
+        inboxController.Show();
     }
 
     public void ShowSocialGiftsModal(PBGame.PBGift gift)
@@ -645,6 +716,13 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
 
     public void ShowLevelUpModal(PBConfig.PlayerLevelConfig playerLevelConfig, bool enqueue = true)
     {
+        if (enqueue)
+        {
+            Singleton<GeneralManager>.Instance.ModalQueue.Enqueue(new LevelUpModal(playerLevelConfig));
+            return;
+        }
+        levelUpController.SetPlayerLevelConfig(playerLevelConfig);
+        levelUpController.Show();
     }
 
     /// <summary>
@@ -792,6 +870,9 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
 
     public void ShowPremiumConfirmation(long price, PremiumConfirmationController.ConfirmCallback okCallback = null, PremiumConfirmationController.CancelCallback cancelCallback = null)
     {
+        premiumConfirmationController.SetPrice(price);
+        premiumConfirmationController.SetCallback(okCallback, cancelCallback);
+        premiumConfirmationController.Show();
     }
 
     private void OnFloatingText(string message)
@@ -838,6 +919,10 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
 
     public void ShowUnBarrenModal(Island island)
     {
+        // Created on every call, like the promotion modal: the unbarren window destroys itself on close.
+        UnbarrenController controller = InstantiateModal<UnbarrenController>(unbarrenModalPrefab);
+        controller.Init(island);
+        controller.Show();
     }
 
     public void ShowPromotionModal()
@@ -874,10 +959,15 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
 
     public void ShowFerrisWheelModal(bool forceReSpin = false)
     {
+        if (forceReSpin)
+            ferrisWheelController.ForceReSpin();
+        ferrisWheelController.Show();
     }
 
     public void ShowFerrisWheelModalDelayed()
     {
+        // Queued, so the wheel opens once the queue is free of the windows before it.
+        Singleton<GeneralManager>.Instance.ModalQueue.Enqueue(new GenericQueuedModal(() => ShowFerrisWheelModal()));
     }
     
     // Shows the end of game modals 

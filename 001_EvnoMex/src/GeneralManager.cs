@@ -350,6 +350,13 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 		playerManager.SetBuildingManager(buildingManager);
 		playerManager.SetCollectionManager(collectionManager);
 
+		// A museum saved without a bank record gets no BankManager; Bank reads null then.
+		if (player.Museum.Bank != null) {
+			bankManager = new BankManager(player.Museum.Bank, config, timeManager, playerObjectivesManager);
+			playerManager.SetBankManager(bankManager);
+			luaManager.SetBank(bankManager);
+		}
+
 		achievementManager = new AchievementManager(
 			config,
 			playerObjectivesManager,
@@ -386,6 +393,12 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 		ticketManager.CancelTicketNotification();
 
 		islandManager.CancelNotifications(localNotificationManager);
+
+		ferrisWheelManager = new FerrisWheelManager();
+		ferrisWheelManager.Init(config, player, lockManager, luaManager);
+		dailySnapManager = new DailySnapManager(config, localNotificationManager, collectionManager, timeManager, lockManager, buildingManager, ticketManager, luaManager, ferrisWheelManager, player);
+		dailySnapManager.Init();
+		luaManager.SetDailySnapManager(dailySnapManager);
 
 		marketManager = new MarketManager(config);
 		marketManager.Init();
@@ -432,11 +445,20 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 
 	/// <summary>
 	/// Pause can arrive before Init or after a restart, so every manager is null-checked. On pause,
-	/// reminders are scheduled and the player is saved. On resume, badges, ticket, island and
-	/// retention notifications are cleared, then all notifications are cancelled.
+	/// ticket, island and retention reminders are scheduled and the player is saved. On resume,
+	/// badges, ticket, island and retention notifications are cleared, then all notifications are
+	/// cancelled.
 	/// </summary>
 	public void OnApplicationPause (bool pause) {
 		try{
+			if(pause){
+				if(ticketManager != null){
+					ticketManager.ScheduleTicketNotification();
+				}
+				if(islandManager != null){
+					islandManager.ScheduleNotifications(localNotificationManager, localizationManager);
+				}
+			}
 		}
 		catch(Exception e){
 			Debug.LogError(e.Message);

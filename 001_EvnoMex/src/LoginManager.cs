@@ -211,6 +211,12 @@ public class LoginManager : MonoBehaviour {
 		p.SetProtoBufObject(serverPlayer);
 		this.player = p;
 
+		// The clock runs from the server's time; the time slept since the save is handed on as
+		// museum time still to pass.
+		this.timeManager.LastServerTimeStamp = serverTime;
+		this.timeManager.InstallDate = installDate;
+		this.timeManager.SetMuseumOfflineTime(serverSleptTime);
+
 		this.player.SetTimeManager(this.timeManager);
 	}
 

@@ -257,7 +257,8 @@ public class LuaManager
     {
         string luaFunction = string.Format("return ({0})", expression);
         var result = lvm.DoString(luaFunction)[0];
-        return (T)result;
+        // Lua 5.4 hands whole numbers back as Int64, so numbers are converted rather than unboxed.
+        return (T)Convert.ChangeType(result, typeof(T));
     }
 
     public virtual T EvaluateFunction<T>(string expression)

@@ -659,6 +659,8 @@ public class MuseumHUD : MonoBehaviour
     /// </summary>
     public void OnMysteryBoxButtonClicked()
     {
+        // The mystery box is the friendship gift box that the ask-friends window requests.
+        this.dialogModalManager.ShowAksFriendsModal();
     }
 
     /// <summary>
@@ -1027,6 +1029,7 @@ public class MuseumHUD : MonoBehaviour
 
     public void OnDailySnapButton()
     {
+        dialogModalManager.ShowDailySnapModal("HUD");
     }
 
     void ShowBankButton()

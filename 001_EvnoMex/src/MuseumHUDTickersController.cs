@@ -35,6 +35,7 @@ public class MuseumHUDTickersController : MonoBehaviour {
     void OnDestroy()
     {
         instance = null;
+        WalletManager.OnWalletChanged -= SetTickersDirty;
     }					
 
     /// <summary>
@@ -45,19 +46,33 @@ public class MuseumHUDTickersController : MonoBehaviour {
         instance = this;
         this.wallet = wallet;
         this.ticketManager = ticketManager;
+        WalletManager.OnWalletChanged += SetTickersDirty;
     }					
 
     void Start()
     {
+        UpdateTickers(false);
+        StartCoroutine(UpdateTickersRoutine());
     }					
 
     public void SetTickersDirty()
     {
+        tickersDirty = true;
     }					
 
+    /// <summary>
+    /// Redraws at most once a frame, after a wallet change or a held-back amount was held or released.
+    /// </summary>
     IEnumerator UpdateTickersRoutine()
     {
-        yield return null;
+        while (true)
+        {
+            if (tickersDirty)
+            {
+                UpdateTickers();
+            }
+            yield return null;
+        }
     }					
 
     /// <summary>
@@ -125,5 +140,6 @@ public class MuseumHUDTickersController : MonoBehaviour {
                 delayedTickets += amount;
                 break;
         }
+        tickersDirty = true;
     }					
 }

@@ -58,6 +58,7 @@ public class MuseumManager : MonoBehaviour, IPurchaser
 		if (localNotificationManager != null) {
 			localNotificationManager.Update (timeManager.GetMuseumTime ());
 		}
+		Singleton<GeneralManager>.Instance.DailySnapManager.Update (timeManager.GetMuseumTime ());
 	}
 	
 	private void CloseMarket ()

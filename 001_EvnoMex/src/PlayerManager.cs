@@ -212,11 +212,32 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
     /// </summary>
     public bool Spend(string currencyType, long amount)
     {
+        if (player.Wallet.GetAmount(currencyType) < amount)
+            return false;
+
+        player.Wallet.IncSpentAmount(currencyType, amount);
         return true;
     }
 
+    /// <summary>
+    /// All or nothing: every currency of the price is checked before any is taken, each from the
+    /// wallet or the vault as in Collect.
+    /// </summary>
     public bool Spend(Price price)
     {
+        foreach (KeyValuePair<string, long> cost in price.Currencies)
+        {
+            if (!CanSpend(cost.Key, cost.Value))
+                return false;
+        }
+
+        foreach (KeyValuePair<string, long> cost in price.Currencies)
+        {
+            if (player.Wallet.IsWalletCurrency(cost.Key))
+                player.Wallet.IncSpentAmount(cost.Key, cost.Value);
+            else
+                player.Vault.IncSpentAmount(cost.Key, cost.Value);
+        }
         return true;
     }
 
@@ -247,7 +268,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 
     public bool CanSpend(string currencyType, long amount)
     {
-        return true;
+        return CurrencyAmount(currencyType) >= amount;
     }
 
     public long CurrencyAmount(string currencyType)
@@ -258,9 +279,12 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
         return player.Vault.GetAmount(currencyType);
     }
 
+    /// <summary>
+    /// True while a worker is free: Workers counts those taken, MaxWorkers those the museum has.
+    /// </summary>
     public bool CanConstructOrUpgrade()
     {
-        return true;
+        return player.Workers < MaxWorkers();
     }
 
     public int MaxWorkers()

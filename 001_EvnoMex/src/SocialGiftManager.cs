@@ -208,9 +208,9 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
     
     public Dictionary<string, int> AcceptGift( string friendUid )
     {
-        // The reward is only computed here; nothing is credited to the player. The counter never
-        // goes below 0.
-        Dictionary<string, int> rewards = GetGiftReward();
+        // The reward counts toward the day's limit here; the caller credits the wallet. The counter
+        // never goes below 0.
+        Dictionary<string, int> rewards = AcceptReward(friendUid);
         player.NumGiftsAccepted++;
         unopenedGifts--;
         unopenedGifts = Mathf.Max(0, unopenedGifts);

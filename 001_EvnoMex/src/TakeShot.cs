@@ -339,6 +339,9 @@ public class TakeShot : MonoBehaviour
 		byte[] bytes;
 		bytes = picture.EncodeToJPG(100);
 		File.WriteAllBytes(Util.GetPicturePath(capture.Filename), bytes);
+		if (saveThumbnails) {
+			SaveThumbnailToDisk(capture, picture);
+		}
 	}
 
 	private void SaveThumbnailToDisk(Capture capture, Texture2D picture) {

@@ -74,6 +74,9 @@ public class WorldDropsManager : MonoBehaviour, ITimeManagerRequired
             island.Init(this, gm.Player.Museum);
         }
 
+        SpawnOfflineDrops(WorldDrop.DropType.Gift);
+        SpawnOfflineDrops(WorldDrop.DropType.Trash);
+
         isInitialized = true;
 
         // SaveDrop does not touch dropsByType, so the index is rebuilt from the saved list after

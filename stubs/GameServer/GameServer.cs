@@ -4,7 +4,8 @@
 // (SHA-1 of pre-salt + data + post-salt), refuses a wrong checksum, and answers
 // {"data": "<JSON of {name: result}>", "cksum": ...}. RPCs: `login` (the save last received for the uid,
 // else the game's starter save), `config` (the bundled tables whose hash differs from the client's),
-// `saveGame` (keeps the save in a folder); any other RPC answers an empty result.
+// `saveGame` (keeps the save in a folder); any other RPC answers an empty result. SessionEnded makes every RPC
+// answer the session-ended error.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +30,8 @@ public class GameServer : IDisposable
 
 	public string Url { get; private set; }
 	public readonly List<string> Received = new List<string>();
+	/// <summary>While set, every RPC answers {"error": "ERR_SESS_END"}: the player's session has ended.</summary>
+	public volatile bool SessionEnded;
 
 	/// <param name="streamingAssets">the game's StreamingAssets folder (Game.bin, Configs/)</param>
 	/// <param name="saveFolder">where saves and install dates are kept, one file per uid</param>
@@ -81,7 +84,7 @@ public class GameServer : IDisposable
 		JsonObject results = new JsonObject();
 		foreach (var rpc in request["rpc"].AsObject()) {
 			lock (Received) Received.Add(rpc.Key);
-			results[rpc.Key] = Call(rpc.Key, rpc.Value, uid);
+			results[rpc.Key] = SessionEnded ? new JsonObject { ["error"] = "ERR_SESS_END" } : Call(rpc.Key, rpc.Value, uid);
 		}
 		string answer = results.ToJsonString();
 		Reply(ctx, 200, new JsonObject { ["data"] = answer, ["cksum"] = Checksum(answer) }.ToJsonString());

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (physics, layers, navigation): no physics world, so casts find nothing; the
+// Stand-in for the Unity engine (physics, layers, navigation): no physics world; rays and sphere overlaps find box colliders only, other casts find nothing; the
 // navigation mesh is taken as the whole plane; bodies and agents keep the values set on them.
 using System.Collections.Generic;
 
@@ -46,13 +46,54 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public const int DefaultRaycastLayers = ~(1 << 2);
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => false;
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(origin, direction, out _, maxDistance, layerMask);
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
+		// Box colliders are the one shape that casts hit: the nearest enabled box on a layer in the mask whose
+		// surface the ray enters in front of its origin (a box around the origin is not hit, as in Unity).
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			hitInfo = default(RaycastHit);
+			bool found = false;
+			foreach (BoxCollider box in Object.FindObjectsOfType<BoxCollider>())
+			{
+				if (!box.enabled || (layerMask & (1 << box.gameObject.layer)) == 0) continue;
+				Matrix4x4 toLocal = box.transform.localToWorldMatrix.inverse;
+				Vector3 o = toLocal.MultiplyPoint3x4(origin) - box.center, d = toLocal.MultiplyVector(direction.normalized);
+				float near = float.NegativeInfinity, far = float.PositiveInfinity;
+				for (int i = 0; i < 3 && near <= far; i++)
+				{
+					float half = box.size[i] * 0.5f;
+					if (Mathf.Abs(d[i]) < 1e-8f) { if (Mathf.Abs(o[i]) > half) near = float.PositiveInfinity; continue; }
+					float t1 = (-half - o[i]) / d[i], t2 = (half - o[i]) / d[i];
+					near = Mathf.Max(near, Mathf.Min(t1, t2));
+					far = Mathf.Min(far, Mathf.Max(t1, t2));
+				}
+				if (near > far || near < 0) continue;
+				Vector3 point = box.transform.localToWorldMatrix.MultiplyPoint3x4(o + d * near + box.center);
+				float distance = Vector3.Distance(origin, point);
+				if (distance > maxDistance || (found && distance >= hitInfo.distance)) continue;
+				hitInfo = new RaycastHit { point = point, distance = distance, collider = box };
+				found = true;
+			}
+			return found;
+		}
 		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => new RaycastHit[0];
 		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) => new Collider[0];
+		// Box colliders are the one shape found here too: each enabled box on a layer in the mask with a point within
+		// radius of position (its nearest point, found in the box's own space).
+		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1)
+		{
+			var hits = new List<Collider>();
+			foreach (BoxCollider box in Object.FindObjectsOfType<BoxCollider>())
+			{
+				if (!box.enabled || (layerMask & (1 << box.gameObject.layer)) == 0) continue;
+				Vector3 p = box.transform.localToWorldMatrix.inverse.MultiplyPoint3x4(position) - box.center;
+				for (int i = 0; i < 3; i++) p[i] = Mathf.Clamp(p[i], -box.size[i] * 0.5f, box.size[i] * 0.5f);
+				if (Vector3.Distance(box.transform.localToWorldMatrix.MultiplyPoint3x4(p + box.center), position) <= radius) hits.Add(box);
+			}
+			return hits.ToArray();
+		}
 		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { }
 	}
 

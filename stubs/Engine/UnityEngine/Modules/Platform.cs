@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (Screen, SystemInfo, Input, Touch, KeyCode, AndroidJava*, Social, Unity Analytics,
-// iOS ReplayKit): a desktop screen with no input device; Java, Game Center, analytics and screen recording are not there.
+// iOS ReplayKit): a desktop screen with no input device; Java (but the game's utility plug-in, AndroidUtilPlugin), Game Center, analytics and screen recording are not there.
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -55,18 +55,20 @@ namespace UnityEngine
 
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args) { }
+		readonly string className;
+		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 		protected AndroidJavaObject() { }
 		public void Call(string method, params object[] args) { }
 		public T Call<T>(string method, params object[] args) => default(T);
 		public void CallStatic(string method, params object[] args) { }
-		public T CallStatic<T>(string method, params object[] args) => default(T);
+		// The one Java class with a stand-in is the game's own utility plug-in (AndroidUtilPlugin).
+		public T CallStatic<T>(string method, params object[] args) => className == AndroidUtilPlugin.ClassName && AndroidUtilPlugin.Call(method) is T t ? t : default(T);
 		public T GetStatic<T>(string field) => default(T);
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) { }
+		public AndroidJavaClass(string className) : base(className) { }
 	}
 
 	public static class Social

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop (Time, coroutines, yield instructions, AsyncOperation).
-// EngineLoop is the one addition beyond Unity's API: hosts and tests call RunFrame/RunUntil/Reset.
+// EngineLoop is the one addition beyond Unity's API: hosts and tests call RunFrame/RunUntil/Reset/AddResource.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -105,6 +105,7 @@ namespace UnityEngine
 			Broadcast(Update);
 			Resume(Frame);
 			Broadcast(LateUpdate);
+			PostRender();
 			Resume(EndOfFrame);
 			foreach (var d in destroyQueue.ToArray())
 				if (d.Value <= Time._time) { destroyQueue.Remove(d); DestroyNow(d.Key); }
@@ -127,6 +128,9 @@ namespace UnityEngine
 			return done();
 		}
 
+		/// <summary>Places an object (e.g. a prefab built under an inactive holder) where Resources.Load finds it by path.</summary>
+		public static void AddResource(string path, Object asset) => Resources.placed[path] = asset;
+
 		public static void Reset()
 		{
 			foreach (var go in objects.ToArray())
@@ -142,6 +146,7 @@ namespace UnityEngine
 			PlayerPrefs._store = null;
 			Application.ResetState();
 			Resources.cache.Clear();
+			Resources.placed.Clear();
 		}
 
 		static void RunStarts()
@@ -163,6 +168,15 @@ namespace UnityEngine
 		{
 			foreach (var b in behaviours.ToArray())
 				if (!b._destroyed && b._started && b._onEnabled) Life(b, which);
+		}
+
+		// Cameras render between LateUpdate and the frame's end: scripts on an enabled camera's object get OnPostRender,
+		// which may be a coroutine.
+		static void PostRender()
+		{
+			foreach (var b in behaviours.ToArray())
+				if (!b._destroyed && b._started && b._onEnabled && b.GetComponent<Camera>() is Camera cam && cam.enabled
+					&& Find(b.GetType(), "OnPostRender", 0) is MethodInfo m && Call(b, m, null) is IEnumerator e) b.StartCoroutine(e);
 		}
 
 		internal static MethodInfo Find(Type type, string name, int args)
@@ -378,7 +392,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
 		{
-			var go = new GameObject(true) { _name = src._name, tag = src.tag, _activeSelf = src._activeSelf, hideFlags = src.hideFlags };
+			var go = new GameObject(true) { _name = src._name, tag = src.tag, layer = src.layer, _activeSelf = src._activeSelf, hideFlags = src.hideFlags };
 			map[src] = go;
 			foreach (var sc in src._components)
 			{

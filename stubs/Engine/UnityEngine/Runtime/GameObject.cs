@@ -29,6 +29,8 @@ namespace UnityEngine
 		public Transform transform => _transform;
 		public GameObject gameObject => this;
 		public string tag { get => _tag; set => _tag = value; }
+		// Scene data that layer masks (raycasts) test; the game never writes it.
+		public int layer { get; set; }
 		public bool CompareTag(string tag) => _tag == tag;
 		public bool activeSelf => _activeSelf;
 		public bool activeInHierarchy => _activeSelf && (_transform._parent == null || _transform._parent._go.activeInHierarchy);

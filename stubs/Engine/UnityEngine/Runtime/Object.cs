@@ -70,7 +70,8 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target)
 		{
 			var go = target as GameObject ?? (target as Component)?._go;
-			if (go != null) go.transform.root._go._dontDestroy = true;
+			// The object keeps the mark when it is later made a root (as Unity 5.0 did), and its root survives.
+			if (go != null) go._dontDestroy = go.transform.root._go._dontDestroy = true;
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.Resources, AssetBundle, Caching): no prefabs or scenes are shipped,
-// so prefab loads answer null and art types answer a blank placeholder.
+// so prefab loads answer null (unless a host placed one with EngineLoop.AddResource) and art types answer a blank placeholder.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -10,12 +10,14 @@ namespace UnityEngine
 	public static class Resources
 	{
 		internal static readonly Dictionary<(string, Type), Object> cache = new Dictionary<(string, Type), Object>();
+		internal static readonly Dictionary<string, Object> placed = new Dictionary<string, Object>();
 
 		public static Object Load(string path) => Load(path, typeof(Object));
 		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			var t = systemTypeInstance;
+			if (placed.TryGetValue(path, out var p) && t.IsInstanceOfType(p)) return p;
 			if (t == typeof(Object) || t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) || t.IsAbstract) return null;
 			if (cache.TryGetValue((path, t), out var o)) return o;
 			o = Blank(t);

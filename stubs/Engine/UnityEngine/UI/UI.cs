@@ -6,6 +6,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+	[RequireComponent(typeof(RectTransform))]
 	public abstract class Graphic : UIBehaviour
 	{
 		Color m_Color = Color.white;
@@ -14,7 +15,9 @@ namespace UnityEngine.UI
 		public bool raycastTarget = true;
 		public RectTransform rectTransform => transform as RectTransform;
 		public Canvas canvas => GetComponentInParent<Canvas>();
-		public virtual Material material { get { return m_Material; } set { m_Material = value; } }
+		static Material s_DefaultUI;
+		// Unset, a graphic draws with the shared default UI material, as in Unity.
+		public virtual Material material { get { return m_Material ?? (s_DefaultUI ??= new Material(Shader.Find("UI/Default"))); } set { m_Material = value; } }
 		public virtual void SetAllDirty() { SetVerticesDirty(); }
 		public virtual void SetVerticesDirty() { }
 		public virtual bool Raycast(Vector2 sp, Camera eventCamera) => IsActive();

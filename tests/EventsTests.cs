@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using PBConfig;
+using PBGame;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The event jobs (issue 12): daily snap, ferris wheel, world drops, promotions and item rewards, on the shipped config.
+public class EventsTests
+{
+	static readonly Assembly Game = typeof(GeneralManager).Assembly;
+	static GameObject prefabs;
+
+	/// <summary>
+	/// Builds an object as its prefab holds it: the component, and a child for each public GameObject or component
+	/// field it leaves unset (ten for a list), a few levels down. A "xPrefab" field gets a prefab carrying the
+	/// component that its owner keeps of it (the owner's x... field, e.g. ferrisWheelModalPrefab: ferrisWheelController).
+	/// </summary>
+	static Component Build(Type type, Transform parent, string name, int depth = 3)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<RectTransform>().SetParent(parent, false);
+		Component c = go.AddComponent(type == typeof(GameObject) ? typeof(Transform) : type);
+		if (type.Assembly != Game || depth == 0) return c;
+		foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance)) {
+			Type t = f.FieldType, item = t.IsGenericType ? t.GetGenericArguments()[0] : null, window = null;
+			if (f.GetValue(c) != null || f.IsDefined(typeof(HideInInspector))) continue;
+			if (f.Name.EndsWith("Prefab") && t == typeof(GameObject)) {
+				string stem = f.Name.Substring(0, f.Name.Length - 6);
+				if (!Unlike.TryGetValue(stem, out window)) {
+					stem = stem.EndsWith("Modal") ? stem.Substring(0, stem.Length - 5) : stem;
+					window = type.GetFields(BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault(p => p.Name.StartsWith(stem) && typeof(Component).IsAssignableFrom(p.FieldType))?.FieldType;
+				}
+			}
+			if (window != null)
+				f.SetValue(c, Build(window, prefabs.transform, f.Name).gameObject);
+			else if (t == typeof(GameObject))
+				f.SetValue(c, Build(t, go.transform, f.Name, depth - 1).gameObject);
+			else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
+				f.SetValue(c, Build(t, go.transform, f.Name, depth - 1));
+			else if (item != null && typeof(Component).IsAssignableFrom(item) && t == typeof(List<>).MakeGenericType(item)) {
+				System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(t);
+				for (int i = 0; i < 10; i++) list.Add(Build(item, go.transform, f.Name + i, depth - 1));
+				f.SetValue(c, list);
+			}
+		}
+		return c;
+	}
+
+	// Prefabs whose component the owner keeps under another name, or not at all.
+	static readonly Dictionary<string, Type> Unlike = new Dictionary<string, Type> {
+		["albumModal"] = typeof(CollectionController), ["labModal"] = typeof(CameraUpgradeController), ["promotionModal"] = typeof(PromotionModalController),
+	};
+
+	/// <summary>
+	/// The World scene after the start: the HUD effect managers, the main camera and DialogModalManager with every
+	/// prefab it instantiates, activated as the scene loads, then run until a lock evaluation has ended.
+	/// </summary>
+	static DialogModalManager World(GameBoot boot)
+	{
+		Assert.True(boot.Start());
+		prefabs = new GameObject("Prefabs");
+		prefabs.SetActive(false);
+		GameObject scene = new GameObject("World");
+		scene.SetActive(false);
+		Build(typeof(HUDFlyingResourceManager), scene.transform, "FlyingResources");
+		Build(typeof(HUDCollectEffectManager), scene.transform, "CollectEffects");
+		Build(typeof(Camera), scene.transform, "MainCamera").gameObject.tag = "MainCamera";
+		Build(typeof(ContextMenuManager), scene.transform, "ContextMenus");
+		DialogModalManager manager = (DialogModalManager)Build(typeof(DialogModalManager), scene.transform, "DialogModalManager");
+		// What the daily snap prefabs hold beyond their fields: animators, the letters' row and a letter's text.
+		DailySnapController snap = manager.dailySnapModalPrefab.GetComponent<DailySnapController>();
+		snap.gameObject.AddComponent<Animator>();
+		snap.keywordLetters = Build(typeof(HorizontalLayoutGroup), snap.transform, "Letters").GetComponent<LayoutGroup>();
+		snap.silPrefab.AddComponent<Animator>();
+		snap.keywordLetterPrefab.AddComponent<Animator>();
+		Build(typeof(Text), snap.keywordLetterPrefab.transform, "Letter");
+		EngineLoop.AddResource("ModalBackground_P", Build(typeof(Button), prefabs.transform, "ModalBackground_P").gameObject);
+		// Until a first pass of the lock evaluation ends, the daily snap and the promotions wait.
+		bool evaluated = false;
+		NotificationCenter.AllLocksEvaluated onEvaluated = () => evaluated = true;
+		NotificationCenter.OnAllLocksEvaluated += onEvaluated;
+		scene.SetActive(true);
+		Assert.True(boot.RunUntil(() => evaluated, 20));
+		NotificationCenter.OnAllLocksEvaluated -= onEvaluated;
+		return manager;
+	}
+
+	/// <summary>A building of the saved museum, finished at level 1, registered as its scene object does.</summary>
+	static void Own(Building building, string uid)
+	{
+		building.LoadBuildingConfig();
+		building.SetBuildingDO(new PBBuilding { Uid = uid, State = (int)BuildingStatus.FINISHED, UpgradeLevel = 1 });
+		building.Init();
+	}
+
+	/// <summary>A picture of a Stego scored as a tour would; its score picks the album slot (1, 4 and 7 open slots 1 to 3).</summary>
+	static void Picture(GameBoot boot, float score)
+	{
+		PBPicture picture = new PBPicture { MainAnimal = "Stego", ExhibitUid = "FossilExhibit", AverageScore = score, Filename = "stego" + score };
+		boot.Game.CollectionManager.OnPictureScored(new PictureScoreData { exhibitUid = "FossilExhibit", picture = picture });
+	}
+
+	static T Window<T>(DialogModalManager manager) where T : Component => manager.GetComponentInChildren<T>(true);
+
+	/// <summary>The save the game server holds for this device, for a returning player.</summary>
+	static void Save(GameBoot boot, PBPlayer saved)
+	{
+		System.IO.MemoryStream bytes = new System.IO.MemoryStream();
+		new PBGameSerializer.PBGameSerializer().Serialize(bytes, saved);
+		System.IO.File.WriteAllText(boot.Server.SaveFile(RPCService.GetUID()), Convert.ToBase64String(bytes.ToArray()));
+	}
+
+	/// <summary>
+	/// A returning player whose snap of yesterday has ended, with the Stego's three album slots waiting in the pool and
+	/// one Stego photographed: the start's first lock evaluation draws today's snap.
+	/// </summary>
+	static GameBoot SnapDue(GameBoot boot)
+	{
+		PBPlayer saved = new PBPlayer { Museum = new PBMuseum { NumPicturesPerAnimal = new Dictionary<string, int> { ["Stego"] = 1 } }, Level = 1, TutorialStep = 2 };
+		saved.DailySnap = new PBDailySnap { EndTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 86400, Ended = true,
+			SilsAvailable = Enumerable.Range(0, 3).Select(i => new PBDailySnapSil { ExhibitUid = "FossilExhibit", AnimalUid = "Stego", SlotIndex = i }).ToList() };
+		Save(boot, saved);
+		return boot;
+	}
+
+	[Fact]
+	public void DailySnapDrawsTheDaysSilsTakesThePicturesAndPaysThePrize()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			DialogModalManager manager = World(SnapDue(boot));
+			DailySnapManager snap = boot.Game.DailySnapManager;
+			PBDailySnap day = boot.Player.DailySnap;
+
+			// The first lock evaluation drew today's snap: the weights whose Lua condition passes, the three sils.
+			Assert.True(snap.isAvailable);
+			Assert.Equal("Daily", day.WeightsConfigUid);
+			Assert.Equal("ZOO", day.Keyword);
+			Assert.Equal(new[] { 0, 1, 2 }, day.CurrentSils.Select(s => s.SlotIndex).OrderBy(i => i));
+			Assert.NotNull(day.Prize);
+
+			// Signed in, as the start's sign-in ends once its login cloud script answers (the sign-in stand-in has none):
+			// with no local user, the social stats handler throws first and the snap never sees the pictures.
+			string id = null;
+			PlayFab.PlayFabClientAPI.GetAccountInfo(new PlayFab.ClientModels.GetAccountInfoRequest(), info => id = info.AccountInfo.PlayFabId, null);
+			MinoVo.Social.User.LoadUserFromPlayFabId(id, user => MinoVo.Social.localUser = user);
+			foreach (float score in new[] { 2f, 5f, 8f }) Picture(boot, score);
+			MinoVo.Social.localUser = null;
+			Assert.Equal(3, snap.numSilsWithPicture);
+
+			manager.GetWorldHUDController().OnDailySnapButton();
+			DailySnapController window = Window<DailySnapController>(manager);
+			Assert.True(window.gameObject.activeSelf);
+			foreach (DailySnapSillhouette sil in window.GetComponentsInChildren<DailySnapSillhouette>()) window.OnDailySnapSillhouetteClicked(sil);
+			Assert.True(snap.isComplete);
+			Assert.True(window.collectRewardButton.interactable);
+
+			PBDailySnapPrize prize = day.Prize;
+			long before = boot.Player.Wallet.GetAmount(prize.Type);
+			window.OnCollectRewardButton();
+			Assert.Equal(before + prize.Amount, boot.Player.Wallet.GetAmount(prize.Type));
+			Assert.Equal(1, snap.TimesCompleted);
+			Assert.False(snap.isAvailable);
+			// Then the wheel, once the snap window has closed.
+			FerrisWheelController wheel = Window<FerrisWheelController>(manager);
+			Assert.True(boot.RunUntil(() => wheel.gameObject.activeSelf, 10));
+			Assert.False(window.gameObject.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void DailySnapDebugPanelResetsTheDayOnTheGamesSnap()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			World(boot);
+			Own(new Exhibit(boot.Game.Config, boot.Player.Museum, boot.Player, "FossilExhibit", null, null, boot.Game.PlayerManager, boot.Game.LockManager,
+				boot.Game.BuildingManager, boot.Game.LocalNotificationManager, boot.Game.LocalizationManager), "FossilExhibit");
+			boot.Player.Museum.IncreasePicturesOfAnimal("Stego");
+			DailySnapDebugController panel = (DailySnapDebugController)Build(typeof(DailySnapDebugController), prefabs.transform, "DailySnapDebug");
+			foreach (ScrollRect list in new[] { panel.AvailableSils, panel.CurrentSils, panel.UsedSils }) list.content = list.GetComponent<RectTransform>();
+			panel.DailySnapSillhouetteDebug_Prefab = Build(typeof(DailySnapSillhouetteDebug), prefabs.transform, "SilRow").gameObject;
+			panel.transform.SetParent(null);
+
+			// The start found no exhibit of the player's to draw from; the reset draws from the one now owned.
+			Assert.Empty(boot.Player.DailySnap.CurrentSils);
+			panel.OnResetDayButton();
+			EngineLoop.RunFrame();
+			Assert.True(boot.Game.DailySnapManager.isAvailable);
+			DailySnapSillhouetteDebug[] rows = panel.CurrentSils.content.GetComponentsInChildren<DailySnapSillhouetteDebug>();
+			Assert.Equal(3, rows.Length);
+			Assert.All(rows, row => Assert.Equal("[ walk ]", row.EncounterIds.text));
+			Assert.Equal(new[] { "0", "1", "2" }, rows.Select(row => row.SlotIndexText.text).OrderBy(t => t));
+		}
+	}
+
+	[Fact]
+	public void FerrisWheelSpinsPaysThePrizeAndSellsReSpinsAtThePredicatesPrice()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			DialogModalManager manager = World(boot);
+			IWalletManager wallet = boot.Player.Wallet;
+			wallet.IncEarnedAmount("premium", 7);
+			string[] currencies = { "regular", "premium", "tickets" };
+			long[] Amounts() => currencies.Select(c => wallet.GetAmount(c)).ToArray();
+
+			// The day's seed (as a new daily snap sets it); the wheel opens on the prizes that seed draws.
+			boot.Game.FerrisWheelManager.Reset();
+			manager.ShowFerrisWheelModal();
+			FerrisWheelController wheel = Window<FerrisWheelController>(manager);
+			Assert.True(wheel.gameObject.activeSelf);
+			string[] prizes = wheel.prizeItems.Select(p => p.prizeText.text).OrderBy(t => t).ToArray();
+
+			// Spin; the animation's events end it and reveal the prize; the button then collects it.
+			long[] before = Amounts();
+			wheel.OnSpinClicked();
+			wheel.wheelEvents.OnSpinAnimationEnd();
+			wheel.backCanvasEvents.OnPrizeRevealing();
+			wheel.OnSpinClicked();
+			int won = int.Parse(wheel.regularWinnerPrizeText.text.Split(' ')[0]);
+			Assert.Equal(new[] { (long)won }, Amounts().Zip(before, (a, b) => a - b).Where(d => d != 0));
+
+			// A re-spin costs the first price of the prize row whose Lua predicate passes ("Daily": 5, then 10).
+			Assert.Equal("5", wheel.reSpinPriceText.text);
+			long premium = wallet.GetAmount("premium");
+			wheel.OnSpinClicked();
+			Assert.Equal(premium - 5, wallet.GetAmount("premium"));
+			wheel.wheelEvents.OnSpinAnimationEnd();
+			wheel.OnSpinClicked();
+			Assert.Equal("10", wheel.reSpinPriceText.text);
+			// Short of 10 gems, the re-spin takes nothing and the wheel waits.
+			premium = wallet.GetAmount("premium");
+			Assert.True(premium < 10);
+			wheel.OnSpinClicked();
+			Assert.Equal(premium, wallet.GetAmount("premium"));
+			Assert.Equal(1, boot.Player.FerrisWheel.CurrentReSpinTry);
+
+			// Opened again on the same seed, the wheel holds the same prizes.
+			wheel.Close();
+			EngineLoop.RunFrame();
+			manager.ShowFerrisWheelModal();
+			Assert.Equal(prizes, wheel.prizeItems.Select(p => p.prizeText.text).OrderBy(t => t));
+		}
+	}
+
+	[Fact]
+	public void WorldDropsSpawnOnTheIslandAndATouchPaysItsReward()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			// The last drops fell long ago, on an open island with a parking lot that allows two gifts and two trash bags.
+			Save(boot, new PBPlayer { Level = 1, TutorialStep = 2, Museum = new PBMuseum {
+				Islands = new Dictionary<string, PBIsland> { ["DinoIsland"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED_FACTS } },
+				WorldDrops = new PBWorldDrops { Drops = new List<PBWorldDrop>(), LastDropTime = new List<double> { 0, 0, 0 } } } });
+			World(boot);
+			GeneralManager g = boot.Game;
+			Own(new ParkingLot(g.Config, g.Player.Museum, g.Player, "DinoParking", null, null, g.PlayerManager, g.LockManager, g.BuildingManager,
+				g.LocalNotificationManager, g.LocalizationManager), "DinoParking");
+			foreach (string drop in new[] { "WorldDrop_Gift_P", "WorldDrop_Trash_P" })
+				EngineLoop.AddResource(drop, Build(typeof(Animator), prefabs.transform, drop).gameObject);
+
+			// The island's map object with its drop spots, far apart.
+			GameObject map = new GameObject("Map");
+			map.SetActive(false);
+			WorldDropsManager drops = (WorldDropsManager)Build(typeof(WorldDropsManager), map.transform, "WorldDrops");
+			IslandDropsManager island = (IslandDropsManager)Build(typeof(IslandDropsManager), map.transform, "DinoIsland");
+			island.islandUid = "DinoIsland";
+			for (int i = 0; i < 4; i++) Build(typeof(Transform), island.offlineLocations, "Spot" + i).transform.position = new Vector3(50 * i, 0, 0);
+			drops.islands = new[] { island };
+			map.SetActive(true);
+
+			Assert.True(boot.RunUntil(() => drops.dropDOs != null && drops.dropDOs.Drops.Count == 4, 5));
+			Assert.All(drops.dropDOs.Drops, d => Assert.Equal("DinoIsland", d.IslandUId));
+			WorldDrop[] spawned = island.GetComponentsInChildren<WorldDrop>();
+			Assert.Equal(2, spawned.Count(d => d.dropType == WorldDrop.DropType.Gift));
+
+			IWalletManager wallet = boot.Player.Wallet;
+			long premium = wallet.GetAmount("premium"), regular = wallet.GetAmount("regular");
+			spawned.First(d => d.dropType == WorldDrop.DropType.Gift).Touch();
+			spawned.First(d => d.dropType == WorldDrop.DropType.Trash).Touch();
+			Assert.Equal(premium + 3, wallet.GetAmount("premium"));
+			Assert.Equal(regular + 5, wallet.GetAmount("regular"));
+			Assert.Equal(2, drops.dropDOs.Drops.Count);
+		}
+	}
+
+	[Fact]
+	public void PromotionsShowWhileTheirLuaConditionHoldsAndTakeThePlayerThere()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			DialogModalManager manager = World(SnapDue(boot));
+			DailySnapController snapWindow = Window<DailySnapController>(manager);
+			MuseumHudPromotionButton Button()
+			{
+				MuseumHudPromotionButton b = (MuseumHudPromotionButton)Build(typeof(MuseumHudPromotionButton), prefabs.transform, "PromotionButton");
+				b.transform.SetParent(manager.GetWorldHUDController().transform, false);
+				EngineLoop.RunFrame();
+				return b;
+			}
+
+			// With the snap on, the login check (three frames after the first lock evaluation) shows the snap promotion.
+			PromotionModalController promotion = null;
+			Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
+			Assert.Equal("1", boot.Player.Flags["Promot_snap"]);
+			promotion.OnButtonClick();
+			Assert.True(snapWindow.gameObject.activeSelf);
+			snapWindow.Close();
+
+			// The HUD button's Lua predicate picks the snap button too, timed by its duration.
+			MuseumHudPromotionButton button = Button();
+			Assert.Equal("PROMO_SNAP", button.labelText.text);
+			Assert.NotEqual("", button.timerText.text);
+			button.OnClick();
+			Assert.True(snapWindow.gameObject.activeSelf);
+			snapWindow.Close();
+
+			// Once the snap is done, neither holds: no promotion, and the button offers feedback.
+			boot.Game.DailySnapManager.CollectRewardAndComplete();
+			Assert.False(PromotionModalController.ShouldShow(false));
+			Assert.Equal("PROMO_FEEDBACK", Button().labelText.text);
+		}
+	}
+
+	/// <summary>A random number service that answers the given numbers in turn.</summary>
+	class Rolls : IRandomNumberService
+	{
+		readonly Queue<int> next;
+		public Rolls(params int[] rolls) { next = new Queue<int>(rolls); }
+		public float Range(float min, float max) => next.Dequeue();
+		public int Range(int min, int max) => next.Dequeue();
+	}
+
+	[Fact]
+	public void ItemRewardsAreDrawnFromTheLevelsPoolsThroughTheRandomService()
+	{
+		using (GameBoot boot = new GameBoot(online: false)) {
+			Assert.True(boot.Start());
+			// The game's manager pooled the shipped rewards at the start: three regular items, then maybe an artifact and an extra.
+			IList<ItemRewardConfig> drawn = boot.Game.ItemRewardManager.GetRewards("FossilValley");
+			Assert.InRange(drawn.Count, 3, 5);
+			Assert.All(drawn, item => Assert.Equal("FossilValley", item.LevelUid));
+
+			// Each category roll (1 to 100) falls in a slice (gift shop 1-20, uncommon 21-50, common 51-100), each item roll
+			// in its pool (one item here); 15 or less adds the artifact; the extra roll picks premium 1-10, resource 11-20.
+			ItemRewardManager rewards = new ItemRewardManager(boot.Game.Config, new Rolls(20, 1, 21, 1, 100, 1, 15, 1, 11, 1));
+			rewards.GenerateRewardPools();
+			Assert.Equal(new[] { "GiftShopItem", "Uncommon", "Common", "Artifact", "Resource" }, rewards.GetRewards("FossilValley").Select(item => item.CategoryUid));
+			rewards = new ItemRewardManager(boot.Game.Config, new Rolls(1, 1, 50, 1, 51, 1, 16, 21));
+			rewards.GenerateRewardPools();
+			Assert.Equal(new[] { "GiftShopItem", "Uncommon", "Common" }, rewards.GetRewards("FossilValley").Select(item => item.CategoryUid));
+		}
+	}
+}

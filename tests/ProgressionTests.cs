@@ -1,0 +1,412 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PBGame;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Issue 11: Lua conditions, locks, objectives, achievements, quests, tutorials, end of game, NPC dialogs, on the
+// shipped config (MakeData/Rows.Progression.cs).
+public class ProgressionTests
+{
+	/// <summary>Errors and exceptions the engine logs from now on.</summary>
+	static List<string> Errors()
+	{
+		List<string> errors = new List<string>();
+		Application.RegisterLogCallback((text, stack, type) => {
+			if (type == LogType.Error || type == LogType.Exception) errors.Add(text);
+		});
+		return errors;
+	}
+
+	static PBPlayer NewSave(float level = 1)
+	{
+		return new PBPlayer { Museum = new PBMuseum(), Level = level };
+	}
+
+	/// <summary>Runs frames until the lock manager has finished a whole pass begun after this call.</summary>
+	static bool RunLockPass(GameBoot boot)
+	{
+		int ends = 0;
+		NotificationCenter.AllLocksEvaluated counted = () => ends++;
+		NotificationCenter.OnAllLocksEvaluated += counted;
+		try { return boot.RunUntil(() => ends >= 2, 30); }
+		finally { NotificationCenter.OnAllLocksEvaluated -= counted; }
+	}
+
+	[Fact]
+	public void LuaFormsReachTheGameObjectsUnderLua54()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Assert.True(boot.Start());
+			List<string> errors = Errors();
+			LuaManager lua = boot.Game.LuaManager;
+			// As MuseumManager does when the World scene starts.
+			lua.SetLocks(boot.Game.LockManager);
+			foreach (string expression in new[] {
+				"player.CurrentLevel == 1", "timemanager:CurrentTimeStamp() > 0", "museum.Value == 0 and not museum:IsIslandUnlocked('Reef')",
+				"collections:TotalPictures() == 0", "buildings:HasBuilding('Gallery') == false", "social:HasFriendRequest() == false",
+				"gifts:GiftsUnopened() == 0", "locks:IsLocked('Aviary', 1)", "GetPlayerLevel() == 1", "CountryCode() ~= 'XX'",
+				"promotionmodal:TimesShown() >= 0", "logincounter:Count() >= 0",
+			}) Assert.True(lua.CachedEvaluateExpression(expression), expression);
+			Assert.True(lua.CachedEvaluateExpression("accumulator == 2.5 and duration == 60 and activeTime == -1",
+				new ObjectiveCompleteConditionLuaParams { accumulator = 2.5f, duration = 60, activeTime = -1 }));
+			Assert.True(lua.EvaluateExpression("score >= 8 and animalId == 'Raptor' and postcard",
+				new Dictionary<string, object> { ["score"] = 9.5f, ["animalId"] = "'Raptor'", ["postcard"] = true }));
+			Assert.Equal(1.0, lua.Evaluate<double>("player.CurrentLevel"));
+			Assert.Equal(2.5, lua.Evaluate<double>("5 / 2"));
+			Assert.Equal("promo", lua.EvaluateFunction<string>("return 'promo'"));
+			Assert.Empty(errors);
+		}
+	}
+
+	[Fact]
+	public void FailingLuaGetsTheManagersOwnAnswer()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Assert.True(boot.Start());
+			List<string> errors = Errors();
+			LuaManager lua = boot.Game.LuaManager;
+			Assert.False(lua.CachedEvaluateExpression("player.CurrentLevel >="));
+			Assert.False(lua.CachedEvaluateExpression("player.CurrentLevel >="));
+			Assert.False(lua.CachedEvaluateExpression("explorer:IsExploring()"));
+			Assert.False(lua.CachedEvaluateExpression("nil"));
+			Assert.False(lua.CachedEvaluateExpression("accumulator", new ObjectiveCompleteConditionLuaParams()));
+			Assert.False(lua.EvaluateExpression("unpack({true})", null));
+			Assert.ThrowsAny<Exception>(() => lua.Evaluate<double>("nil"));
+			// Each failure is logged once, the cached syntax error only when it is compiled.
+			Assert.Equal(1, errors.Count(e => e.StartsWith("Lua Expression Syntax Error")));
+			Assert.Equal(5, errors.Count(e => e.StartsWith("Lua Expression")));
+		}
+	}
+
+	[Fact]
+	public void EvaluateLocksUnlocksEachTargetWhoseLocksPass()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			PBPlayer saved = NewSave(3);
+			saved.Museum.Value = 500;
+			saved.Wallet["social_keys"] = new PBWalletCurrency { Earned = 3 };
+			PBCollectionSlot shot = new PBCollectionSlot { State = (int)AnimalCollectionSlotState.NEW, Mastery = 3, Picture = new PBPicture { MainAnimal = "Raptor" } };
+			saved.Museum.Collections = new Dictionary<string, PBCollection> { ["DinoExhibit"] = new PBCollection { TotalScore = 5,
+				CollectionData = new Dictionary<string, PBAnimalCollection> { ["Raptor"] = new PBAnimalCollection { AnimalUid = "Raptor", UsedSlots = 1,
+					Slots = new Dictionary<int, PBCollectionSlot> { [0] = shot } } } } };
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			GeneralManager game = boot.Game;
+			LockManager locks = game.LockManager;
+			List<string> unlocked = new List<string>();
+			locks.OnBuildingUnlocked += (uid, level) => unlocked.Add(uid + level);
+			// The Gallery shop at level 2, registered as the World scene registers a saved building.
+			new Shop(game.Config, boot.Player.Museum, boot.Player, "Gallery", null, null, game.PlayerManager, locks, game.BuildingManager, null, null)
+				.SetBuildingDO(new PBBuilding { Uid = "Gallery", State = (int)BuildingStatus.FINISHED, UpgradeLevel = 2 });
+
+			Assert.True(RunLockPass(boot));
+
+			Assert.Equal(new[] { "Aviary2", "Aviary3" }, unlocked.OrderBy(u => u));
+			Assert.False(locks.IsLocked("Aviary", 1) || locks.IsLocked("Aviary", 2) || locks.IsLocked("Aviary", 3));
+			Assert.False(locks.IsLocked("Reef", LockTargetType.Island) || locks.IsLocked("Lighthouse", LockTargetType.Island));
+			Assert.False(locks.IsMiniLevelLocked("Dino_Night") || locks.IsMiniLevelLocked("Dino_Dawn") || locks.IsLevelItemLocked("Binoculars"));
+			Assert.False(locks.IsAlbumSlotLocked("Dino_Raptor", 2) || locks.IsAlbumSlotLocked("Dino_Raptor", 3));
+			Dictionary<int, PBCollectionSlot> slots = boot.Player.Museum.Collections["DinoExhibit"].CollectionData["Raptor"].Slots;
+			Assert.Equal((int)AnimalCollectionSlotState.EMPTY, slots[1].State);
+			Assert.Equal((int)AnimalCollectionSlotState.EMPTY, slots[2].State);
+		}
+	}
+
+	[Fact]
+	public void LocksHoldWhileTheirConditionsFail()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Assert.True(boot.Start());
+			List<string> errors = Errors();
+			LockManager locks = boot.Game.LockManager;
+			Assert.True(RunLockPass(boot));
+			Assert.DoesNotContain(errors, e => e.StartsWith("Lua"));
+			Assert.True(locks.IsLocked("Aviary", 1) && locks.IsLocked("Aviary", 2) && locks.IsLocked("Aviary", 3));
+			Assert.True(locks.IsLocked("Reef", LockTargetType.Island) && locks.IsLocked("Lighthouse", LockTargetType.Island));
+			Assert.True(locks.IsMiniLevelLocked("Dino_Night") && locks.IsMiniLevelLocked("Dino_Dawn") && locks.IsLevelItemLocked("Binoculars"));
+			Assert.True(locks.IsAlbumSlotLocked("Dino_Raptor", 2) && locks.IsAlbumSlotLocked("Dino_Raptor", 3));
+			// A building lock leads to the prerequisite building, which has no lock of its own.
+			Assert.Equal("aviary_building", locks.LockedReason("Aviary", LockTargetType.Building, 2).Uid);
+		}
+	}
+
+	/// <summary>What PictureScoreController hands TrackProgress with a picture of an animal.</summary>
+	static Dictionary<string, object> Shot(float score)
+	{
+		return new Dictionary<string, object> { ["score"] = score, ["level"] = "'Dino_Day'", ["postcard"] = true, ["scoreType"] = 0, ["animalId"] = "'Raptor'" };
+	}
+
+	/// <summary>The modal backdrop every window puts behind itself on its first Show.</summary>
+	static void PlaceModalBackground()
+	{
+		GameObject shelf = new GameObject("Prefabs");
+		shelf.SetActive(false);
+		EngineLoop.AddResource("ModalBackground_P", WorldScene.Add<Button>(shelf, "ModalBackground_P").gameObject);
+	}
+
+	static GameObject[] Three(GameObject parent, string name)
+	{
+		return new[] { WorldScene.Child(parent, name + 0), WorldScene.Child(parent, name + 1), WorldScene.Child(parent, name + 2) };
+	}
+
+	[Fact]
+	public void TrackProgressFiltersAndCompletesTheMigratedObjective()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			PBPlayer saved = NewSave();
+			saved.InProgressAchievements = new Dictionary<string, PBAchievementProgress> { ["ach_raptor"] = new PBAchievementProgress {
+				Objectives = { ["ach_raptor_1"] = new PBAchievementObjectiveProgress { Uid = "ach_raptor_1", State = (int)ObjectiveState.IN_PROGRESS, Accumulator = 1 } } } };
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			PlayerObjectivesManager objectives = boot.Game.PlayerObjectivesManager;
+			PBObjectiveProgress progress = boot.Player.PlayerDO.ObjectivesInProgress["ach_raptorach_raptor_1"];
+			Assert.Same(progress, objectives.GetObjectiveProgress("ach_raptor", "ach_raptor_1"));
+			Assert.Null(boot.Player.InProgressAchievements);
+
+			objectives.TrackProgress("picture-Raptor", 1, Shot(6.5f));
+			Assert.Equal(1, progress.Accumulator);
+			objectives.TrackProgress("picture-Raptor", 1, Shot(9.5f));
+			Assert.Equal(2, progress.Accumulator);
+			Assert.True(boot.RunUntil(() => progress.State == (int)ObjectiveState.DONE, 10));
+			// The next objective waits for the reward to be claimed.
+			Assert.Equal(ObjectiveState.LOCKED, objectives.GetObjectiveStatus("ach_raptor", "ach_raptor_2"));
+		}
+	}
+
+	[Fact]
+	public void ClaimingAnAchievementPaysAndStartsItsNextObjective()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Assert.True(boot.Start());
+			GooglePlayGames.PlayGamesPlatform.Instance.Authenticate(null);
+			try {
+				List<string> errors = Errors();
+				AchievementManager achievements = boot.Game.AchievementManager;
+				boot.Game.PlayerObjectivesManager.TrackProgress("picture-Raptor", 1, Shot(9));
+				boot.Game.PlayerObjectivesManager.TrackProgress("picture-Raptor", 1, Shot(8));
+				Assert.True(boot.RunUntil(() => achievements.HasAchievementsToClaim(), 10));
+
+				// The achievements window with its Archipelago tab, and one recycled cell of its scroll.
+				PlaceModalBackground();
+				AchievementsMenuController menu = WorldScene.Add<AchievementsMenuController>(null, "Achievements", 1);
+				AchievementCategoryButtonController tab = WorldScene.Add<AchievementCategoryButtonController>(menu.gameObject, "Archipelago");
+				tab.gameObject.AddComponent<Button>();
+				tab.category = "Archipelago";
+				menu.categoryButtons.Add(tab);
+				AchievementCellController cell = WorldScene.Add<AchievementCellController>(menu.gameObject, "Cell", 1);
+				cell.fullStars = Three(cell.gameObject, "Full");
+				cell.emptyStars = Three(cell.gameObject, "Empty");
+				cell.starsAnim = Three(cell.gameObject, "Star").Select(star => star.AddComponent<Animator>()).ToArray();
+				menu.Init();
+				menu.Show();
+				cell.ScrollCellIndex(menu.achievementCellConfigs.FindIndex(a => a.Uid == "ach_raptor"));
+				Assert.True(cell.actionButton.gameObject.activeSelf);
+
+				cell.Select();
+
+				Assert.Equal(100, boot.Player.Wallet.GetAmount("regular"));
+				Assert.Equal(ObjectiveState.COMPLETED, achievements.GetObjectiveStatus("ach_raptor", "ach_raptor_1"));
+				Assert.Equal(ObjectiveState.IN_PROGRESS, achievements.GetObjectiveStatus("ach_raptor", "ach_raptor_2"));
+				Assert.True(cell.fullStars[0].activeSelf && !cell.fullStars[1].activeSelf);
+				Assert.Equal("2 / 4", cell.progressText.text);
+				// The level achievement's progress comes from its Lua ProgressCondition.
+				cell.ScrollCellIndex(menu.achievementCellConfigs.FindIndex(a => a.Uid == "ach_level"));
+				Assert.Equal("1 / 3", cell.progressText.text);
+				// Google Play reporting reaches the stand-in, which knows no achievement: the code's failure path.
+				Assert.True(boot.RunUntil(() => errors.Contains("Exception: Invalid achievement id: gp_ach_raptor_1"), 10));
+			} finally {
+				GooglePlayGames.PlayGamesPlatform.Instance.SignOut();
+			}
+		}
+	}
+
+	[Fact]
+	public void QuestRunsFromTheListToItsClaimedReward()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			WorldScene.ServerSave(boot, NewSave(2));
+			Assert.True(boot.Start());
+			QuestManager quests = boot.Game.QuestManager;
+			// One quest per category: q_rush waits behind q_raptor; q_level's Lua enable condition passes at level 2.
+			Assert.True(boot.RunUntil(() => quests.IsQuestInProgress("q_raptor") && quests.IsQuestInProgress("q_level"), 10));
+			Assert.False(quests.IsQuestInProgress("q_rush"));
+			boot.Game.PlayerObjectivesManager.TrackProgress("picture-Raptor", 1, Shot(9));
+			Assert.True(boot.RunUntil(() => quests.HasQuestsToClaim(), 10));
+
+			// The HUD's quest list and the quest window it opens.
+			PlaceModalBackground();
+			GameObject shelf = new GameObject("Prefabs");
+			shelf.SetActive(false);
+			QuestController window = WorldScene.Add<QuestController>(null, "Quest", 1);
+			window.gameObject.SetActive(false);
+			window.RewardCell = WorldScene.Add<RewardItem>(shelf, "RewardCell", 1).gameObject;
+			window.Init(quests, boot.Game.TakeMeThere);
+			QuestListController list = WorldScene.Add<QuestListController>(null, "QuestList", 1);
+			list.gameObject.AddComponent<Animator>();
+			list.QuestCellPrefab = WorldScene.Add<QuestListCell>(shelf, "QuestCell", 1).gameObject;
+			list.Init(window, quests);
+			list.Show();
+			QuestListCell[] cells = list.scrollContent.GetComponentsInChildren<QuestListCell>();
+			Assert.Equal(2, cells.Length);
+			cells.Single(c => !c.completeBadge.activeSelf).OnSelectClicked();
+			Assert.Equal("2 / 3", window.progressText.text);
+			cells.Single(c => c.completeBadge.activeSelf).OnSelectClicked();
+			Assert.True(window.completedView.activeSelf);
+
+			window.OnCollectRewardClicked();
+
+			Assert.Equal(50, boot.Player.Wallet.GetAmount("regular"));
+			Assert.Contains("q_raptor", boot.Player.CompletedQuests);
+			Assert.True(boot.RunUntil(() => quests.IsQuestInProgress("q_rush"), 10));
+			Assert.True(quests.IsTimeLimitedVisible("q_rush", "q_rush_1"));
+			Assert.InRange(quests.GetRemainingActiveTime("q_rush", "q_rush_1"), 3590, 3600);
+		}
+	}
+
+	[Fact]
+	public void TimedQuestExpiresAndFreesItsCategory()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			PBPlayer saved = NewSave();
+			saved.ObjectivesInProgress = new Dictionary<string, PBObjectiveProgress> { ["q_rushq_rush_1"] = new PBObjectiveProgress { Uid = "q_rush_1", ParentUid = "q_rush",
+				Type = (int)PlayerObjectiveType.QUEST, State = (int)ObjectiveState.IN_PROGRESS, Duration = 3600, CreatedAt = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 4000 } };
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			QuestManager quests = boot.Game.QuestManager;
+			Assert.True(boot.RunUntil(() => quests.IsQuestExpired("q_rush") && quests.IsQuestInProgress("q_raptor"), 10));
+			Assert.Null(quests.GetObjectiveProgress("q_rush", "q_rush_1"));
+			Assert.Contains("q_rush", boot.Player.ExpiredQuests);
+		}
+	}
+
+	static PBBuilding Exhibit(int level)
+	{
+		return new PBBuilding { Uid = "DinoExhibit", Type = (int)BuildingType.EXHIBIT, State = (int)BuildingStatus.FINISHED, UpgradeLevel = level,
+			Position = new List<float> { 12, 0, 5 }, Rotation = new List<float> { 0, 90, 0 }, Scale = new List<float> { 1, 1, 1 } };
+	}
+
+	/// <summary>The World scene around a saved DinoExhibit (the World jobs' builder), for this game's managers.</summary>
+	static WorldScene BuildWorld()
+	{
+		BuildingsFactory.Reset();
+		WorldScene world = new WorldScene();
+		world.Prefab<ExhibitState>(BuildingsFactory.EXHIBIT_PREFAB).gameObject.AddComponent<BoxCollider>();
+		for (int level = 0; level < 3; level++) world.Prefab("Exhibit_Dino_" + level).AddComponent<BoxCollider>();
+		world.BuildMuseum();
+		return world;
+	}
+
+	[Fact]
+	public void CaptainsDialogTakesThePlayerToItsBuilding()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			PBPlayer saved = NewSave();
+			saved.Museum.Buildings = new List<PBBuilding> { Exhibit(1) };
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			List<IDictionary<string, object>> trips = new List<IDictionary<string, object>>();
+			boot.Game.TakeMeThere.RegisterListener(TakeMeThere.TargetType.Building, target => { trips.Add(target); return false; });
+			WorldScene world = BuildWorld();
+			ExhibitState exhibit = null;
+			// The dialog engine hands the Captain's exhibit the general dialog whose predicate passes.
+			Assert.True(boot.RunUntil(() => (exhibit = world.Placement.buildingsHolder.GetComponentInChildren<ExhibitState>()) != null
+				&& exhibit.GetDialog() != null && exhibit.GetDialog().GetCurrentStep() != null, 10));
+
+			world.Dialogs.ShowDialogModal(exhibit.GetDialog(), exhibit, NPCManager.CAPTAIN_ID);
+			DialogModalController modal = world.Dialogs.GetComponentInChildren<DialogModalController>();
+			Assert.Equal("Visitors love DinoExhibit.", modal.messageText.text);
+			modal.OnCallToAction();
+
+			Assert.False(modal.gameObject.activeSelf);
+			Assert.Equal("DinoExhibit", trips.Single()[TakeMeThere.BUILDING_ID_KEY]);
+			Assert.Equal(TakeMeThere.FOCUS_ACTION, trips.Single()[TakeMeThere.ACTION_KEY]);
+			Assert.Equal(1, boot.Player.DialogsShown["dlg_captain_general"]);
+		}
+	}
+
+	[Theory]
+	[InlineData(1, "Well done.")]
+	[InlineData(3, "Splendid work.")]
+	public void SpecificDialogIsTheHighestPriorityWhosePredicatePasses(float level, string text)
+	{
+		using (GameBoot boot = new GameBoot()) {
+			WorldScene.ServerSave(boot, NewSave(level));
+			Assert.True(boot.Start());
+			DialogManager dialogs = new DialogManager(boot.Game.Config, boot.Game.LuaManager, boot.Player);
+			DialogStep step = dialogs.GetSpecificDialog(NPCManager.CAPTAIN_ID, DialogCategory.ITEM_REWARDS);
+			Assert.Equal("Captain", step.NextLine());
+			Assert.Equal(text, step.NextLine());
+		}
+	}
+
+	[Fact]
+	public void EndOfGameMilestonesEachShowTheirModalOnce()
+	{
+		// The museum's top level and every DinoExhibit album slot, from the shipped config.
+		Dictionary<string, int> slots = new Dictionary<string, int>();
+		int top;
+		using (GameBoot boot = new GameBoot(online: false)) {
+			Assert.True(boot.Start());
+			top = boot.Game.PlayerManager.MaxMuseumLevel();
+			CollectionManager collections = boot.Game.CollectionManager;
+			foreach (KeyValuePair<string, PBConfig.CollectionConfig> page in collections.GetCollectionConfig("DinoExhibit"))
+				slots[page.Key] = collections.GetCollectionSlotsCount(new Dictionary<string, PBConfig.CollectionConfig> { [page.Key] = page.Value });
+		}
+		using (GameBoot boot = new GameBoot()) {
+			// The museum at its top level, and a picture with mastery 1 in every slot: all milestones but Mastery.
+			PBPlayer saved = NewSave();
+			saved.Museum.Buildings = new List<PBBuilding> { Exhibit(top) };
+			saved.Museum.Collections = new Dictionary<string, PBCollection> { ["DinoExhibit"] = new PBCollection {
+				CollectionData = slots.ToDictionary(page => page.Key, page => new PBAnimalCollection { AnimalUid = page.Key, UsedSlots = page.Value,
+					Slots = Enumerable.Range(0, page.Value).ToDictionary(i => i, i => new PBCollectionSlot { State = (int)AnimalCollectionSlotState.NEW, Mastery = 1, Picture = new PBPicture() }) }) } };
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			WorldScene world = BuildWorld();
+			Func<int> shown = () => world.Dialogs.GetComponentsInChildren<EndOfGameController>().Length;
+			Assert.True(boot.RunUntil(() => shown() == 3, 10));
+			Assert.Equal(new[] { "END_GAME_CaptainPics", "END_GAME_Museum", "END_GAME_PerfectScore" }, boot.Player.Flags.Keys.Where(k => k.StartsWith("END_GAME_")).OrderBy(k => k));
+
+			foreach (EndOfGameController modal in world.Dialogs.GetComponentsInChildren<EndOfGameController>()) modal.Close();
+			world.RunFrames(70);
+			Assert.Equal(0, shown());
+		}
+	}
+
+	[Fact]
+	public void HarmonicaTutorialRunsItsStepsAndSetsItsFlag()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			// The Tutorial_P prefab, kept across the World load: the tutorial with its canvas and the speech box it instantiates.
+			GameObject shelf = new GameObject("Prefabs");
+			shelf.SetActive(false);
+			UnityEngine.Object.DontDestroyOnLoad(shelf);
+			Tutorial prefab = WorldScene.Add<Tutorial>(shelf, "Tutorial_P", 1);
+			prefab.canvas.gameObject.AddComponent<GraphicRaycaster>();
+			prefab.dialogPrefab = WorldScene.Add<TutorialMessageController>(shelf, "TutorialMessage", 1).gameObject;
+			EngineLoop.AddResource("Tutorial_P", prefab.gameObject);
+			PBPlayer saved = NewSave();
+			saved.TutorialStep = 2;
+			saved.TutorialFlags = (int)Tutorial.Flags.IrisDone;
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			// Loading's Tutorial.Init starts no beginner tutorial for a player past it.
+			Assert.False(Tutorial.IsRunning());
+			BuildWorld();
+			new GameObject("TouchScript");
+
+			Tutorial.SpawnHarmonicaTutorial();
+			Assert.True(Tutorial.IsRunning());
+			TutorialMessageController speech = UnityEngine.Object.FindObjectOfType<Tutorial>().tutorialMessage;
+			for (int line = 1; line <= 2; line++) {
+				Assert.True(boot.RunUntil(() => speech.gameObject.activeSelf && speech.messageText.text == "TUT_HARMONICA_" + line, 10));
+				speech.continueButton.onClick.Invoke();
+			}
+			Assert.True(boot.RunUntil(() => !Tutorial.IsRunning(), 10));
+
+			Assert.Equal(Tutorial.Flags.IrisDone | Tutorial.Flags.HarmonicaDone, boot.Player.TutorialFlags);
+		}
+	}
+}

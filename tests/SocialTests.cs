@@ -1,0 +1,588 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using PBGame;
+using PlayFab;
+using PlayFab.ClientModels;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Social, platform and support jobs (issue 13), each from the call its button or the engine makes.
+public class SocialTests : IDisposable
+{
+	static readonly Assembly Game = typeof(GeneralManager).Assembly;
+	static GameObject prefabs;
+
+	// The statics the jobs change, put back for the tests that follow.
+	public void Dispose()
+	{
+		MinoVo.Social.localUser = null;
+		Time.timeScale = 1f;
+		AudioListener.volume = 1f;
+		Environment.SetEnvironmentVariable("UNITY_APP_VERSION", null);
+		AppStarts();
+	}
+
+	/// <summary>
+	/// Builds a UI object as its scene or prefab holds it: the component, and a child for each public GameObject or
+	/// component field it leaves unset, a few levels down.
+	/// </summary>
+	static Component Build(Type type, Transform parent, string name, int depth = 3)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<RectTransform>().SetParent(parent, false);
+		Component c = go.AddComponent(type == typeof(GameObject) ? typeof(Transform) : type);
+		if (type.Assembly != Game || depth == 0) return c;
+		foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance)) {
+			Type t = f.FieldType;
+			if (f.GetValue(c) != null) continue;
+			if (t == typeof(GameObject))
+				f.SetValue(c, Build(t, go.transform, f.Name, depth - 1).gameObject);
+			else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
+				f.SetValue(c, Build(t, go.transform, f.Name, depth - 1));
+		}
+		return c;
+	}
+
+	/// <summary>A scene object: built inactive, set up as the scene sets it, then activated (Awake, OnEnable, Start).</summary>
+	static T Scene<T>(Action<T> setup = null, int depth = 3) where T : Component
+	{
+		GameObject holder = new GameObject(typeof(T).Name + "Scene");
+		holder.SetActive(false);
+		T c = (T)Build(typeof(T), holder.transform, typeof(T).Name, depth);
+		setup?.Invoke(c);
+		holder.SetActive(true);
+		EngineLoop.RunFrame();
+		return c;
+	}
+
+	static GameObject Prefab(string path, Type type)
+	{
+		GameObject go = Build(type, prefabs.transform, path).gameObject;
+		EngineLoop.AddResource(path, go);
+		return go;
+	}
+
+	/// <summary>A started game (unless told not to) with the prefabs the temporary modals load.</summary>
+	static GameBoot Boot(bool start = true)
+	{
+		MinoVo.Social.localUser = null;
+		GameBoot boot = new GameBoot();
+		// A device of its own, so each test signs in to its own account on the sign-in stand-in.
+		PlayerPrefs.SetString("user/udid", Guid.NewGuid().ToString("N"));
+		prefabs = new GameObject("Prefabs");
+		prefabs.SetActive(false);
+		UnityEngine.Object.DontDestroyOnLoad(prefabs);
+		Prefab("GenericModal_Panel", typeof(GenericModalController));
+		Prefab("ModalBackground_P", typeof(Button));
+		if (start) Assert.True(boot.Start());
+		return boot;
+	}
+
+	static GenericModalController Modal() => UnityEngine.Object.FindObjectOfType<GenericModalController>();
+
+	static List<string> Log()
+	{
+		List<string> log = new List<string>();
+		Application.RegisterLogCallback((message, stack, type) => { lock (log) log.Add(type + ": " + message); });
+		return log;
+	}
+
+	/// <summary>
+	/// What Loading's sign-in ends in once the "onLogin" cloud script answers, which the PlayFab stand-in can't (the
+	/// title's cloud scripts are not here): the service's account for this device as the local user, and the event.
+	/// </summary>
+	static MinoVo.Social.User SignedIn()
+	{
+		string id = null;
+		PlayFabClientAPI.GetAccountInfo(new GetAccountInfoRequest(), info => id = info.AccountInfo.PlayFabId, null);
+		MinoVo.Social.User.LoadUserFromPlayFabId(id, user => MinoVo.Social.localUser = user);
+		NotificationCenter.TriggerOnSocialUserLoaded();
+		return MinoVo.Social.localUser;
+	}
+
+	static byte[] Bytes(PBPlayer player)
+	{
+		System.IO.MemoryStream bytes = new System.IO.MemoryStream();
+		new PBGameSerializer.PBGameSerializer().Serialize(bytes, player);
+		return bytes.ToArray();
+	}
+
+	static MinoVo.Social.User Reload(MinoVo.Social.User user)
+	{
+		MinoVo.Social.User again = null;
+		MinoVo.Social.User.LoadUserFromPlayFabId(user.playFabId, loaded => again = loaded);
+		return again;
+	}
+
+	/// <summary>The World scene's DialogModalManager as far as the job's windows reach it.</summary>
+	static void Windows(params WindowController[] windows)
+	{
+		GameObject go = new GameObject("DialogModalManager");
+		go.SetActive(false);
+		DialogModalManager.instance = go.AddComponent<DialogModalManager>();
+		foreach (WindowController window in windows) {
+			typeof(DialogModalManager).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).First(f => f.FieldType == window.GetType()).SetValue(DialogModalManager.instance, window);
+			window.SetDialogModalManager(DialogModalManager.instance);
+			window.gameObject.SetActive(false);
+		}
+	}
+
+	/// <summary>A component on the object at path under parent (objects made as needed), as a panel's named children hold them.</summary>
+	static T At<T>(Transform parent, string path) where T : Component
+	{
+		foreach (string name in path.Split('/')) parent = parent.Find(name) ?? Build(typeof(RectTransform), parent, name, 0).transform;
+		return parent.gameObject.AddComponent<T>();
+	}
+
+	static void Labels(Component window)
+	{
+		foreach (Button button in window.GetComponentsInChildren<Button>(true)) Build(typeof(LocalizedText), button.transform, "Label", 0);
+	}
+
+	/// <summary>A new run of the app: PlatformUtil asks the platform for its facts again.</summary>
+	static void AppStarts() => typeof(PlatformUtil).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+
+	// Job 11: the version check for the platform's GameUpdateConfig row.
+	[Theory]
+	[InlineData("0.8", false)]
+	[InlineData("0.9", true)]
+	public void VersionCheckForcesOrOffersTheUpdate(string version, bool offered)
+	{
+		Environment.SetEnvironmentVariable("UNITY_APP_VERSION", version);
+		AppStarts();
+		using (GameBoot boot = Boot(false)) {
+			boot.Start(0);
+			Assert.True(boot.RunUntil(() => Modal() != null));
+			GenericModalController modal = Modal();
+			Assert.Equal(offered ? "A new version is available." : "Please update to go on playing.", modal.message.text);
+			Assert.Equal(offered, modal.secondaryButton.activeSelf);
+			if (offered) modal.SecondaryButtonPressed(); else modal.MainButtonPressed();
+			Assert.Equal(offered, boot.RunUntil(() => Application.loadedLevelName == "World", offered ? 60 : 2));
+		}
+	}
+
+	// Job 10: the game server ends the session; the relogin modal restarts the game into a new login.
+	[Fact]
+	public void SessionEndRestartsIntoANewLogin()
+	{
+		using (GameBoot boot = Boot()) {
+			boot.Server.SessionEnded = true;
+			RPCService server = boot.Game.GetComponent<RPCService>();
+			server.AddRequest(RPCFactory.SaveGame(""));
+			server.ExecuteRequests();
+			Assert.True(boot.RunUntil(() => Modal() != null, 10));
+			Assert.Equal(0f, Time.timeScale);
+			boot.Server.SessionEnded = false;
+			Modal().MainButtonPressed();
+			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Loading", 10));
+			Assert.Equal(1f, Time.timeScale);
+			Assert.True(boot.Start());
+			Assert.Equal(2, boot.Server.Received.Count(rpc => rpc == "login"));
+		}
+	}
+
+	// Job 5: pausing schedules the reminders (only the retention ones reach the device), resuming cancels them;
+	// push registration fails here, so no token goes to the game server.
+	[Fact]
+	public void PauseSchedulesNotificationsAndResumeCancelsThem()
+	{
+		using (GameBoot boot = Boot()) {
+			AndroidNotificationManager device = AndroidNotificationManager.instance;
+			device.Scheduled.Clear();
+			device.Cancelled.Clear();
+			ILocalNotificationManager notifications = boot.Game.LocalNotificationManager;
+
+			boot.Game.OnApplicationPause(true);
+			Assert.NotNull(notifications.GetScheduledNotification("TICKETS", NotificationType.TICKETS_READY));
+			// A reminder due in the same hour as an earlier one (e.g. the daily snap's) loses its bucket to it.
+			Assert.Subset(new HashSet<int> { 86400, 3 * 86400, 7 * 86400 }, device.Scheduled.Select(n => n.Time).ToHashSet());
+			Assert.Contains("Your museum misses you.", device.Scheduled.Single(n => n.Time == 86400).Message);
+			int[] ids = device.Scheduled.Select(n => n.Id).ToArray();
+
+			boot.Game.OnApplicationPause(false);
+			Assert.Null(notifications.GetScheduledNotification("TICKETS", NotificationType.TICKETS_READY));
+			Assert.Empty(device.Scheduled);
+			Assert.Subset(device.Cancelled.ToHashSet(), ids.ToHashSet());
+
+			Assert.Null(GoogleCloudMessageService.instance.registrationId);
+			Assert.DoesNotContain("saveNotificationToken", boot.Server.Received);
+		}
+	}
+
+	// Job 6: texts come from the system language's table; a missing id answers itself (and logs an error).
+	[Fact]
+	public void TextsComeFromTheSystemLanguagesTable()
+	{
+		using (GameBoot boot = Boot()) {
+			Prefab("LocalizedFontDefault_P", typeof(LocalizedFontDefault));
+			ILocalizationManager texts = boot.Game.LocalizationManager;
+			Assert.Equal("TextConfigEN", LocalizationManager.GetSystemLanguageTextConfigName());
+			Assert.Equal("Later", texts.getLocalizedText("GENERIC_UPDATE_BUTTON_LATER"));
+			List<string> log = Log();
+			Assert.Equal("NO_SUCH_TEXT", texts.getLocalizedText("NO_SUCH_TEXT"));
+			Assert.Contains(log, line => line.StartsWith("Error") && line.Contains("\"NO_SUCH_TEXT\" not found"));
+
+			Assert.Equal("Update", Scene<LocalizedText>(label => label.textId = "GENERIC_UPDATE_BUTTON").text);
+			Assert.Equal("Banner_EN.png", Scene<LocalizedImage>(image => image.localizedImage = "Banner.png").sprite.name);
+			Assert.DoesNotContain(log, line => line.StartsWith("Exception"));
+		}
+	}
+
+	// Job 7: the settings window keeps its toggles in PlayerPrefs; the world's music plays its config's clip and
+	// follows the music toggle.
+	[Fact]
+	public void SettingsAreKeptAndMusicFollowsThem()
+	{
+		using (GameBoot boot = Boot()) {
+			SettingsController settings = Scene<SettingsController>();
+			Assert.Equal("v1.0(1)", settings.versionText.text);
+			Assert.Equal(RPCService.GetUID(), settings.deviceIdText.text);
+			AudioSource music = null;
+			Assert.True(boot.RunUntil(() => (music = boot.Game.GetComponents<AudioSource>().FirstOrDefault(a => a.isPlaying)) != null && music.volume == 0.5f, 10));
+			Assert.Equal("World_Music", music.clip.name);
+
+			settings.musicToggle.isOn = false;
+			settings.sfxToggle.isOn = false;
+			Assert.True(music.mute);
+			Assert.Equal(0f, AudioListener.volume);
+			GameSettings kept = new GameSettings();
+			Assert.False(kept.audio.music.Value);
+			Assert.True(kept.notification.tickets.Value);
+
+			// UI sounds load from Resources (blank placeholders here); the sound bundle can't be downloaded, so
+			// AudioManager never answers.
+			Scene<UIAudioSource>(sound => sound.audioName = "Send_Gift_SFX").Play();
+			bool answered = false;
+			boot.Game.AudioManager.LoadAudioClip("Send_Gift_SFX", clip => answered = true);
+			Assert.False(answered);
+		}
+	}
+
+	// Job 8: a file in the cache or in StreamingAssets loads at once; downloads from the asset hosts fail.
+	[Fact]
+	public void AssetsLoadFromCacheOrStreamingAssetsAndDownloadsFail()
+	{
+		using (GameBoot boot = Boot()) {
+			RemoteAssetLoader loader = boot.Game.GetComponent<RemoteAssetLoader>();
+			string cached = "social-" + Guid.NewGuid().ToString("N") + ".png";
+			System.IO.File.WriteAllBytes(RemoteAssetLoader.GetCachePath(cached), new byte[] { 1 });
+			try {
+				Dictionary<string, string> paths = new Dictionary<string, string>();
+				foreach (string file in new[] { cached, "Configs/ConfigMeta.bin", "Missing.png" })
+					loader.LoadFileAsync(file, (name, path) => paths[name] = path, RemoteAssetLoader.SaveMode.CACHE, AssetDownloadManager.Priority.HIGHEST);
+				List<UnityEngine.Object> bundled = new List<UnityEngine.Object>();
+				loader.LoadAssetAsync("AudioBundle.prefab", asset => bundled.Add(asset), AssetDownloadManager.Priority.LOW);
+				Assert.True(boot.RunUntil(() => paths.Count == 3 && bundled.Count == 1, 10));
+				Assert.Equal(RemoteAssetLoader.GetCachePath(cached), paths[cached]);
+				Assert.Equal(Application.streamingAssetsPath + "/Configs/ConfigMeta.bin", paths["Configs/ConfigMeta.bin"]);
+				Assert.Null(paths["Missing.png"]);
+				Assert.Equal("AudioBundle.unity3d", loader.GetBundlenameForAsset("AudioBundle").bundlename);
+				Assert.Null(bundled[0]);
+			} finally {
+				System.IO.File.Delete(RemoteAssetLoader.GetCachePath(cached));
+			}
+		}
+	}
+
+	// Job 9: an error log starts GeneralManager's upload, whose host is out of reach here; analytics calls go nowhere.
+	[Fact]
+	public void ErrorLogUploadAndAnalyticsStayOnThisMachine()
+	{
+		using (GameBoot boot = Boot()) {
+			Application.LogCallback upload = (Application.LogCallback)Delegate.CreateDelegate(typeof(Application.LogCallback), boot.Game, "HandleLog");
+			List<string> log = new List<string>();
+			Application.RegisterLogCallback((message, stack, type) => { log.Add(type + ": " + message); upload(message, stack, type); });
+			Debug.LogError("Something broke");
+			MinoVo.Analytics.LogEvent("Test", new Dictionary<string, object> { ["a"] = 1 });
+			boot.Game.UpdateUserProperties();
+			for (int i = 0; i < 5; i++) EngineLoop.RunFrame();
+			Assert.Equal(new[] { "Error: Something broke" }, log.Where(line => !line.StartsWith("Log")));
+		}
+	}
+
+	// Job 1 (blocked here): Loading signs in with the device's custom id; the account is made and loaded, but the login
+	// then runs the title's "onLogin" cloud script, which the sign-in stand-in doesn't have, so no local user is set
+	// and the social-user-loaded event never comes.
+	[Fact]
+	public void StartSignInMakesTheAccountButStopsAtItsLoginCloudScript()
+	{
+		int loaded = 0;
+		NotificationCenter.SocialUserLoaded count = () => loaded++;
+		NotificationCenter.OnSocialUserLoaded += count;
+		try {
+			using (GameBoot boot = Boot()) {
+				string customId = null;
+				PlayFabClientAPI.GetAccountInfo(new GetAccountInfoRequest(), info => customId = info.AccountInfo.CustomIdInfo.CustomId, null);
+				Assert.Equal(RPCService.GetUID(), customId);
+				Assert.Null(MinoVo.Social.localUser);
+				Assert.Equal(0, loaded);
+			}
+		} finally {
+			NotificationCenter.OnSocialUserLoaded -= count;
+		}
+	}
+
+	// Job 2: link Facebook from the account window; on another device, recovering through Facebook finds the account
+	// but its login stops at the same cloud script (the code's login-failed modal); what the recovery then does with
+	// the account's id (MultiDevice.SetUserId, GeneralManager.Restart) brings that game back with a new login.
+	[Fact]
+	public void LinkFacebookThenRecoverTheGameOnAnotherDevice()
+	{
+		string first;
+		using (GameBoot boot = Boot()) {
+			boot.Game.WorldLoaded(); // as the World scene's MuseumInitializer does (it starts PicSync, which linking enables)
+			first = RPCService.GetUID();
+			MinoVo.Social.User user = SignedIn();
+			SocialLoginController window = Scene<SocialLoginController>(Labels);
+			window.OnFacebookButton();
+			Assert.Equal(FB.UserId, user.facebookId);
+			Assert.False(window.facebookButton.interactable);
+			Assert.Equal("SOCIAL_LOGIN_FACEBOOK_LINKED", window.facebookButton.GetComponentInChildren<LocalizedText>().textId);
+			MinoVo.Social.User kept = Reload(user);
+			Assert.Equal(FB.UserId, kept.facebookId);
+			Assert.Equal(user.displayName, kept.displayName);
+		}
+		using (GameBoot boot = Boot(false)) {
+			PBPlayer saved = new PBPlayer { Museum = new PBMuseum(), Level = 1 };
+			saved.Wallet["regular"] = new PBWalletCurrency { Earned = 7 };
+			System.IO.File.WriteAllText(boot.Server.SaveFile(first), Convert.ToBase64String(Bytes(saved)));
+			Assert.True(boot.Start());
+			boot.Game.WorldLoaded(); // as the World scene's MuseumInitializer does
+			SignedIn();
+			SocialLoginController window = Scene<SocialLoginController>(Labels);
+			window.OnRecoverButton();
+			window.OnFacebookButton();
+			Assert.Equal("SETTINGS_RECOVER_WARNING", Modal().title.textId);
+			Modal().MainButtonPressed();
+			Assert.Equal("SETTINGS_LOGIN_FAILED", Modal().title.textId);
+
+			MultiDevice.SetUserId(first);
+			GeneralManager.Restart();
+			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Loading", 10));
+			Assert.True(boot.Start());
+			Assert.Equal(first, RPCService.GetUID());
+			Assert.Equal(7, boot.Player.Wallet.GetAmount("regular"));
+		}
+	}
+
+	// Job 3: the profile window saves the typed name and the chosen avatar on the sign-in service, then opens the
+	// invite window.
+	[Fact]
+	public void ProfileSetupSavesTheNameAndAvatar()
+	{
+		using (GameBoot boot = Boot()) {
+			MinoVo.Social.User user = SignedIn();
+			GameObject avatar = Prefab("Social_Avatar", typeof(SocialAvatar));
+			Build(typeof(Image), avatar.transform, "Image", 0);
+			Build(typeof(AsyncImage), avatar.transform, "Picture", 0);
+			SocialInviteFriendsController invite = Scene<SocialInviteFriendsController>();
+			Windows(invite);
+			ScrollRect scroll = null;
+			SocialSetupProfileController window = Scene<SocialSetupProfileController>(w => {
+				scroll = w.avatarScrollView.GetComponent<ScrollRect>();
+				scroll.content = (RectTransform)Build(typeof(RectTransform), scroll.transform, "Content", 0);
+			});
+			window.Show();
+			Assert.Equal(MinoVo.Social.User.avatars.Count, scroll.content.childCount);
+			window.userNameInputField.text = "Ada";
+			window.avatarScrollView.selectedItemIndex = 2;
+			window.OnConfirmButton();
+			MinoVo.Social.User kept = Reload(user);
+			Assert.Equal("Ada", kept.displayName);
+			Assert.Equal("Social_Avatar_03", kept.thumbnail);
+			Assert.False(window.gameObject.activeSelf);
+			Assert.True(invite.gameObject.activeSelf);
+		}
+	}
+
+	// Job 4, gifts (and job 12's GiftStackTester, which lays out four friends' gifts): the stack opens the last one;
+	// its social keys go to the wallet and count toward the day's limit; past the limit a gift falls back to the
+	// empty default; a thank-you starts that friend's cooldown (delivering it needs a cloud script, so it goes nowhere).
+	[Fact]
+	public void GiftStackOpensAndThanksWithinTheDailyLimit()
+	{
+		using (GameBoot boot = Boot(false)) {
+			// Gift rewards go by the Dino exhibit's level: the World scene (as the world tests build it) with the save's exhibit.
+			PBPlayer saved = new PBPlayer { Museum = new PBMuseum(), Level = 1 };
+			saved.Museum.Buildings = new List<PBBuilding> { new PBBuilding { Uid = "DinoExhibit", Type = (int)BuildingType.EXHIBIT, State = (int)BuildingStatus.FINISHED,
+				UpgradeLevel = 1, Position = new List<float> { 12, 0, 5 }, Rotation = new List<float> { 0, 90, 0 }, Scale = new List<float> { 1, 1, 1 } } };
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			WorldScene world = new WorldScene();
+			world.Prefab<ExhibitState>(BuildingsFactory.EXHIBIT_PREFAB);
+			world.BuildMuseum();
+			SocialGiftStackController stack = Scene<SocialGiftStackController>();
+			Scene<GiftStackTester>(tester => tester.stackController = stack, 0);
+			Assert.True(boot.RunUntil(() => stack.gameObject.activeSelf, 5));
+			SocialGiftController card = stack.front;
+			SocialGiftManager gifts = (SocialGiftManager)boot.Game.SocialGiftManager;
+			long keys = boot.Player.Wallet.GetAmount("social_keys");
+
+			card.AcceptButtonClicked();
+			Assert.True(boot.RunUntil(() => boot.Player.Wallet.GetAmount("social_keys") == keys + 5, 5));
+			Assert.Equal(5, boot.Player.GetSocialAmountLastDay("social_keys"));
+			Assert.True(card.thankyouButton.gameObject.activeSelf);
+			card.ThankyouButtonClicked();
+			Assert.False(gifts.CanSendGiftTo("user_3"));
+			Assert.True(gifts.CanSendGiftTo("user_2"));
+			Assert.Equal(1, boot.Player.NumGiftsThankyouSent);
+
+			// The limit is 10 keys a day and counts as passed only above it.
+			boot.Player.AddSocialGiftReward("social_keys", 5);
+			Assert.Equal(5, gifts.GetGiftReward()["social_keys"]);
+			boot.Player.AddSocialGiftReward("social_keys", 1);
+			Assert.Empty(gifts.GetGiftReward());
+		}
+	}
+
+	// Job 4, friends and leaderboards: the service holds no friends; friend requests and the players' stats for a
+	// leaderboard come from cloud scripts, so the requests load as none and the leaderboard keeps waiting.
+	[Fact]
+	public void FriendsAndLeaderboardShowWhatTheServiceHolds()
+	{
+		using (GameBoot boot = Boot()) {
+			SignedIn();
+			SocialManager social = (SocialManager)boot.Game.SocialManager;
+			Assert.True(social.HasLoadedFriendRequest());
+			Assert.Equal(0, social.FriendRequestsCount());
+
+			SocialFriendsController friends = Scene<SocialFriendsController>(w => { w.inviteFriendsPanel.SetActive(false); w.noFriendsPanel.SetActive(false); });
+			friends.Show();
+			Assert.True(boot.RunUntil(() => friends.noFriendsPanel.activeSelf, 5));
+			Assert.False(friends.inviteFriendsPanel.activeSelf);
+			Assert.Equal(0, friends.scrollContent.transform.childCount);
+
+			SocialLeaderboardController board = Scene<SocialLeaderboardController>();
+			board.Init(boot.Player);
+			board.Show();
+			for (int i = 0; i < 5; i++) EngineLoop.RunFrame();
+			Assert.True(board.leaderboardLoadingActivity.activeSelf);
+			Assert.False(board.globalLeaderboardToggle.interactable);
+			Assert.Null(social.GetLeaderboard(MinoVo.Social.LeaderboardType.Global));
+		}
+	}
+
+	// Job 4, invites: with no telephony the invite windows offer the share sheet instead of SMS; an SMS invite needs
+	// a short link the deep-link stand-in can't make, so nothing is sent and the dimmer goes away.
+	[Fact]
+	public void InvitesOfferTheShareSheetAndSmsFails()
+	{
+		using (GameBoot boot = Boot()) {
+			SignedIn();
+			foreach (WindowController window in new WindowController[] { Scene<SocialGiftInviteController>(), Scene<SocialInviteFriendsController>() }) {
+				dynamic invite = window;
+				Assert.False(invite.smsButton.gameObject.activeSelf);
+				Assert.True(invite.otherButton.gameObject.activeSelf);
+				invite.OnSMSButton();
+				Assert.Null(GameObject.Find("ActivityDimmer"));
+			}
+		}
+	}
+
+	// Job 12: the debug window's cheats act on the running game.
+	[Fact]
+	public void DebugCheatsChangeTheGame()
+	{
+		using (GameBoot boot = Boot()) {
+			Scene<WorldmapControls>(depth: 1);
+			DebugController debug = Scene<DebugController>();
+			debug.Init(boot.Player, boot.Player.Museum, boot.Game.PlayerManager, boot.Game.LockManager, null);
+			debug.Show();
+			IWalletManager wallet = boot.Player.Wallet;
+			long[] before = { wallet.GetAmount("regular"), wallet.GetAmount("premium"), wallet.GetAmount("tickets") };
+			debug.AddRegular();
+			debug.AddPremium();
+			debug.AddTickets();
+			Assert.Equal(new[] { before[0] + 10000, before[1] + 100, before[2] + 3 }, new[] { wallet.GetAmount("regular"), wallet.GetAmount("premium"), wallet.GetAmount("tickets") });
+
+			long value = boot.Player.Museum.Value;
+			debug.IncMuseumValue();
+			Assert.Equal((value + 10).ToString(), debug.museumValueLabel.text);
+			debug.DecMuseumValue();
+			debug.DecMuseumValue();
+			Assert.Equal(Math.Max(0, value - 10), boot.Player.Museum.Value);
+
+			int level = boot.Player.CurrentLevel;
+			debug.IncPlayerLevel();
+			Assert.Equal(level + 1, boot.Player.CurrentLevel);
+			Assert.Equal((level + 1).ToString(), debug.levelLabel.text);
+
+			LockManager locks = boot.Game.LockManager;
+			Func<PBConfig.LockItemConfig, bool> isLocked = l => locks.IsLocked(l.Target, (LockTargetType)l.TargetType, int.Parse(l.Level));
+			PBConfig.LockItemConfig[] locked = ((IDictionary<string, PBConfig.LockItemConfig>)boot.Game.Config.Get<PBConfig.LockItemConfig>()).Values.Where(isLocked).ToArray();
+			Assert.NotEmpty(locked);
+			debug.UnlockEverything();
+			Assert.False(locked.Any(isLocked));
+			Assert.False(debug.gameObject.activeSelf);
+
+			LocalGameSave.Store(boot.Player, Bytes(boot.Player.PlayerDO));
+			Assert.True(System.IO.File.Exists(LocalGameSave.GetFilename()));
+			debug.ResetPlayer();
+			Assert.False(System.IO.File.Exists(LocalGameSave.GetFilename()));
+			debug.Restart();
+			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Loading", 10));
+		}
+	}
+
+	// Job 12: the social debug panel's logins end in its notification panel (no account has this Google id, and any
+	// login would stop at the login cloud script); the user panel shows the local user and links Google.
+	[Fact]
+	public void SocialDebugPanelsSignInAndLink()
+	{
+		using (GameBoot boot = Boot()) {
+			SocialDebugNotificationPanelController notice = Scene<SocialDebugNotificationPanelController>(panel => {
+				foreach (string text in new[] { "Window/Title", "Window/Description", "Window/Button/Label" }) At<Text>(panel.transform, text);
+				At<Button>(panel.transform, "Window/Button");
+			});
+			SocialDebugController debug = Scene<SocialDebugController>(panel => At<Text>(panel.bnUser.transform, "Label"));
+			Assert.Equal("User", debug.bnUser.GetComponentInChildren<Text>().text);
+			Assert.False(debug.bnUser.interactable);
+			debug.OnLoginWithGoogleClick();
+			Text title = notice.transform.Find("Window/Title").GetComponent<Text>();
+			Assert.True(boot.RunUntil(() => title.text == "Login Failed", 15));
+
+			MinoVo.Social.User user = SignedIn();
+			SocialDebugUserPanelController panel = Scene<SocialDebugUserPanelController>(p => {
+				foreach (string text in new[] { "Name", "Email", "DisplayName", "PlayFabID", "CustomID" }) At<Text>(p.userData, text);
+				foreach (string platform in new[] { "Facebook", "Google", "GameCenter" }) {
+					At<Text>(p.userData, platform + "/" + platform + "ID");
+					At<Button>(p.userData, platform + "/Button");
+					At<Text>(p.userData, platform + "/Button/Label");
+				}
+			});
+			Assert.Equal(user.playFabId, panel.userData.Find("PlayFabID").GetComponent<Text>().text);
+			Assert.Equal(RPCService.GetUID(), panel.userData.Find("CustomID").GetComponent<Text>().text);
+			panel.userData.Find("Google/Button").GetComponent<Button>().onClick.Invoke();
+			Text google = panel.userData.Find("Google/GoogleID").GetComponent<Text>();
+			Assert.True(boot.RunUntil(() => google.text == GooglePlayGames.PlayGamesPlatform.Instance.GetUserId(), 15));
+			Assert.Equal("Unlink", panel.userData.Find("Google/Button").GetComponentInChildren<Text>().text);
+			Assert.Equal(google.text, Reload(user).googleId);
+		}
+	}
+
+	// Job 12: the visitor look tester picks the atlas tile and a valid accessory every frame.
+	[Fact]
+	public void VisitorVariantDebugShowsTheTileAndAccessory()
+	{
+		using (GameBoot boot = Boot()) {
+			VisitorVariantDebug visitor = Scene<VisitorVariantDebug>(v => {
+				VisitorVariant variant = v.gameObject.AddComponent<VisitorVariant>();
+				variant.meshRenderer = v.gameObject.AddComponent<SkinnedMeshRenderer>();
+				variant.meshRenderer.material = new Material((Shader)null);
+				variant.accessories = new[] { "Hat", "Scarf" }.Select(name => At<MeshRenderer>(v.transform, name)).ToArray();
+				foreach (MeshRenderer accessory in variant.accessories) accessory.material = new Material((Shader)null);
+				v.textureIndex = 6;
+				v.TextureSize = 1000f;
+				v.validAccessories = new List<string> { "Hat" };
+			});
+			VisitorVariant look = visitor.GetComponent<VisitorVariant>();
+			Assert.Equal(new Vector2(0.2f, 0.8f), look.meshRenderer.material.mainTextureOffset);
+			Assert.True(look.accessories[0].gameObject.activeSelf);
+			Assert.False(look.accessories[1].gameObject.activeSelf);
+			Assert.Equal(new Vector2(0.2f, 0.8f), look.accessories[0].material.mainTextureOffset);
+		}
+	}
+}
