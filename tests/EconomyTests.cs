@@ -42,8 +42,6 @@ public class EconomyTests
 	/// <summary>The museum, with the exhibit (a collecting building) and lab prefabs, their models and the building tooltips.</summary>
 	static WorldScene World()
 	{
-		// The factory keeps the managers it first fetched (a new game resets it); each test starts a new game.
-		BuildingsFactory.Reset();
 		WorldScene world = new WorldScene();
 		GameObject exhibit = world.Prefab<ExhibitState>(BuildingsFactory.EXHIBIT_PREFAB).gameObject;
 		exhibit.AddComponent<BoxCollider>();
@@ -83,14 +81,10 @@ public class EconomyTests
 		return world;
 	}
 
-	/// <summary>
-	/// No error was logged. A DailySnapManager of an earlier test's game that ended before its first lock pass stays
-	/// subscribed to the static OnAllLocksEvaluated and answers this game's pass with its stale managers: not this job's.
-	/// </summary>
+	/// <summary>No error was logged.</summary>
 	static void NoErrors(WorldScene world)
 	{
-		List<string> errors = world.Errors.Where(e => !e.Contains("DailySnapManager.")).ToList();
-		Assert.True(errors.Count == 0, string.Join("\n", errors));
+		Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
 	}
 
 	/// <summary>A prefab's serialized private field, as the editor sets it.</summary>

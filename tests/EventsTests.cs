@@ -120,7 +120,7 @@ public class EventsTests
 	/// </summary>
 	static GameBoot SnapDue(GameBoot boot)
 	{
-		PBPlayer saved = new PBPlayer { Museum = new PBMuseum { NumPicturesPerAnimal = new Dictionary<string, int> { ["Stego"] = 1 } }, Level = 1, TutorialStep = 2 };
+		PBPlayer saved = new PBPlayer { Museum = new PBMuseum { Bank = new PBBank { Uid = "Bank" }, NumPicturesPerAnimal = new Dictionary<string, int> { ["Stego"] = 1 } }, Level = 1, TutorialStep = 2 };
 		saved.DailySnap = new PBDailySnap { EndTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 86400, Ended = true,
 			SilsAvailable = Enumerable.Range(0, 3).Select(i => new PBDailySnapSil { ExhibitUid = "FossilExhibit", AnimalUid = "Stego", SlotIndex = i }).ToList() };
 		Save(boot, saved);
@@ -250,7 +250,7 @@ public class EventsTests
 	{
 		using (GameBoot boot = new GameBoot()) {
 			// The last drops fell long ago, on an open island with a parking lot that allows two gifts and two trash bags.
-			Save(boot, new PBPlayer { Level = 1, TutorialStep = 2, Museum = new PBMuseum {
+			Save(boot, new PBPlayer { Level = 1, TutorialStep = 2, Museum = new PBMuseum { Bank = new PBBank { Uid = "Bank" },
 				Islands = new Dictionary<string, PBIsland> { ["DinoIsland"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED_FACTS } },
 				WorldDrops = new PBWorldDrops { Drops = new List<PBWorldDrop>(), LastDropTime = new List<double> { 0, 0, 0 } } } });
 			World(boot);

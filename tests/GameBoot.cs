@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using UnityEngine;
@@ -28,6 +29,13 @@ public sealed class GameBoot : IDisposable
 	public GameBoot(bool online = true)
 	{
 		EngineLoop.Reset();
+		// As in a new process: the game's static events hold no handlers of an earlier test's game, and the
+		// building factory fetches this game's managers.
+		foreach (Type type in typeof(GeneralManager).Assembly.GetTypes())
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!type.ContainsGenericParameters && type.GetEvent(field.Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic) != null)
+					field.SetValue(null, null);
+		BuildingsFactory.Reset();
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Folder, "persistent"));
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH")))
 			Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", StreamingAssets());
@@ -40,6 +48,12 @@ public sealed class GameBoot : IDisposable
 			RPCService.PROD_SERVER = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
 			probe.Stop();
 		}
+	}
+
+	/// <summary>An empty museum as the game's saves hold it: with the bank that GeneralManager.Init reads.</summary>
+	public static PBGame.PBMuseum NewMuseum()
+	{
+		return new PBGame.PBMuseum { Bank = new PBGame.PBBank { Uid = "Bank" } };
 	}
 
 	static string StreamingAssets([CallerFilePath] string here = "")

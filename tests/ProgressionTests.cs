@@ -22,7 +22,7 @@ public class ProgressionTests
 
 	static PBPlayer NewSave(float level = 1)
 	{
-		return new PBPlayer { Museum = new PBMuseum(), Level = level };
+		return new PBPlayer { Museum = GameBoot.NewMuseum(), Level = level };
 	}
 
 	/// <summary>Runs frames until the lock manager has finished a whole pass begun after this call.</summary>
@@ -291,7 +291,6 @@ public class ProgressionTests
 	/// <summary>The World scene around a saved DinoExhibit (the World jobs' builder), for this game's managers.</summary>
 	static WorldScene BuildWorld()
 	{
-		BuildingsFactory.Reset();
 		WorldScene world = new WorldScene();
 		world.Prefab<ExhibitState>(BuildingsFactory.EXHIBIT_PREFAB).gameObject.AddComponent<BoxCollider>();
 		for (int level = 0; level < 3; level++) world.Prefab("Exhibit_Dino_" + level).AddComponent<BoxCollider>();

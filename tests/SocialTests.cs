@@ -346,7 +346,7 @@ public class SocialTests : IDisposable
 			Assert.Equal(user.displayName, kept.displayName);
 		}
 		using (GameBoot boot = Boot(false)) {
-			PBPlayer saved = new PBPlayer { Museum = new PBMuseum(), Level = 1 };
+			PBPlayer saved = new PBPlayer { Museum = GameBoot.NewMuseum(), Level = 1 };
 			saved.Wallet["regular"] = new PBWalletCurrency { Earned = 7 };
 			System.IO.File.WriteAllText(boot.Server.SaveFile(first), Convert.ToBase64String(Bytes(saved)));
 			Assert.True(boot.Start());
@@ -406,7 +406,7 @@ public class SocialTests : IDisposable
 	{
 		using (GameBoot boot = Boot(false)) {
 			// Gift rewards go by the Dino exhibit's level: the World scene (as the world tests build it) with the save's exhibit.
-			PBPlayer saved = new PBPlayer { Museum = new PBMuseum(), Level = 1 };
+			PBPlayer saved = new PBPlayer { Museum = GameBoot.NewMuseum(), Level = 1 };
 			saved.Museum.Buildings = new List<PBBuilding> { new PBBuilding { Uid = "DinoExhibit", Type = (int)BuildingType.EXHIBIT, State = (int)BuildingStatus.FINISHED,
 				UpgradeLevel = 1, Position = new List<float> { 12, 0, 5 }, Rotation = new List<float> { 0, 90, 0 }, Scale = new List<float> { 1, 1, 1 } } };
 			WorldScene.ServerSave(boot, saved);

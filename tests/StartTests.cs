@@ -22,7 +22,7 @@ public class StartTests
 	{
 		using (GameBoot boot = new GameBoot()) {
 			// A save the server last received for this device's uid: 7 regular coins, unlike the starter save.
-			PBPlayer saved = new PBPlayer { Museum = new PBMuseum(), Level = 1 };
+			PBPlayer saved = new PBPlayer { Museum = GameBoot.NewMuseum(), Level = 1 };
 			saved.Wallet["regular"] = new PBWalletCurrency { Earned = 7 };
 			MemoryStream bytes = new MemoryStream();
 			new PBGameSerializer.PBGameSerializer().Serialize(bytes, saved);

@@ -11,10 +11,10 @@ public class VisitorsTests
 	/// The World scene with a saved parking lot beside the exhibit: the lot's prefab (its model's entrance 4 m ahead),
 	/// its landing transport, a visitor, and the island's visitor director with the lot's parking spot and a wander point.
 	/// </summary>
-	static WorldScene Island(GameBoot boot, out NPCDirector director)
+	static WorldScene Island(GameBoot boot, out NPCDirector director, BuildingStatus status = BuildingStatus.FINISHED, int level = 1)
 	{
 		NPCDirector made = null;
-		WorldScene world = WorldTests.World(boot, save: saved => saved.Museum.Buildings.Add(WorldTests.Saved("ReefParking", BuildingType.PARKING, BuildingStatus.FINISHED, 1, -20)), prefabs: w => {
+		WorldScene world = WorldTests.World(boot, save: saved => saved.Museum.Buildings.Add(WorldTests.Saved("ReefParking", BuildingType.PARKING, status, level, -20)), prefabs: w => {
 			GameObject lot = w.Prefab<ParkingLotState>(BuildingsFactory.PARKING_PREFAB).gameObject;
 			lot.AddComponent<BoxCollider>();
 			WorldScene.Wire(lot.AddComponent<BuildingAI>());
@@ -25,7 +25,10 @@ public class VisitorsTests
 			transport.animator = transport.gameObject.AddComponent<Animator>();
 			GameObject visitor = WorldTests.Npc<VisitorsAI>(w, "Visitor");
 			visitor.AddComponent<NavMeshObstacle>();
-			WorldScene.Wire(visitor.AddComponent<VisitorVariant>(), 1);
+			VisitorVariant variant = visitor.AddComponent<VisitorVariant>();
+			WorldScene.Wire(variant, 1);
+			variant.meshRenderer.sharedMaterial = new Material(Shader.Find("Visitor"));
+			w.Prefab<SpeechBubbleController>("Speech_Bubble");
 			VisitorsManager visitors = w.Museum.AddComponent<VisitorsManager>();
 			visitors.npcPrefabs = new List<GameObject> { visitor };
 			made = WorldScene.Add<NPCDirector>(w.Museum, "ReefDirector", 0);
@@ -73,7 +76,9 @@ public class VisitorsTests
 				Assert.True(Vector3.Distance(entrance, visitor.transform.position) < 0.001f);
 				Blackboard mind = visitor.GetComponent<NodeCanvas.BehaviourTrees.BehaviourTreeOwner>().blackboard;
 				Assert.Same(director.wanderingPoints, mind.GetDataValue<List<GameObject>>("wanderPoints"));
-				WorldTests.Execute(new EvnoMex.NodeCanvas.Actions.MoveToWanderPosition { TargetPosition = new BBVector { value = director.wanderingPoints[0].transform.position } }, visitor.GetComponent<NavMeshAgent>(), mind);
+				EvnoMex.NodeCanvas.Actions.MoveToWanderPosition walk = visitor.AddComponent<EvnoMex.NodeCanvas.Actions.MoveToWanderPosition>();
+				walk.TargetPosition = new BBVector { value = director.wanderingPoints[0].transform.position };
+				WorldTests.Execute(walk, visitor.GetComponent<NavMeshAgent>(), mind);
 				Assert.Equal(new Vector3(0, 0, 30), visitor.GetComponent<NavMeshAgent>().destination);
 			}
 
@@ -92,6 +97,39 @@ public class VisitorsTests
 			Assert.False(lot.IsTransportOnDock() || lot.IsTransportOnHisWay() || director.CanSpawnTransport());
 			Assert.True(boot.RunUntil(director.CanSpawnTransport, 5));
 			Assert.Null(lot.GetComponentInChildren<TransportState>());
+			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+		}
+	}
+
+	static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);
+	}
+
+	[Fact]
+	public void AFinishedButUnopenedLotGetsNoTransportUntilItsConstructionIsCompleted()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			WorldScene world = Island(boot, out NPCDirector director, BuildingStatus.COMPLETE_CONSTRUCTION, 0);
+			// Completing shows the upgrade effect.
+			world.Prefab<CompleteTooltip>("CompleteTooltip_P");
+			world.Prefab("BuildingUpgradedWorldEffect_Common_P");
+			BuildingUpgradedEffectController effect = world.Prefab<BuildingUpgradedEffectController>("BuildingUpgradedEffect_P");
+			BuildingUpgradedEffectSubController fx = world.Prefab<BuildingUpgradedEffectSubController>();
+			Set(fx, "root", fx.gameObject);
+			Set(fx, "animator", fx.gameObject.AddComponent<Animator>());
+			Set(effect, "fxPrefab", fx.gameObject);
+			Set(effect, "fxContainer", WorldScene.Child(effect.gameObject, "Container").transform);
+			world.RunFrames(30);
+			ParkingLotState lot = world.Placement.buildingsHolder.GetComponentInChildren<ParkingLotState>();
+			Assert.False(director.CanSpawnTransport());
+			director.SpawnTransport(4);
+			Assert.Null(lot.GetComponentInChildren<TransportState>());
+
+			lot.CompleteConstruction();
+			Assert.True(boot.RunUntil(director.CanSpawnTransport, 5));
+			director.SpawnTransport(4);
+			Assert.True(lot.IsTransportOnHisWay());
 			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
 		}
 	}

@@ -213,13 +213,11 @@ public class WorldTests
 	/// <summary>Starts with a save holding the finished exhibit on its unlocked island, and builds the World scene with the exhibit's prefabs.</summary>
 	internal static WorldScene World(GameBoot boot, Action<PBPlayer> save = null, WorldmapControls.StartMode view = WorldmapControls.StartMode.ArchipelagoView, Action<WorldScene> prefabs = null)
 	{
-		PBPlayer saved = new PBPlayer { Museum = new PBMuseum(), Level = 1 };
+		PBPlayer saved = new PBPlayer { Museum = GameBoot.NewMuseum(), Level = 1 };
 		saved.Museum.Buildings = new List<PBBuilding> { Saved("ReefExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1, 12) };
 		saved.Museum.Islands = new Dictionary<string, PBIsland> { ["ReefIsland"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED } };
 		save?.Invoke(saved);
 		WorldScene.ServerSave(boot, saved);
-		// A new game in the same process, as after GeneralManager.InternalRestart: the factory fetches the new managers.
-		BuildingsFactory.Reset();
 		Assert.True(boot.Start());
 		WorldScene world = new WorldScene();
 		world.Prefab<ExhibitState>(BuildingsFactory.EXHIBIT_PREFAB).gameObject.AddComponent<BoxCollider>();

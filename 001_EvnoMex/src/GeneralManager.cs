@@ -350,12 +350,9 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 		playerManager.SetBuildingManager(buildingManager);
 		playerManager.SetCollectionManager(collectionManager);
 
-		// A museum saved without a bank record gets no BankManager; Bank reads null then.
-		if (player.Museum.Bank != null) {
-			bankManager = new BankManager(player.Museum.Bank, config, timeManager, playerObjectivesManager);
-			playerManager.SetBankManager(bankManager);
-			luaManager.SetBank(bankManager);
-		}
+		bankManager = new BankManager(player.Museum.Bank, config, timeManager, playerObjectivesManager);
+		playerManager.SetBankManager(bankManager);
+		luaManager.SetBank(bankManager);
 
 		achievementManager = new AchievementManager(
 			config,
