@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using Xunit;
 
 // The economy jobs (issue 9): each from its entry point through the game's own classes, on the shipped config
-// (MakeData/Rows.Economy.cs), in the World scene that WorldScene (WorldTests.cs) builds.
+// (MakeData/Rows.Economy.cs), in the World scene that WorldScene (WorldScene.cs) builds.
 public class EconomyTests
 {
 	/// <summary>The starter save as shipped, changed by the test, put on the game server stand-in; then the start.</summary>
@@ -50,14 +50,8 @@ public class EconomyTests
 		world.Prefab<LabState>(BuildingsFactory.LAB_PREFAB).gameObject.AddComponent<BoxCollider>();
 		foreach (string model in new[] { "Exhibit_Arctic_0", "Exhibit_Arctic_1", "Exhibit_Arctic_2", "Lab_1", "SubmenuTitle_Arctic_P" })
 			world.Prefab(model).AddComponent<BoxCollider>();
-		world.Prefab("BuildingUpgradedWorldEffect_Common_P");
+		world.UpgradeEffectPrefabs();
 		world.Prefab("BuildingUpgradedWorldEffect_Exhibit_P");
-		BuildingUpgradedEffectController effect = world.Prefab<BuildingUpgradedEffectController>("BuildingUpgradedEffect_P");
-		BuildingUpgradedEffectSubController fx = world.Prefab<BuildingUpgradedEffectSubController>();
-		Set(fx, "root", fx.gameObject);
-		Set(fx, "animator", fx.gameObject.AddComponent<Animator>());
-		Set(effect, "fxPrefab", fx.gameObject);
-		Set(effect, "fxContainer", WorldScene.Child(effect.gameObject, "Container").transform);
 		world.Prefab<FloatingText2D>("FloatingText").gameObject.AddComponent<Text>();
 		world.Prefab<ConstructionTooltip>("ConstructionTooltip_P");
 		world.Prefab<CompleteTooltip>("CompleteTooltip_P");
@@ -79,18 +73,6 @@ public class EconomyTests
 		});
 		world.RunFrames(3);
 		return world;
-	}
-
-	/// <summary>No error was logged.</summary>
-	static void NoErrors(WorldScene world)
-	{
-		Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
-	}
-
-	/// <summary>A prefab's serialized private field, as the editor sets it.</summary>
-	static void Set(object target, string field, object value)
-	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);
 	}
 
 	static void LabAndCamera(PBPlayer saved)
@@ -149,7 +131,7 @@ public class EconomyTests
 			exhibit.Touch();
 			Assert.Equal((2, 0), (exhibit.UpgradeLevel, player.Workers));
 			Assert.Equal(value + 10 + 25, player.Museum.Value);
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 
@@ -176,7 +158,7 @@ public class EconomyTests
 			Assert.Equal((9L, 0f), (Amount("premium"), exhibit.ConstructionRemainingTime()));
 			world.RunFrames(1);
 			Assert.True(exhibit.HasCompletedConstruction());
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 
@@ -209,7 +191,7 @@ public class EconomyTests
 			Assert.Equal((1u, 200L), (bank.BankManager.OutstandingLoans, bank.BankManager.GetLoanBalance()));
 			Assert.Equal(1000, bank.BankManager.GetMaxRegularCapacity());
 			Assert.Equal(200L, Game.LuaManager.Evaluate<long>("bank:GetLoanBalance()"));
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 
@@ -235,7 +217,7 @@ public class EconomyTests
 			world.RunFrames(5);
 			Assert.True(tickets.HasMaxTickets());
 			Assert.Equal(0f, boot.Player.NextTicketRemainingTime);
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 
@@ -273,7 +255,7 @@ public class EconomyTests
 			Assert.True(boot.RunUntil(() => island.IsUnlocked(), 10));
 			Assert.True(boot.Player.Museum.IsIslandUnlocked("Arctic"));
 			Assert.Equal(xp + 40, Game.PlayerManager.CurrentXP);
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 
@@ -296,7 +278,7 @@ public class EconomyTests
 			Assert.Equal(xp + 15, Game.PlayerManager.CurrentXP);
 			Assert.False(lab.IsLabWorking());
 			Assert.True(lab.IsLabAvailable());
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 
@@ -321,7 +303,7 @@ public class EconomyTests
 			Assert.Equal((0L, true), (Amount("regular"), exhibit.IsUpgrading()));
 			PBExhibitData data = boot.Player.Museum.ExhibitsData["ArcticExhibit"];
 			Assert.Equal((2, 3 + 5), (data.CurrentLevel, data.TotalPicSlots));
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 
@@ -344,11 +326,11 @@ public class EconomyTests
 			world.Museum.GetComponent<MuseumManager>().Purchase(bench);
 			Assert.Equal(70L, Amount("regular"));
 			Assert.Equal(value + 5, boot.Player.Museum.Value);
-			NoErrors(world);
+			world.NoErrors();
 			PBBuilding placed = boot.Player.Museum.Buildings.Single(b => b.Uid == "Bench");
 			Assert.Equal((int)BuildingType.DECORATION, placed.Type);
 			Assert.Equal(0.5f, placed.Position[1], 3);
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 
@@ -432,7 +414,7 @@ public class EconomyTests
 			world.RunFrames(5);
 			Assert.True(Placed<ExhibitState>(world).HasCompletedConstruction());
 			Assert.True(Game.TicketManager.HasMaxTickets());
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 
@@ -491,7 +473,7 @@ public class EconomyTests
 			Assert.Equal(StartUpgradeResult.NOT_ENOUGH_MONEY, lab.StartUpgrade());
 			Assert.Equal(StartCameraUpgradeResult.NOT_ENOUGH_MONEY, lab.StartCameraUpgrade("ArcticCamera", "Zoom"));
 			Assert.Equal((40L, 0, true), (Amount("regular"), boot.Player.Workers, lab.IsLabAvailable()));
-			NoErrors(world);
+			world.NoErrors();
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using PBConfig;
 using PBGame;
 using UnityEngine;
@@ -11,49 +10,7 @@ using Xunit;
 // The event jobs (issue 12): daily snap, ferris wheel, world drops, promotions and item rewards, on the shipped config.
 public class EventsTests
 {
-	static readonly Assembly Game = typeof(GeneralManager).Assembly;
-	static GameObject prefabs;
-
-	/// <summary>
-	/// Builds an object as its prefab holds it: the component, and a child for each public GameObject or component
-	/// field it leaves unset (ten for a list), a few levels down. A "xPrefab" field gets a prefab carrying the
-	/// component that its owner keeps of it (the owner's x... field, e.g. ferrisWheelModalPrefab: ferrisWheelController).
-	/// </summary>
-	static Component Build(Type type, Transform parent, string name, int depth = 3)
-	{
-		GameObject go = new GameObject(name);
-		go.AddComponent<RectTransform>().SetParent(parent, false);
-		Component c = go.AddComponent(type == typeof(GameObject) ? typeof(Transform) : type);
-		if (type.Assembly != Game || depth == 0) return c;
-		foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance)) {
-			Type t = f.FieldType, item = t.IsGenericType ? t.GetGenericArguments()[0] : null, window = null;
-			if (f.GetValue(c) != null || f.IsDefined(typeof(HideInInspector))) continue;
-			if (f.Name.EndsWith("Prefab") && t == typeof(GameObject)) {
-				string stem = f.Name.Substring(0, f.Name.Length - 6);
-				if (!Unlike.TryGetValue(stem, out window)) {
-					stem = stem.EndsWith("Modal") ? stem.Substring(0, stem.Length - 5) : stem;
-					window = type.GetFields(BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault(p => p.Name.StartsWith(stem) && typeof(Component).IsAssignableFrom(p.FieldType))?.FieldType;
-				}
-			}
-			if (window != null)
-				f.SetValue(c, Build(window, prefabs.transform, f.Name).gameObject);
-			else if (t == typeof(GameObject))
-				f.SetValue(c, Build(t, go.transform, f.Name, depth - 1).gameObject);
-			else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
-				f.SetValue(c, Build(t, go.transform, f.Name, depth - 1));
-			else if (item != null && typeof(Component).IsAssignableFrom(item) && t == typeof(List<>).MakeGenericType(item)) {
-				System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(t);
-				for (int i = 0; i < 10; i++) list.Add(Build(item, go.transform, f.Name + i, depth - 1));
-				f.SetValue(c, list);
-			}
-		}
-		return c;
-	}
-
-	// Prefabs whose component the owner keeps under another name, or not at all.
-	static readonly Dictionary<string, Type> Unlike = new Dictionary<string, Type> {
-		["albumModal"] = typeof(CollectionController), ["labModal"] = typeof(CameraUpgradeController), ["promotionModal"] = typeof(PromotionModalController),
-	};
+	static WorldScene world;
 
 	/// <summary>
 	/// The World scene after the start: the HUD effect managers, the main camera and DialogModalManager with every
@@ -62,23 +19,27 @@ public class EventsTests
 	static DialogModalManager World(GameBoot boot)
 	{
 		Assert.True(boot.Start());
-		prefabs = new GameObject("Prefabs");
-		prefabs.SetActive(false);
+		world = new WorldScene();
 		GameObject scene = new GameObject("World");
 		scene.SetActive(false);
-		Build(typeof(HUDFlyingResourceManager), scene.transform, "FlyingResources");
-		Build(typeof(HUDCollectEffectManager), scene.transform, "CollectEffects");
-		Build(typeof(Camera), scene.transform, "MainCamera").gameObject.tag = "MainCamera";
-		Build(typeof(ContextMenuManager), scene.transform, "ContextMenus");
-		DialogModalManager manager = (DialogModalManager)Build(typeof(DialogModalManager), scene.transform, "DialogModalManager");
-		// What the daily snap prefabs hold beyond their fields: animators, the letters' row and a letter's text.
+		WorldScene.Add<HUDFlyingResourceManager>(scene, "FlyingResources");
+		WorldScene.Add<HUDCollectEffectManager>(scene, "CollectEffects");
+		WorldScene.Add<Camera>(scene, "MainCamera").gameObject.tag = "MainCamera";
+		WorldScene.Add<ContextMenuManager>(scene, "ContextMenus");
+		DialogModalManager manager = world.BuildDialogs(scene, "DialogModalManager", 3);
+		// The lists of the snap's and the wheel's prefabs (ten of each), and the sil prefab with its sillhouette.
 		DailySnapController snap = manager.dailySnapModalPrefab.GetComponent<DailySnapController>();
+		snap.silsRows = Ten<HorizontalLayoutGroup>(snap.gameObject, "silsRows");
+		snap.silPrefab = WorldScene.Add<DailySnapSillhouette>(world.Shelf, "silPrefab").gameObject;
+		FerrisWheelController wheel = manager.ferrisWheelModalPrefab.GetComponent<FerrisWheelController>();
+		wheel.prizeItems = Ten<FerrisWheelPrize>(wheel.gameObject, "prizeItems");
+		wheel.visitorsAnimator = Ten<Animator>(wheel.gameObject, "visitorsAnimator");
+		// What the daily snap prefabs hold beyond their fields: animators, the letters' row and a letter's text.
 		snap.gameObject.AddComponent<Animator>();
-		snap.keywordLetters = Build(typeof(HorizontalLayoutGroup), snap.transform, "Letters").GetComponent<LayoutGroup>();
+		snap.keywordLetters = WorldScene.Add<HorizontalLayoutGroup>(snap.gameObject, "Letters");
 		snap.silPrefab.AddComponent<Animator>();
 		snap.keywordLetterPrefab.AddComponent<Animator>();
-		Build(typeof(Text), snap.keywordLetterPrefab.transform, "Letter");
-		EngineLoop.AddResource("ModalBackground_P", Build(typeof(Button), prefabs.transform, "ModalBackground_P").gameObject);
+		WorldScene.Add<Text>(snap.keywordLetterPrefab, "Letter");
 		// Until a first pass of the lock evaluation ends, the daily snap and the promotions wait.
 		bool evaluated = false;
 		NotificationCenter.AllLocksEvaluated onEvaluated = () => evaluated = true;
@@ -87,6 +48,11 @@ public class EventsTests
 		Assert.True(boot.RunUntil(() => evaluated, 20));
 		NotificationCenter.OnAllLocksEvaluated -= onEvaluated;
 		return manager;
+	}
+
+	static List<T> Ten<T>(GameObject parent, string name) where T : Component
+	{
+		return Enumerable.Range(0, 10).Select(i => WorldScene.Add<T>(parent, name + i, 2)).ToList();
 	}
 
 	/// <summary>A building of the saved museum, finished at level 1, registered as its scene object does.</summary>
@@ -106,14 +72,6 @@ public class EventsTests
 
 	static T Window<T>(DialogModalManager manager) where T : Component => manager.GetComponentInChildren<T>(true);
 
-	/// <summary>The save the game server holds for this device, for a returning player.</summary>
-	static void Save(GameBoot boot, PBPlayer saved)
-	{
-		System.IO.MemoryStream bytes = new System.IO.MemoryStream();
-		new PBGameSerializer.PBGameSerializer().Serialize(bytes, saved);
-		System.IO.File.WriteAllText(boot.Server.SaveFile(RPCService.GetUID()), Convert.ToBase64String(bytes.ToArray()));
-	}
-
 	/// <summary>
 	/// A returning player whose snap of yesterday has ended, with the Stego's three album slots waiting in the pool and
 	/// one Stego photographed: the start's first lock evaluation draws today's snap.
@@ -123,7 +81,7 @@ public class EventsTests
 		PBPlayer saved = new PBPlayer { Museum = new PBMuseum { Bank = new PBBank { Uid = "Bank" }, NumPicturesPerAnimal = new Dictionary<string, int> { ["Stego"] = 1 } }, Level = 1, TutorialStep = 2 };
 		saved.DailySnap = new PBDailySnap { EndTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 86400, Ended = true,
 			SilsAvailable = Enumerable.Range(0, 3).Select(i => new PBDailySnapSil { ExhibitUid = "FossilExhibit", AnimalUid = "Stego", SlotIndex = i }).ToList() };
-		Save(boot, saved);
+		WorldScene.ServerSave(boot, saved);
 		return boot;
 	}
 
@@ -179,9 +137,9 @@ public class EventsTests
 			Own(new Exhibit(boot.Game.Config, boot.Player.Museum, boot.Player, "FossilExhibit", null, null, boot.Game.PlayerManager, boot.Game.LockManager,
 				boot.Game.BuildingManager, boot.Game.LocalNotificationManager, boot.Game.LocalizationManager), "FossilExhibit");
 			boot.Player.Museum.IncreasePicturesOfAnimal("Stego");
-			DailySnapDebugController panel = (DailySnapDebugController)Build(typeof(DailySnapDebugController), prefabs.transform, "DailySnapDebug");
+			DailySnapDebugController panel = WorldScene.Add<DailySnapDebugController>(world.Shelf, "DailySnapDebug");
 			foreach (ScrollRect list in new[] { panel.AvailableSils, panel.CurrentSils, panel.UsedSils }) list.content = list.GetComponent<RectTransform>();
-			panel.DailySnapSillhouetteDebug_Prefab = Build(typeof(DailySnapSillhouetteDebug), prefabs.transform, "SilRow").gameObject;
+			panel.DailySnapSillhouetteDebug_Prefab = WorldScene.Add<DailySnapSillhouetteDebug>(world.Shelf, "SilRow").gameObject;
 			panel.transform.SetParent(null);
 
 			// The start found no exhibit of the player's to draw from; the reset draws from the one now owned.
@@ -250,7 +208,7 @@ public class EventsTests
 	{
 		using (GameBoot boot = new GameBoot()) {
 			// The last drops fell long ago, on an open island with a parking lot that allows two gifts and two trash bags.
-			Save(boot, new PBPlayer { Level = 1, TutorialStep = 2, Museum = new PBMuseum { Bank = new PBBank { Uid = "Bank" },
+			WorldScene.ServerSave(boot, new PBPlayer { Level = 1, TutorialStep = 2, Museum = new PBMuseum { Bank = new PBBank { Uid = "Bank" },
 				Islands = new Dictionary<string, PBIsland> { ["DinoIsland"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED_FACTS } },
 				WorldDrops = new PBWorldDrops { Drops = new List<PBWorldDrop>(), LastDropTime = new List<double> { 0, 0, 0 } } } });
 			World(boot);
@@ -258,15 +216,15 @@ public class EventsTests
 			Own(new ParkingLot(g.Config, g.Player.Museum, g.Player, "DinoParking", null, null, g.PlayerManager, g.LockManager, g.BuildingManager,
 				g.LocalNotificationManager, g.LocalizationManager), "DinoParking");
 			foreach (string drop in new[] { "WorldDrop_Gift_P", "WorldDrop_Trash_P" })
-				EngineLoop.AddResource(drop, Build(typeof(Animator), prefabs.transform, drop).gameObject);
+				world.Prefab<Animator>(drop);
 
 			// The island's map object with its drop spots, far apart.
 			GameObject map = new GameObject("Map");
 			map.SetActive(false);
-			WorldDropsManager drops = (WorldDropsManager)Build(typeof(WorldDropsManager), map.transform, "WorldDrops");
-			IslandDropsManager island = (IslandDropsManager)Build(typeof(IslandDropsManager), map.transform, "DinoIsland");
+			WorldDropsManager drops = WorldScene.Add<WorldDropsManager>(map, "WorldDrops");
+			IslandDropsManager island = WorldScene.Add<IslandDropsManager>(map, "DinoIsland");
 			island.islandUid = "DinoIsland";
-			for (int i = 0; i < 4; i++) Build(typeof(Transform), island.offlineLocations, "Spot" + i).transform.position = new Vector3(50 * i, 0, 0);
+			for (int i = 0; i < 4; i++) WorldScene.Child(island.offlineLocations.gameObject, "Spot" + i).transform.position = new Vector3(50 * i, 0, 0);
 			drops.islands = new[] { island };
 			map.SetActive(true);
 
@@ -293,7 +251,7 @@ public class EventsTests
 			DailySnapController snapWindow = Window<DailySnapController>(manager);
 			MuseumHudPromotionButton Button()
 			{
-				MuseumHudPromotionButton b = (MuseumHudPromotionButton)Build(typeof(MuseumHudPromotionButton), prefabs.transform, "PromotionButton");
+				MuseumHudPromotionButton b = WorldScene.Add<MuseumHudPromotionButton>(world.Shelf, "PromotionButton");
 				b.transform.SetParent(manager.GetWorldHUDController().transform, false);
 				EngineLoop.RunFrame();
 				return b;

@@ -11,14 +11,7 @@ using Xunit;
 public class ProgressionTests
 {
 	/// <summary>Errors and exceptions the engine logs from now on.</summary>
-	static List<string> Errors()
-	{
-		List<string> errors = new List<string>();
-		Application.RegisterLogCallback((text, stack, type) => {
-			if (type == LogType.Error || type == LogType.Exception) errors.Add(text);
-		});
-		return errors;
-	}
+	static List<string> Errors() => WorldScene.Log((text, stack, type) => type == LogType.Error || type == LogType.Exception ? text : null);
 
 	static PBPlayer NewSave(float level = 1)
 	{

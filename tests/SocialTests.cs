@@ -12,8 +12,7 @@ using Xunit;
 // Social, platform and support jobs (issue 13), each from the call its button or the engine makes.
 public class SocialTests : IDisposable
 {
-	static readonly Assembly Game = typeof(GeneralManager).Assembly;
-	static GameObject prefabs;
+	static WorldScene world;
 
 	// The statics the jobs change, put back for the tests that follow.
 	public void Dispose()
@@ -25,45 +24,19 @@ public class SocialTests : IDisposable
 		AppStarts();
 	}
 
-	/// <summary>
-	/// Builds a UI object as its scene or prefab holds it: the component, and a child for each public GameObject or
-	/// component field it leaves unset, a few levels down.
-	/// </summary>
-	static Component Build(Type type, Transform parent, string name, int depth = 3)
-	{
-		GameObject go = new GameObject(name);
-		go.AddComponent<RectTransform>().SetParent(parent, false);
-		Component c = go.AddComponent(type == typeof(GameObject) ? typeof(Transform) : type);
-		if (type.Assembly != Game || depth == 0) return c;
-		foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance)) {
-			Type t = f.FieldType;
-			if (f.GetValue(c) != null) continue;
-			if (t == typeof(GameObject))
-				f.SetValue(c, Build(t, go.transform, f.Name, depth - 1).gameObject);
-			else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
-				f.SetValue(c, Build(t, go.transform, f.Name, depth - 1));
-		}
-		return c;
-	}
-
 	/// <summary>A scene object: built inactive, set up as the scene sets it, then activated (Awake, OnEnable, Start).</summary>
 	static T Scene<T>(Action<T> setup = null, int depth = 3) where T : Component
 	{
 		GameObject holder = new GameObject(typeof(T).Name + "Scene");
 		holder.SetActive(false);
-		T c = (T)Build(typeof(T), holder.transform, typeof(T).Name, depth);
+		T c = WorldScene.Add<T>(holder, typeof(T).Name, depth);
 		setup?.Invoke(c);
 		holder.SetActive(true);
 		EngineLoop.RunFrame();
 		return c;
 	}
 
-	static GameObject Prefab(string path, Type type)
-	{
-		GameObject go = Build(type, prefabs.transform, path).gameObject;
-		EngineLoop.AddResource(path, go);
-		return go;
-	}
+	static GameObject Prefab(string path, Type type) => world.Prefab(type, path).gameObject;
 
 	/// <summary>A started game (unless told not to) with the prefabs the temporary modals load.</summary>
 	static GameBoot Boot(bool start = true)
@@ -72,9 +45,8 @@ public class SocialTests : IDisposable
 		GameBoot boot = new GameBoot();
 		// A device of its own, so each test signs in to its own account on the sign-in stand-in.
 		PlayerPrefs.SetString("user/udid", Guid.NewGuid().ToString("N"));
-		prefabs = new GameObject("Prefabs");
-		prefabs.SetActive(false);
-		UnityEngine.Object.DontDestroyOnLoad(prefabs);
+		world = new WorldScene();
+		UnityEngine.Object.DontDestroyOnLoad(world.Shelf);
 		Prefab("GenericModal_Panel", typeof(GenericModalController));
 		Prefab("ModalBackground_P", typeof(Button));
 		if (start) Assert.True(boot.Start());
@@ -83,12 +55,7 @@ public class SocialTests : IDisposable
 
 	static GenericModalController Modal() => UnityEngine.Object.FindObjectOfType<GenericModalController>();
 
-	static List<string> Log()
-	{
-		List<string> log = new List<string>();
-		Application.RegisterLogCallback((message, stack, type) => { lock (log) log.Add(type + ": " + message); });
-		return log;
-	}
+	static List<string> Log() => WorldScene.Log((message, stack, type) => type + ": " + message);
 
 	/// <summary>
 	/// What Loading's sign-in ends in once the "onLogin" cloud script answers, which the PlayFab stand-in can't (the
@@ -101,13 +68,6 @@ public class SocialTests : IDisposable
 		MinoVo.Social.User.LoadUserFromPlayFabId(id, user => MinoVo.Social.localUser = user);
 		NotificationCenter.TriggerOnSocialUserLoaded();
 		return MinoVo.Social.localUser;
-	}
-
-	static byte[] Bytes(PBPlayer player)
-	{
-		System.IO.MemoryStream bytes = new System.IO.MemoryStream();
-		new PBGameSerializer.PBGameSerializer().Serialize(bytes, player);
-		return bytes.ToArray();
 	}
 
 	static MinoVo.Social.User Reload(MinoVo.Social.User user)
@@ -133,13 +93,13 @@ public class SocialTests : IDisposable
 	/// <summary>A component on the object at path under parent (objects made as needed), as a panel's named children hold them.</summary>
 	static T At<T>(Transform parent, string path) where T : Component
 	{
-		foreach (string name in path.Split('/')) parent = parent.Find(name) ?? Build(typeof(RectTransform), parent, name, 0).transform;
+		foreach (string name in path.Split('/')) parent = parent.Find(name) ?? WorldScene.Child(parent.gameObject, name).transform;
 		return parent.gameObject.AddComponent<T>();
 	}
 
 	static void Labels(Component window)
 	{
-		foreach (Button button in window.GetComponentsInChildren<Button>(true)) Build(typeof(LocalizedText), button.transform, "Label", 0);
+		foreach (Button button in window.GetComponentsInChildren<Button>(true)) WorldScene.Add<LocalizedText>(button.gameObject, "Label", 0);
 	}
 
 	/// <summary>A new run of the app: PlatformUtil asks the platform for its facts again.</summary>
@@ -348,7 +308,7 @@ public class SocialTests : IDisposable
 		using (GameBoot boot = Boot(false)) {
 			PBPlayer saved = new PBPlayer { Museum = GameBoot.NewMuseum(), Level = 1 };
 			saved.Wallet["regular"] = new PBWalletCurrency { Earned = 7 };
-			System.IO.File.WriteAllText(boot.Server.SaveFile(first), Convert.ToBase64String(Bytes(saved)));
+			WorldScene.ServerSave(boot, saved, first);
 			Assert.True(boot.Start());
 			boot.Game.WorldLoaded(); // as the World scene's MuseumInitializer does
 			SignedIn();
@@ -376,14 +336,14 @@ public class SocialTests : IDisposable
 		using (GameBoot boot = Boot()) {
 			MinoVo.Social.User user = SignedIn();
 			GameObject avatar = Prefab("Social_Avatar", typeof(SocialAvatar));
-			Build(typeof(Image), avatar.transform, "Image", 0);
-			Build(typeof(AsyncImage), avatar.transform, "Picture", 0);
+			WorldScene.Add<Image>(avatar, "Image", 0);
+			WorldScene.Add<AsyncImage>(avatar, "Picture", 0);
 			SocialInviteFriendsController invite = Scene<SocialInviteFriendsController>();
 			Windows(invite);
 			ScrollRect scroll = null;
 			SocialSetupProfileController window = Scene<SocialSetupProfileController>(w => {
 				scroll = w.avatarScrollView.GetComponent<ScrollRect>();
-				scroll.content = (RectTransform)Build(typeof(RectTransform), scroll.transform, "Content", 0);
+				scroll.content = WorldScene.Add<RectTransform>(scroll.gameObject, "Content", 0);
 			});
 			window.Show();
 			Assert.Equal(MinoVo.Social.User.avatars.Count, scroll.content.childCount);
@@ -518,7 +478,7 @@ public class SocialTests : IDisposable
 			Assert.False(locked.Any(isLocked));
 			Assert.False(debug.gameObject.activeSelf);
 
-			LocalGameSave.Store(boot.Player, Bytes(boot.Player.PlayerDO));
+			LocalGameSave.Store(boot.Player, WorldScene.Bytes(boot.Player.PlayerDO));
 			Assert.True(System.IO.File.Exists(LocalGameSave.GetFilename()));
 			debug.ResetPlayer();
 			Assert.False(System.IO.File.Exists(LocalGameSave.GetFilename()));

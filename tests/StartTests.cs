@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using PBGame;
 using UnityEngine;
 using Xunit;
@@ -24,9 +23,7 @@ public class StartTests
 			// A save the server last received for this device's uid: 7 regular coins, unlike the starter save.
 			PBPlayer saved = new PBPlayer { Museum = GameBoot.NewMuseum(), Level = 1 };
 			saved.Wallet["regular"] = new PBWalletCurrency { Earned = 7 };
-			MemoryStream bytes = new MemoryStream();
-			new PBGameSerializer.PBGameSerializer().Serialize(bytes, saved);
-			File.WriteAllText(boot.Server.SaveFile(RPCService.GetUID()), Convert.ToBase64String(bytes.ToArray()));
+			WorldScene.ServerSave(boot, saved);
 
 			Assert.True(boot.Start());
 

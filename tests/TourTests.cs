@@ -20,7 +20,7 @@ public class TourTests
 	sealed class Tour : IDisposable
 	{
 		public readonly GameBoot Boot = new GameBoot(online: false);
-		public readonly List<string> Errors = new List<string>();
+		public readonly List<string> Errors;
 		public LevelSelectionController Window;
 		public LevelSession Session;
 		public TakeShot Shot;
@@ -34,7 +34,7 @@ public class TourTests
 			Assert.True(Boot.Start());
 			// Scoring's social stats update reads the social user, whom the start's login (the social issue) has not
 			// set here; that update's failure is caught and logged, and the tour goes on.
-			Application.RegisterLogCallback((message, stack, type) => { if (type == LogType.Exception && !stack.Contains("SocialManager.UpdateUserStats")) Errors.Add(message + "\n" + stack); });
+			Errors = WorldScene.Log((message, stack, type) => type == LogType.Exception && !stack.Contains("SocialManager.UpdateUserStats") ? message + "\n" + stack : null);
 			Player.Cameras["SavannaCamera"] = new PBCamera();
 			// The world's exhibit state has made the exhibit's album (ExhibitState) before the level window opens.
 			Game.CollectionManager.GetCollection(Exhibit);
@@ -301,6 +301,15 @@ public class TourTests
 		return score;
 	}
 
+	/// <summary>A score window of its own, scoring the given pictures.</summary>
+	static PictureScoreController Scoring(params Capture[] pictures)
+	{
+		PictureScoreController score = ScoreWindow(new GameObject("Scoring"));
+		score.Init();
+		score.SelectedPictures = pictures.ToList();
+		return score;
+	}
+
 	/// <summary>Gives every public Text, Slider... field of the component its own child object.</summary>
 	static T WithFields<T>(GameObject go, params Type[] types) where T : Component
 	{
@@ -423,9 +432,7 @@ public class TourTests
 		using (Tour tour = new Tour()) {
 			tour.TourScene();
 			Capture capture = tour.TakePicture();
-			PictureScoreController score = ScoreWindow(new GameObject("Scoring"));
-			score.Init();
-			score.SelectedPictures = new List<Capture> { capture };
+			PictureScoreController score = Scoring(capture);
 
 			Assert.Same(capture, score.SetupNextImage());
 
@@ -452,14 +459,18 @@ public class TourTests
 			Capture framed = tour.TakePicture();
 			tour.Lion.localPosition = new Vector3(0, 0, 40);
 			Capture far = tour.TakePicture();
-			PictureScoreController score = ScoreWindow(new GameObject("Scoring"));
-			score.Init();
-			score.SelectedPictures = new List<Capture> { framed, far };
+			PictureScoreController score = Scoring(framed, far);
 			long coins = tour.Coins;
+			// The next picture's score, as its window shows it, then on to the next.
+			PictureScoredInfo Next()
+			{
+				score.SetupNextImage();
+				PictureScoredInfo scored = score.GetCurrentPictureScoreInfo();
+				score.OnNextButtonClicked();
+				return scored;
+			}
 
-			score.SetupNextImage();
-			PictureScoredInfo info = score.GetCurrentPictureScoreInfo();
-			score.OnNextButtonClicked();
+			PictureScoredInfo info = Next();
 
 			// Slot 2 (index 1) is locked until 5 pictures, so the picture goes to slot 1 with mastery.
 			Assert.Equal(PictureScoreState.SLOT_IN, info.state);
@@ -471,9 +482,7 @@ public class TourTests
 			Assert.Equal(coins + 30, tour.Coins);
 			Assert.True(File.Exists(MinoVo.Util.GetPicturePath(framed.Filename)));
 
-			score.SetupNextImage();
-			info = score.GetCurrentPictureScoreInfo();
-			score.OnNextButtonClicked();
+			info = Next();
 
 			// Too small for either slot: sold at the animal's price times its average score (10, 2 and 10 give 7.33).
 			Assert.Equal(PictureScoreState.NOT_SLOT_IN, info.state);
@@ -619,9 +628,7 @@ public class TourTests
 		using (Tour tour = new Tour()) {
 			tour.TourScene();
 			Capture capture = tour.TakePicture();
-			PictureScoreController score = ScoreWindow(new GameObject("Scoring"));
-			score.Init();
-			score.SelectedPictures = new List<Capture> { capture };
+			PictureScoreController score = Scoring(capture);
 			score.SetupNextImage();
 			EngineLoop.AddResource("SharePreviewModal_P", Prefab("SharePreviewModal_P", modal =>
 				modal.AddComponent<SharePreviewController>().picturePreview = Add<RawImage>(modal, "Preview")));
@@ -650,9 +657,7 @@ public class TourTests
 			PicSync.EnableFeature();
 			tour.TourScene();
 			Capture capture = tour.TakePicture();
-			PictureScoreController score = ScoreWindow(new GameObject("Scoring"));
-			score.Init();
-			score.SelectedPictures = new List<Capture> { capture };
+			PictureScoreController score = Scoring(capture);
 
 			score.SetupNextImage();
 

@@ -97,13 +97,8 @@ public class VisitorsTests
 			Assert.False(lot.IsTransportOnDock() || lot.IsTransportOnHisWay() || director.CanSpawnTransport());
 			Assert.True(boot.RunUntil(director.CanSpawnTransport, 5));
 			Assert.Null(lot.GetComponentInChildren<TransportState>());
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 		}
-	}
-
-	static void Set(object target, string field, object value)
-	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);
 	}
 
 	[Fact]
@@ -113,13 +108,7 @@ public class VisitorsTests
 			WorldScene world = Island(boot, out NPCDirector director, BuildingStatus.COMPLETE_CONSTRUCTION, 0);
 			// Completing shows the upgrade effect.
 			world.Prefab<CompleteTooltip>("CompleteTooltip_P");
-			world.Prefab("BuildingUpgradedWorldEffect_Common_P");
-			BuildingUpgradedEffectController effect = world.Prefab<BuildingUpgradedEffectController>("BuildingUpgradedEffect_P");
-			BuildingUpgradedEffectSubController fx = world.Prefab<BuildingUpgradedEffectSubController>();
-			Set(fx, "root", fx.gameObject);
-			Set(fx, "animator", fx.gameObject.AddComponent<Animator>());
-			Set(effect, "fxPrefab", fx.gameObject);
-			Set(effect, "fxContainer", WorldScene.Child(effect.gameObject, "Container").transform);
+			world.UpgradeEffectPrefabs();
 			world.RunFrames(30);
 			ParkingLotState lot = world.Placement.buildingsHolder.GetComponentInChildren<ParkingLotState>();
 			Assert.False(director.CanSpawnTransport());
@@ -130,7 +119,7 @@ public class VisitorsTests
 			Assert.True(boot.RunUntil(director.CanSpawnTransport, 5));
 			director.SpawnTransport(4);
 			Assert.True(lot.IsTransportOnHisWay());
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 		}
 	}
 }

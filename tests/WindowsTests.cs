@@ -1,96 +1,27 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using PBConfig;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // The windows that DialogModalManager opens (issue 14): each from the call that opens it to what its controller does.
 public class WindowsTests
 {
-	// The component each prefab field carries (DialogModalManager's, and the prefabs their windows instantiate).
-	static readonly Dictionary<string, string> PrefabTypes = ("achievementsModal AchievementsMenuController albumModal CollectionController " +
-		"archipelagoHud ArchipelagoHUD debugModal DebugController dialogModal DialogModalController genericModal GenericModalController " +
-		"labModal CameraUpgradeController levelSelectionModal LevelSelectionController settingsModal SettingsController " +
-		"exhibitUpgradeModal ExhibitUpgradeController worldHud MuseumHUD feedbackModal FeedbackController promotionModal PromotionModalController " +
-		"socialLoginModal SocialLoginController socialSetupProfile SocialSetupProfileController socialInviteFriends SocialInviteFriendsController " +
-		"socialGiftStack SocialGiftStackController socialFriends SocialFriendsController socialLeaderboardModal SocialLeaderboardController " +
-		"lockBuilding LockBuildingController endofGameCaptainPics EndOfGameController endofGameMuseum EndOfGameController " +
-		"endofGamePerfectScore EndOfGameController endofGameMastery EndOfGameController dailySnapModal DailySnapController " +
-		"ferrisWheelModal FerrisWheelController upgradeModal UpgradeModalController notEnoughModal NotEnoughController " +
-		"notEnoughRollsModal NotEnoughRollsController noWorkersModal NoWorkersController marketModal MarketController " +
-		"marketCategoryModal MarketCategoryController askFriendsModal AskFriendsController iapModal IAPController inboxModal InboxController " +
-		"levelUpModal LevelUpController premiumConfirmationModal PremiumConfirmationController unbarrenModal UnbarrenController " +
-		"questModal QuestController lockedReason LevelSelectLockedController").Split(' ').Select((w, i) => (w, i)).GroupBy(p => p.i / 2)
-		.ToDictionary(g => g.First().w + "Prefab", g => g.Last().w);
-
-	static readonly Assembly Game = typeof(GeneralManager).Assembly;
-	static GameObject prefabs;
-
-	/// <summary>
-	/// Builds an object as its prefab would hold it: the component, and for each public GameObject, component,
-	/// component array (three) or serializable struct field it leaves unset, a child holding it, a few levels down;
-	/// a "...Prefab" field gets a prefab (on an inactive shelf) with its window.
-	/// </summary>
-	static Component Build(Type type, Transform parent, string name, int depth = 3)
-	{
-		GameObject go = new GameObject(name);
-		go.AddComponent<RectTransform>().SetParent(parent, false);
-		Component c = go.AddComponent(type == typeof(GameObject) ? typeof(Transform) : type);
-		// A window animating itself reads its own object's Animator.
-		if (type.GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Any(f => f.FieldType == typeof(Animator))) go.AddComponent<Animator>();
-		if (type.Assembly == Game && depth > 0) Fill(c, go.transform, depth);
-		return c;
-	}
-
-	static void Fill(object target, Transform at, int depth)
-	{
-		foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
-			Type t = f.FieldType;
-			object value = f.GetValue(target);
-			if (PrefabTypes.TryGetValue(f.Name, out string window))
-				value = Build(Game.GetType(window), prefabs.transform, f.Name).gameObject;
-			else if (value != null && !t.IsValueType)
-				continue;
-			else if (t == typeof(GameObject))
-				value = Build(t, at, f.Name, depth - 1).gameObject;
-			else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
-				value = Build(t, at, f.Name, depth - 1);
-			else if (t.IsArray && typeof(Component).IsAssignableFrom(t.GetElementType()) && !t.GetElementType().IsAbstract)
-				value = Three(t.GetElementType(), at, f.Name, depth - 1);
-			else if (t.IsValueType && t.Assembly == Game && t.IsSerializable)
-				Fill(value, at, depth - 1);
-			else
-				continue;
-			f.SetValue(target, value);
-		}
-	}
-
-	static Array Three(Type element, Transform at, string name, int depth)
-	{
-		Array items = Array.CreateInstance(element, 3);
-		for (int i = 0; i < 3; i++) items.SetValue(Build(element, at, name + i, depth), i);
-		return items;
-	}
-
 	/// <summary>The started game with the World scene's DialogModalManager, its window prefabs and the HUD layers it moves.</summary>
 	static DialogModalManager World(GameBoot boot)
 	{
 		Assert.True(boot.Start());
-		prefabs = new GameObject("Prefabs");
-		prefabs.SetActive(false);
+		WorldScene world = new WorldScene();
 		GameObject scene = new GameObject("World");
 		scene.SetActive(false);
-		Build(typeof(HUDFlyingResourceManager), scene.transform, "FlyingResources");
-		Build(typeof(HUDCollectEffectManager), scene.transform, "CollectEffects");
-		DialogModalManager manager = (DialogModalManager)Build(typeof(DialogModalManager), scene.transform, "UI", 1);
-		EngineLoop.AddResource("ModalBackground_P", Build(typeof(Button), prefabs.transform, "ModalBackground_P").gameObject);
-		EngineLoop.AddResource("Market_Shop_Item", Build(typeof(MarketShopItemCellController), prefabs.transform, "Market_Shop_Item").gameObject);
+		WorldScene.Add<HUDFlyingResourceManager>(scene, "FlyingResources");
+		WorldScene.Add<HUDCollectEffectManager>(scene, "CollectEffects");
+		DialogModalManager manager = world.BuildDialogs(scene, "UI", 1);
+		world.Prefab<MarketShopItemCellController>("Market_Shop_Item");
 		scene.SetActive(true);
 		// Start hands the manager to the modal queue, which it unlocks a frame later.
-		for (int frame = 0; frame < 3; frame++) EngineLoop.RunFrame();
+		world.RunFrames(3);
 		return manager;
 	}
 

@@ -1,206 +1,13 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using NodeCanvas;
 using PBGame;
 using TouchScript.Gestures;
-using TouchScript.Gestures.Simple;
 using UnityEngine;
 using Xunit;
-
-/// <summary>
-/// Builds World-scene objects as the scene would hold them: an object with its component and, for each public
-/// field still empty, a child holding what the field names (a GameObject, a component, an empty list), a few
-/// levels deep. Prefabs sit under an inactive shelf (placed for Resources.Load by path when named), scene objects
-/// are built inactive and then activated, as Unity loads a scene.
-/// </summary>
-sealed class WorldScene
-{
-	public readonly GameObject Shelf = new GameObject("Prefabs");
-	public readonly List<string> Errors = new List<string>();
-
-	public WorldScene()
-	{
-		Shelf.SetActive(false);
-		shelf = Shelf;
-		Application.RegisterLogCallback((text, stack, type) => {
-			if (type == LogType.Exception) Errors.Add(text + "\n" + stack);
-		});
-	}
-
-	// The window each "...Prefab" field carries (DialogModalManager's and the HUD's).
-	static readonly Dictionary<string, string> PrefabTypes = ("achievementsModal AchievementsMenuController albumModal CollectionController " +
-		"archipelagoHud ArchipelagoHUD debugModal DebugController dialogModal DialogModalController genericModal GenericModalController " +
-		"labModal CameraUpgradeController levelSelectionModal LevelSelectionController settingsModal SettingsController " +
-		"exhibitUpgradeModal ExhibitUpgradeController worldHud MuseumHUD feedbackModal FeedbackController promotionModal PromotionModalController " +
-		"socialLoginModal SocialLoginController socialSetupProfile SocialSetupProfileController socialInviteFriends SocialInviteFriendsController " +
-		"socialGiftStack SocialGiftStackController socialFriends SocialFriendsController socialLeaderboardModal SocialLeaderboardController " +
-		"lockBuilding LockBuildingController endofGameCaptainPics EndOfGameController endofGameMuseum EndOfGameController " +
-		"endofGamePerfectScore EndOfGameController endofGameMastery EndOfGameController dailySnapModal DailySnapController " +
-		"ferrisWheelModal FerrisWheelController upgradeModal UpgradeModalController notEnoughModal NotEnoughController " +
-		"notEnoughRollsModal NotEnoughRollsController noWorkersModal NoWorkersController marketModal MarketController " +
-		"marketCategoryModal MarketCategoryController askFriendsModal AskFriendsController iapModal IAPController inboxModal InboxController " +
-		"levelUpModal LevelUpController premiumConfirmationModal PremiumConfirmationController unbarrenModal UnbarrenController " +
-		"questModal QuestController").Split(' ').Select((w, i) => (w, i)).GroupBy(p => p.i / 2).ToDictionary(g => g.First().w + "Prefab", g => g.Last().w);
-
-	static GameObject shelf;
-
-	public static T Add<T>(GameObject parent, string name = null, int depth = 3) where T : Component
-	{
-		return (T)Add(typeof(T), parent, name, depth);
-	}
-
-	public static Component Add(Type type, GameObject parent, string name, int depth)
-	{
-		// Built inactive and activated once wired, as a loaded scene wakes (a prefab on the shelf stays asleep).
-		GameObject go = parent != null ? Child(parent, name ?? type.Name) : new GameObject(name ?? type.Name);
-		go.SetActive(false);
-		Component c = go.AddComponent(type);
-		foreach (Component each in go.GetComponents<Component>()) Wire(each, depth);
-		go.SetActive(true);
-		return c;
-	}
-
-	public static void Wire(Component c, int depth = 3)
-	{
-		// A component keeping a private Animator reads its own object's (e.g. GetComponent<Animator>() in Awake).
-		if (c.GetComponent<Animator>() == null && Array.Exists(c.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance), f => f.FieldType == typeof(Animator)))
-			c.gameObject.AddComponent<Animator>();
-		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
-			Type t = f.FieldType;
-			if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || (object)f.GetValue(c) != null) continue;
-			if (PrefabTypes.TryGetValue(f.Name, out string window)) f.SetValue(c, Add(typeof(GeneralManager).Assembly.GetType(window), shelf, f.Name, 3).gameObject);
-			else if (t == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
-			else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && depth > 0) f.SetValue(c, Add(t, c.gameObject, f.Name, depth - 1));
-			else if (typeof(UnityEngine.Object).IsAssignableFrom(t) && !typeof(Component).IsAssignableFrom(t)) f.SetValue(c, Resources.Load(f.Name, t));
-			else if (t.IsArray) {
-				// A scene's array of components (e.g. a window's buttons) holds a few; any other array starts empty.
-				bool parts = typeof(Component).IsAssignableFrom(t.GetElementType()) && !t.GetElementType().IsAbstract && depth > 0;
-				Array items = Array.CreateInstance(t.GetElementType(), parts ? 3 : 0);
-				for (int i = 0; i < items.Length; i++) items.SetValue(Add(t.GetElementType(), c.gameObject, f.Name + i, depth - 1), i);
-				f.SetValue(c, items);
-			}
-			else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
-			else if (t == typeof(AnimationCurve)) f.SetValue(c, new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1)));
-			else if (t.IsClass && t.Assembly == typeof(GameObject).Assembly && t.GetConstructor(Type.EmptyTypes) != null) f.SetValue(c, Activator.CreateInstance(t));
-		}
-	}
-
-	public static GameObject Child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.AddComponent<RectTransform>().SetParent(parent.transform, false);
-		return go;
-	}
-
-	/// <summary>A prefab holding T on the shelf, found by Resources.Load under path when one is given.</summary>
-	public T Prefab<T>(string path = null, int depth = 3) where T : Component
-	{
-		T c = Add<T>(Shelf, path, depth);
-		if (path != null) EngineLoop.AddResource(path, c.gameObject);
-		return c;
-	}
-
-	public GameObject Prefab(string path)
-	{
-		GameObject go = Child(Shelf, path);
-		EngineLoop.AddResource(path, go);
-		return go;
-	}
-
-	public void RunFrames(int frames)
-	{
-		for (int i = 0; i < frames; i++) EngineLoop.RunFrame();
-	}
-
-	// The World scene's museum: context menus, the museum object (initializer, dialog engine, NPCs, placement) and
-	// the UI under it (dialog modal manager with its window prefabs, the HUD's flying-resource layers).
-	public GameObject Museum;
-	public DialogModalManager Dialogs;
-	public PlacementManager Placement;
-	public NPCManager Npcs;
-
-	public WorldmapControls Map;
-	public ContextMenuManager Menus;
-	public Camera MainCamera;
-
-	public void BuildMuseum(Action<WorldScene> prefabs = null)
-	{
-		GameObject map = new GameObject("WorldCamera");
-		map.SetActive(false);
-		map.AddComponent<Pan>();
-		map.AddComponent<Pinch>();
-		map.AddComponent<Tap>();
-		Map = map.AddComponent<WorldmapControls>();
-		Wire(Map, 0);
-		GameObject camera = Child(map, "Main Camera");
-		camera.tag = "MainCamera";
-		MainCamera = camera.AddComponent<Camera>();
-		map.SetActive(true);
-		GameObject menus = new GameObject("ContextMenus");
-		menus.SetActive(false);
-		Menus = menus.AddComponent<ContextMenuManager>();
-		// Their children are the flying resources in flight: none at first.
-		Add<HUDFlyingResourceManager>(menus, null, 0);
-		Add<HUDCollectEffectManager>(menus, null, 0);
-		Museum = new GameObject("Museum");
-		Museum.SetActive(false);
-		Museum.AddComponent<MuseumInitializer>();
-		Museum.AddComponent<DialogEngine>();
-		Npcs = Museum.AddComponent<NPCManager>();
-		Wire(Npcs, 1);
-		Museum.AddComponent<MuseumManager>();
-		Placement = Museum.AddComponent<PlacementManager>();
-		Placement.buildingsHolder = Child(Museum, "Buildings");
-		Dialogs = Add<DialogModalManager>(Museum, "UI", 1);
-		EngineLoop.AddResource("ModalBackground_P", Add<UnityEngine.UI.Button>(Shelf, "ModalBackground_P").gameObject);
-		SocialLoginController login = Dialogs.socialLoginModalPrefab.GetComponent<SocialLoginController>();
-		foreach (Component button in new Component[] { login.googleButton, login.gameCenterButton, login.facebookButton }) button.gameObject.AddComponent<LocalizedText>();
-		prefabs?.Invoke(this);
-		menus.SetActive(true);
-		Museum.SetActive(true);
-	}
-
-	/// <summary>Puts a save for this device on the game server stand-in, as the server last received it.</summary>
-	public static void ServerSave(GameBoot boot, PBPlayer saved)
-	{
-		MemoryStream bytes = new MemoryStream();
-		new PBGameSerializer.PBGameSerializer().Serialize(bytes, saved);
-		File.WriteAllText(boot.Server.SaveFile(RPCService.GetUID()), Convert.ToBase64String(bytes.ToArray()));
-	}
-}
-
-// The map's gestures as TouchScript's recognizers would drive them: each state set raises the gesture's events.
-sealed class Pan : SimplePanGesture
-{
-	public void Set(GestureState state, Vector2 moved = default(Vector2))
-	{
-		PreviousScreenPosition = ScreenPosition;
-		ScreenPosition += moved;
-		setState(state);
-	}
-}
-
-sealed class Pinch : SimpleScaleGesture
-{
-	public void Set(GestureState state, float scale)
-	{
-		LocalDeltaScale = scale;
-		setState(state);
-	}
-}
-
-sealed class Tap : TapGesture
-{
-	public void At(Vector3 point)
-	{
-		ScreenPosition = point;
-		setState(GestureState.Recognized);
-	}
-}
 
 public class WorldTests
 {
@@ -241,7 +48,7 @@ public class WorldTests
 				NotificationCenter.OnAllLocksEvaluated -= counted;
 			}
 
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 			ExhibitState exhibit = world.Placement.buildingsHolder.GetComponentInChildren<ExhibitState>();
 			Assert.Equal(new Vector3(12, 0, 5), exhibit.transform.position);
 			Assert.Equal(1, exhibit.UpgradeLevel);
@@ -290,7 +97,7 @@ public class WorldTests
 			ExhibitContextMenu shown = world.Menus.GetComponentInChildren<ExhibitContextMenu>();
 			Assert.True(shown.gameObject.activeInHierarchy);
 			Assert.False(hud.activeSelf);
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 
 			shown.OnStartTourButton();
 			Assert.False(shown.gameObject.activeSelf);
@@ -331,7 +138,7 @@ public class WorldTests
 			Assert.True(Open<MarketCategoryController>(world));
 			// Nothing on the map answers for an unknown building.
 			Assert.False(takeMeThere.GoTo("NoSuchBuilding", TakeMeThere.FOCUS_ACTION));
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 		}
 	}
 
@@ -380,7 +187,7 @@ public class WorldTests
 			PlayerLevelHUDElement level = WorldScene.Add<PlayerLevelHUDElement>(null);
 			level.SetPlayerChanges(0, 0);
 			Assert.Equal("1", level.levelText.text);
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 		}
 	}
 
@@ -470,7 +277,7 @@ public class WorldTests
 			world.RunFrames(75);
 			Execute(greet, visitors[1], visitors[1].GetComponent<NodeCanvas.BehaviourTrees.BehaviourTreeOwner>().blackboard);
 			Assert.Equal(new[] { false, true }, visitors.Select(v => v.IsShowingBubbleSpeech()));
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 		}
 	}
 
@@ -588,7 +395,7 @@ public class WorldTests
 			Assert.True(Vector3.Angle(head.transform.forward, camera.position - head.transform.position) < 1);
 			Assert.True(boot.RunUntil(() => finished, 5));
 			Assert.Equal(Quaternion.identity, head.transform.localRotation);
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 		}
 	}
 
@@ -625,7 +432,7 @@ public class WorldTests
 				session.levelQualitySettings.disableObjects.Add(water);
 			});
 			Assert.True(water.activeSelf);
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 		}
 	}
 
@@ -654,7 +461,7 @@ public class WorldTests
 			recorder.StopRecording();
 			world.RunFrames(1);
 			Assert.False(recorder.doneRecordingButton.activeSelf);
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 		}
 	}
 
@@ -681,7 +488,7 @@ public class WorldTests
 				Assert.True(((Component)world.Dialogs.GetComponentInChildren(window, true)).gameObject.activeSelf, window.Name);
 				Assert.Equal(window == typeof(SettingsController), menu.gameObject.activeSelf);
 			}
-			Assert.True(world.Errors.Count == 0, string.Join("\n", world.Errors));
+			world.NoErrors();
 
 			// The oldest menu's buttons load their scenes.
 			ButtonsActions buttons = WorldScene.Add<ButtonsActions>(null);

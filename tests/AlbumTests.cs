@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Linq;
+using PBGame;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The album job (issue 10, job 6): the exhibit's new-picture tooltip opens its album (CollectionController) on the shipped
+// config's Reef_Turtle page, the World save's exhibit; its scroll rects make the cells from the prefabs the scene names.
+public class AlbumTests
+{
+	const string Exhibit = "ReefExhibit";
+
+	[Fact]
+	public void TheExhibitsTooltipOpensItsAlbumWithItsAnimalsAndTheSavedPictureInItsSlot()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			// The save's album: the turtle's slot holds a new picture, scored 10 (first mastery).
+			WorldScene world = WorldTests.World(boot, save => {
+				PBCollectionSlot slot = new PBCollectionSlot { State = (int)CollectionSlotState.FIRST_TIME_MASTERY, Mastery = 1,
+					Picture = new PBPicture { MainAnimal = "Turtle", AverageScore = 10, Filename = "turtle.jpg" } };
+				PBAnimalCollection turtle = new PBAnimalCollection { AnimalUid = "Turtle", State = (int)AnimalCollectionState.HAS_NEW, UsedSlots = 1,
+					Slots = new Dictionary<int, PBCollectionSlot> { [0] = slot } };
+				save.Museum.Collections = new Dictionary<string, PBCollection> { [Exhibit] = new PBCollection { CollectionData = new Dictionary<string, PBAnimalCollection> { ["Turtle"] = turtle } } };
+				save.Museum.NumPicturesPerAnimal = new Dictionary<string, int> { ["Turtle"] = 1 };
+			}, prefabs: w => {
+				w.Prefab<CollectionAnimalCellController>("AnimalCell");
+				w.Prefab<CollectionRequirementCellController>("PictureCell");
+				w.Prefab<FloatingText2D>("FloatingText").gameObject.AddComponent<Text>();
+				w.Prefab<MuseumTooltip>("Museum_Tooltip");
+				CollectionController album = w.Dialogs.albumModalPrefab.GetComponent<CollectionController>();
+				album.animalsLoopScrollRect.prefabSource.prefabName = "AnimalCell";
+				album.animalPicturesLoopScrollRect.prefabSource.prefabName = "PictureCell";
+			});
+			world.RunFrames(3);
+			ExhibitState exhibit = (ExhibitState)boot.Game.BuildingManager.GetBuildingState(Exhibit);
+			MuseumTooltip tooltip = exhibit.GetCurrentTooltip().GetComponent<MuseumTooltip>();
+			Assert.True(tooltip.galleryBadge.activeSelf);
+			tooltip.OpenAlbumModal();
+			world.RunFrames(10);
+
+			CollectionController album = world.Museum.GetComponentInChildren<CollectionController>();
+			Assert.False(world.Dialogs.GetComponentInChildren<MuseumHUD>(true).gameObject.activeSelf);
+			CollectionAnimalCellController turtle = album.animalsLoopScrollRect.content.GetComponentsInChildren<CollectionAnimalCellController>().Single();
+			Assert.Equal("Turtle", turtle.AnimalUid);
+			Assert.Equal(("1", "1"), (turtle.completedSlotsCount.text, turtle.totalSlotsCount.text));
+			Assert.True(turtle.selectionMark.activeSelf && turtle.badgeObject.activeSelf);
+			CollectionRequirementCellController slot = album.animalPicturesLoopScrollRect.content.GetComponentsInChildren<CollectionRequirementCellController>().Single();
+			Assert.False(slot.locked);
+			Assert.True(slot.badgeObject.activeSelf && slot.masteryIcons[0].gameObject.activeSelf && !slot.masteryIcons[1].gameObject.activeSelf);
+			Assert.Equal(1, boot.Player.Museum.GetTimesAlbumWasOpened(Exhibit));
+
+			// Tapping the new picture's badge reveals it: the slot is seen, and the animal's badge goes.
+			slot.Select();
+			Assert.Equal((int)CollectionSlotState.CURRENT, boot.Game.CollectionManager.GetCollection(Exhibit).GetSlot("Turtle", 0).State);
+			Assert.False(turtle.badgeObject.activeSelf);
+			world.NoErrors();
+		}
+	}
+}
