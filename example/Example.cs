@@ -86,7 +86,8 @@ static class Example
 		foreach (var m in new (string, object)[] { ("PlayerManager", game.PlayerManager), ("IslandManager", game.IslandManager), ("BuildingManager", game.BuildingManager),
 				("LockManager", game.LockManager), ("CollectionManager", game.CollectionManager), ("LuaManager", game.LuaManager), ("AchievementManager", game.AchievementManager),
 				("QuestManager", game.QuestManager), ("MarketManager", game.MarketManager), ("TicketManager", game.TicketManager), ("InventoryManager", game.InventoryManager),
-				("LocalNotificationManager", game.LocalNotificationManager), ("SocialGiftManager", game.SocialGiftManager), ("ModalQueue", game.ModalQueue) })
+				("LocalNotificationManager", game.LocalNotificationManager), ("SocialGiftManager", game.SocialGiftManager), ("ModalQueue", game.ModalQueue),
+				("BankManager", game.BankManager), ("DailySnapManager", game.DailySnapManager), ("FerrisWheelManager", game.FerrisWheelManager) })
 			managers += m.Item2 != null ? " " + m.Item1 : " (" + m.Item1 + " missing)";
 		Console.WriteLine("GeneralManager.Init built:" + managers);
 		return 0;
