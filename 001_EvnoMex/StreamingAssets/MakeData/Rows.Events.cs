@@ -74,17 +74,7 @@ static partial class MakeData
 		buttons["snap"] = new PromotionButtonConfig { Uid = "snap", Text = "PROMO_SNAP", Image = "Promo_Snap", TakeMeUid = "Museum", TakeMeAction = "show_dailysnap", DurationTime = 3600 };
 
 		// Item rewards: one item per category on FossilValley.
-		ItemRewardCategoryConfigList categories = Table<ItemRewardCategoryConfigList>("ItemRewardCategoryConfig");
-		ItemRewardConfigList items = Table<ItemRewardConfigList>("ItemRewardConfig");
-		int[] chances = { 20, 30, 50, 15, 10, 10 };
-		string[] names = { "GiftShopItem", "Uncommon", "Common", "Artifact", "Premium", "Resource" };
-		for (int i = 0; i < names.Length; i++) {
-			categories.TryAdd(names[i], new ItemRewardCategoryConfig { Uid = names[i], Name = names[i], Probability = chances[i] });
-			items["Fossil_" + names[i]] = new ItemRewardConfig {
-				Uid = "Fossil_" + names[i], Name = "Fossil_" + names[i], CategoryUid = names[i], LevelUid = "FossilValley", CurrencyType = i == 4 ? "premium" : "regular",
-				CurrencyAmount = new List<int> { 10 * (i + 1) }, MuseumValue = new List<int> { 1 }, PlayerXP = new List<int> { 1 }, Weight = 1,
-			};
-		}
+		ItemRewardsOn("FossilValley", "Fossil_", i => new List<int> { 10 * (i + 1) }, new List<int> { 1 }, new List<int> { 1 });
 	}
 
 	static PrizeProb EventPrize(int min, int max, int selWeight, int weight)

@@ -1,6 +1,7 @@
 // Rows the tour jobs need (issue 10): one tour level on its own exhibit and island, with a Lua-conditioned encounter
 // group, its camera, the Lion animal and album page (two slots; the second locked until 5 pictures), the picture
 // score tables, item rewards for the level, mini-roll prices and the level 1 tour bonus.
+using System;
 using System.Collections.Generic;
 using PBConfig;
 
@@ -63,15 +64,21 @@ static partial class MakeData
 		};
 
 		// One item of each reward category on the level (amounts are [min, max) ranges); the categories are shared.
+		ItemRewardsOn("Savanna_1", "Savanna_", i => new List<int> { 10, 11 }, new List<int> { 2, 3 }, new List<int> { 1, 2 });
+	}
+
+	/// <summary>One item of each reward category on the level; the categories are shared between levels.</summary>
+	static void ItemRewardsOn(string levelUid, string prefix, Func<int, List<int>> currencyAmount, List<int> museumValue, List<int> playerXP)
+	{
 		ItemRewardCategoryConfigList categories = Table<ItemRewardCategoryConfigList>("ItemRewardCategoryConfig");
 		ItemRewardConfigList items = Table<ItemRewardConfigList>("ItemRewardConfig");
 		int[] chances = { 20, 30, 50, 15, 10, 10 };
 		string[] names = { "GiftShopItem", "Uncommon", "Common", "Artifact", "Premium", "Resource" };
 		for (int i = 0; i < names.Length; i++) {
 			categories.TryAdd(names[i], new ItemRewardCategoryConfig { Uid = names[i], Name = names[i], Probability = chances[i] });
-			items["Savanna_" + names[i]] = new ItemRewardConfig {
-				Uid = "Savanna_" + names[i], Name = "Savanna_" + names[i], CategoryUid = names[i], LevelUid = "Savanna_1", CurrencyType = i == 4 ? "premium" : "regular",
-				CurrencyAmount = new List<int> { 10, 11 }, MuseumValue = new List<int> { 2, 3 }, PlayerXP = new List<int> { 1, 2 }, Weight = 1,
+			items[prefix + names[i]] = new ItemRewardConfig {
+				Uid = prefix + names[i], Name = prefix + names[i], CategoryUid = names[i], LevelUid = levelUid, CurrencyType = i == 4 ? "premium" : "regular",
+				CurrencyAmount = currencyAmount(i), MuseumValue = museumValue, PlayerXP = playerXP, Weight = 1,
 			};
 		}
 	}
