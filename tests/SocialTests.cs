@@ -269,19 +269,15 @@ public class SocialTests : IDisposable
 	[Fact]
 	public void StartSignInMakesTheAccountButStopsAtItsLoginCloudScript()
 	{
-		int loaded = 0;
-		NotificationCenter.SocialUserLoaded count = () => loaded++;
-		NotificationCenter.OnSocialUserLoaded += count;
-		try {
-			using (GameBoot boot = Boot()) {
-				string customId = null;
-				PlayFabClientAPI.GetAccountInfo(new GetAccountInfoRequest(), info => customId = info.AccountInfo.CustomIdInfo.CustomId, null);
-				Assert.Equal(RPCService.GetUID(), customId);
-				Assert.Null(MinoVo.Social.localUser);
-				Assert.Equal(0, loaded);
-			}
-		} finally {
-			NotificationCenter.OnSocialUserLoaded -= count;
+		using (GameBoot boot = Boot(start: false)) {
+			int loaded = 0;
+			NotificationCenter.OnSocialUserLoaded += () => loaded++;
+			Assert.True(boot.Start());
+			string customId = null;
+			PlayFabClientAPI.GetAccountInfo(new GetAccountInfoRequest(), info => customId = info.AccountInfo.CustomIdInfo.CustomId, null);
+			Assert.Equal(RPCService.GetUID(), customId);
+			Assert.Null(MinoVo.Social.localUser);
+			Assert.Equal(0, loaded);
 		}
 	}
 
