@@ -336,15 +336,16 @@ public class Config : IConfig {
 
         IDictionary<string, string> newFilesToLoad = new Dictionary<string, string>();
         IDictionary<string, string> corruptedFiles = new Dictionary<string, string>();
-        // A persistent file that fails verification is deleted, but its metadata entry stays.
-        // ReadConfig then falls back to the bundled file with the same hash, and Load still sends
-        // that hash.
+        // A persistent file that fails verification is deleted. Its metadata entry stays only when
+        // the bundled file with the same hash verifies, for ReadConfig to fall back to; otherwise
+        // the entry is dropped, so Load asks for the table again.
         foreach(string configName in configMetadataDict.Keys) {
             string persistentConfigFile = string.Format("{0}/{1}-{2}.bin", persistentDataPath, configName, configMetadataDict[configName].Hash);
             bool fileVerified = VerifyFile(configName, configMetadataDict[configName].Hash, persistentConfigFile);
             if(!fileVerified) {
                 corruptedFiles[configName] = persistentConfigFile;
-                bool bundledFileVerified = true;
+                string bundleConfigFile = string.Format("{0}/{1}-{2}.bin", bundleDataPath, configName, configMetadataDict[configName].Hash);
+                bool bundledFileVerified = VerifyFile(configName, configMetadataDict[configName].Hash, bundleConfigFile);
                 if(!bundledFileVerified) {
                     newFilesToLoad[configName] = persistentConfigFile;
                 }

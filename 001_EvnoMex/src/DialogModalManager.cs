@@ -136,6 +136,11 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
             OnPlayerLevelUp(generalManager.PlayerManager.GetCurrentLevelConfig());
         }
 
+        // Back from the wheel's golden-ticket tour, the wheel comes back, with a re-spin when a picture took a slot.
+        if (ferrisWheelController.ShouldShow()) {
+            generalManager.ModalQueue.Enqueue(new GenericQueuedModal(() => ShowFerrisWheelModal(ferrisWheelController.GoldenTicketPicSloted())));
+        }
+
         // Get notifications for windows
         WindowController.OnWindowShow += OnWindowShow;
         NotificationCenter.OnAllLocksEvaluated += OnAllLocksEvaluated;

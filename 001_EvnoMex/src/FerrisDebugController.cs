@@ -27,4 +27,25 @@ public class FerrisDebugController : MonoBehaviour
     {
         player = Singleton<GeneralManager>.Instance.Player;
     }
+
+    void Update()
+    {
+        PBGame.PBFerrisWheel ferrisWheel = player.FerrisWheel;
+        currentReSpinTryText.text = ferrisWheel.CurrentReSpinTry.ToString();
+        lastTimePlayedText.text = MinoVo.Util.UnixTimeStampToDateTime((double)ferrisWheel.LastTimePlayed).ToString();
+        numTimesPlayedText.text = ferrisWheel.NumTimesPlayed.ToString();
+        reSpinTriesText.text = ferrisWheel.ReSpinTries.ToString();
+        numTimesDisplayedText.text = ferrisWheel.NumTimesDisplayed.ToString();
+        numTimesDisplayedWeeklyText.text = ferrisWheel.NumTimesDisplayedWeekly.ToString();
+    }
+
+    public void OnRollDiceButton()
+    {
+        if (OnRollDice != null) OnRollDice();
+    }
+
+    public void OnReGenerateButton()
+    {
+        if (OnReGenerate != null) OnReGenerate();
+    }
 }

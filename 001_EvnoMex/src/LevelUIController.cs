@@ -37,9 +37,9 @@ public class LevelUIController : MonoBehaviour {
 			PBConfig.MuseumConfig m = ci["Museum"] as PBConfig.MuseumConfig;
 
 			IPlayerManager playerManager = GeneralManager.Instance.PlayerManager;
-			// When a config exists, this flag is forced false. The no-rolls modal then never
-			// opens, and running out of pictures shows the old dialog.
-			miniRollsModalEnabled = false;
+			// The film-roll window is offered when the config sells rolls and its Lua predicate
+			// passes; otherwise running out of pictures shows the old dialog.
+			miniRollsModalEnabled = m.EnableMiniRollsSell && GeneralManager.Instance.LuaManager.CachedEvaluateExpression(m.MiniRollsEnablePredicate);
 
 		}
 		NoMorePicturesController c = noMorePictures.GetComponent<NoMorePicturesController>();

@@ -232,6 +232,8 @@ public class LoginManager : MonoBehaviour {
 		p.SetProtoBufObject(localPlayer);
 		this.player = p;
 
+		// With no server time, the clock runs from the device's UTC time.
+		this.timeManager.LastServerTimeStamp = MinoVo.Util.UnixUTCTimestamp();
 		this.player.SetTimeManager(this.timeManager);
 		
 		this.player.CleanShownDialogs(86400);

@@ -297,6 +297,13 @@ public class MuseumHUD : MonoBehaviour
         {
             rootHUD.SetActive(true);
         }
+
+        // The daily snap's time left, refreshed while the snap runs as its window does.
+        DailySnapManager dailySnapManager = Singleton<GeneralManager>.Instance.DailySnapManager;
+        if (dailySnapManager.isAvailable)
+        {
+            dailySnapTimerText.text = MinoVo.Util.SecondsToStringFormat(dailySnapManager.timeLeft, MinoVo.TimeStringFormatType.ALL, 3);
+        }
     }
 
     /// <summary>
@@ -997,10 +1004,13 @@ public class MuseumHUD : MonoBehaviour
 
     private void OnDailySnapStarted()
     {
+        dailySnapAnimator.SetTrigger("Active");
     }
 
     private void OnDailySnapEnded()
     {
+        dailySnapAnimator.SetTrigger("Deactive");
+        dailySnapTimerText.text = string.Empty;
     }
 
     public void SetTutorialMode(bool tutorialMode)

@@ -72,6 +72,7 @@ public class TakeShot : MonoBehaviour
     private bool levelEnded;
 
 	private Rect screenshotRect;
+	private float zoom = 1f;
 
 	/// <summary>
 	/// Goes negative if totalPics is set below picsTaken, so checks use &gt; 0 and &lt;= 0 rather
@@ -119,7 +120,7 @@ public class TakeShot : MonoBehaviour
 		// still reaches this handler.
 		LevelSession.OnAllEncountersLoaded += OnAllEncountersLoaded;
         NotificationCenter.OnLevelEnded += OnEndLevel;
-
+		CameraController.OnZoomChanged += OnZoomChanged;
 	}
 
 	private void Start() 
@@ -316,6 +317,11 @@ public class TakeShot : MonoBehaviour
 				if ( OnPostPictureShot != null ) {
 					OnPostPictureShot();
 				}
+				// With debug info on, the picture's scores and the zoom it was taken at are shown.
+				if ( debugInfoInPictures && OnDebugPictureTaken != null ) {
+					capture.DebugZoom = zoom;
+					OnDebugPictureTaken( capture );
+				}
 			} catch ( Exception e ) {
 				Debug.LogException(e);
 			}
@@ -451,6 +457,11 @@ public class TakeShot : MonoBehaviour
 	void OnDestroy() {
 		PreviewController.OnPreviewUnloaded -= OnPreviewUnloaded;
         NotificationCenter.OnLevelEnded -= OnEndLevel;
+		CameraController.OnZoomChanged -= OnZoomChanged;
+	}
+
+	void OnZoomChanged(float zoom) {
+		this.zoom = zoom;
 	}
 
 	

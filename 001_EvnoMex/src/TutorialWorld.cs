@@ -134,8 +134,10 @@ public class TutorialWorld
                 button.onClick.AddListener (clickCallback);
             }
         }
-        // Also ends if the building finishes without a tap.
-        while (!tapped && !building.IsFinished())
+        // Also ends if a building under construction finishes without a tap; a finished one waits
+        // for its tap.
+        bool finished = building.IsFinished();
+        while (!tapped && (finished || !building.IsFinished()))
         {
             yield return null;
         }

@@ -204,6 +204,17 @@ public class WorldDropsManager : MonoBehaviour, ITimeManagerRequired
 
     void Update()
     {
+        if (!isInitialized)
+            return;
+
+        // Every DropsDelay seconds a drop of a weighted type falls from a visitor.
+        timeUntilNextDrop -= Time.deltaTime;
+        if (timeUntilNextDrop <= 0)
+        {
+            timeUntilNextDrop = config.DropsDelay;
+            SpawnVisitorDrop(SelectDropType());
+            flushDropsDo();
+        }
     }
 
     WorldDrop.DropType SelectDropType()
