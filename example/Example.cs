@@ -32,6 +32,10 @@ static class Example
 			server = new GameServer(Application.streamingAssetsPath, Path.Combine(temp, "server-saves"), port);
 			RPCService.PROD_SERVER = server.Url;
 		}
+		// The remote asset, bundle and error-log hosts are the server stand-in's too.
+		RemoteAssetLoader.BASE_URL = RPCService.PROD_SERVER + "assets/";
+		RemoteAssetLoader.BUNDLE_URL = RPCService.PROD_SERVER + "bundles/";
+		GeneralManager.LOG_SERVER = RPCService.PROD_SERVER + "logs";
 		Console.WriteLine("server: " + (offline ? "none (" + RPCService.PROD_SERVER + " is closed)" : server.Url));
 
 		// The first scene: a holder with Loading on its child, and the loading screen with MainLoading.

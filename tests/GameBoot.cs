@@ -14,7 +14,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Starts the game as the start example does, for any test: a reset engine, a fresh persistent-data folder, the
-/// game server stand-in (or a closed 127.0.0.1 port when offline) as RPCService's server, and the first scene's
+/// game server stand-in (or a closed 127.0.0.1 port when offline) as RPCService's server and the remote asset, bundle
+/// and error-log hosts (the server serves Folder/server-assets), and the first scene's
 /// objects. Prepare what the test needs (e.g. a save on Server), then call Start, which runs frames until "World".
 /// </summary>
 public sealed class GameBoot : IDisposable
@@ -37,10 +38,11 @@ public sealed class GameBoot : IDisposable
 					field.SetValue(null, null);
 		BuildingsFactory.Reset();
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Folder, "persistent"));
+		Environment.SetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(Folder, "cache"));
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH")))
 			Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", StreamingAssets());
 		if (online) {
-			Server = new GameServer(Application.streamingAssetsPath, Path.Combine(Folder, "server-saves"));
+			Server = new GameServer(Application.streamingAssetsPath, Path.Combine(Folder, "server-saves"), 0, Path.Combine(Folder, "server-assets"));
 			RPCService.PROD_SERVER = Server.Url;
 		} else {
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -48,6 +50,9 @@ public sealed class GameBoot : IDisposable
 			RPCService.PROD_SERVER = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
 			probe.Stop();
 		}
+		RemoteAssetLoader.BASE_URL = RPCService.PROD_SERVER + "assets/";
+		RemoteAssetLoader.BUNDLE_URL = RPCService.PROD_SERVER + "bundles/";
+		GeneralManager.LOG_SERVER = RPCService.PROD_SERVER + "logs";
 	}
 
 	/// <summary>An empty museum as the game's saves hold it: with the bank that GeneralManager.Init reads.</summary>

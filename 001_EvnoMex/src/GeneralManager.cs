@@ -50,6 +50,7 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 	private PicSync picSync;
 	private ISocialGiftManager socialGiftManager;
 	private bool startingATour = false;
+	public static string LOG_SERVER = "http://logs-01.loggly.com/inputs/YOUR_LOGGLY_TOKEN/tag/Unity3D/";
 	private DailySnapManager dailySnapManager;
 	private FerrisWheelManager ferrisWheelManager;
 	
@@ -855,7 +856,7 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 			loggingForm.AddField("platform", PlatformUtil.GetPlatform());
 			loggingForm.AddField("BundleIdentifier", PlatformUtil.GetCFBundleIdentifier());
 			loggingForm.AddField("BundleVersion", PlatformUtil.GetCFBundleVersion());
-			WWW loggingResult = new WWW("http://logs-01.loggly.com/inputs/YOUR_LOGGLY_TOKEN/tag/Unity3D/", loggingForm);
+			WWW loggingResult = new WWW(LOG_SERVER, loggingForm);
 			yield return loggingResult;
 		}
 		yield return null;

@@ -13,8 +13,8 @@ public class RemoteAssetLoader : MonoBehaviour
 	public delegate void LoadFileCallback(string filename, string path);
 
 	private const string LOCAL_BUNDLE = "LocalBundle.unity3d";
-	private const string BASE_URL = "http://assets.game.example/";
-	private const string BUNDLE_URL = "http://bundles.game.example/";
+	public static string BASE_URL = "http://assets.game.example/";
+	public static string BUNDLE_URL = "http://bundles.game.example/";
 	private const string PREFABS_FOLDER = "Prefabs/";
     private const string BUNDLE_FILE = "BundleIndex.bin";
 
@@ -185,12 +185,14 @@ public class RemoteAssetLoader : MonoBehaviour
 	}
 
 	public void LoadFileAsync(string filename, LoadFileCallback callback, SaveMode saveMode = SaveMode.CACHE, AssetDownloadManager.Priority priority = AssetDownloadManager.Priority.NORMAL) {
+		// AssetDownloadManager keeps a URL's download under the checksum of the URL.
+		string cacheName = filename.StartsWith("http://") || filename.StartsWith("https://") ? Amazon.S3.Util.AmazonS3Util.GenerateChecksumForContent(filename, false) : filename;
 		if (FileExistsInBinary(filename)) {
 			callback(filename, GetBinaryPath(filename));
 		} else if (FileExistsInPath(GetPersistentPath(filename))) {
 			callback(filename, GetPersistentPath(filename));
-		} else if (FileExistsInPath(GetCachePath(filename))) {
-			callback(filename, GetCachePath(filename));
+		} else if (FileExistsInPath(GetCachePath(cacheName))) {
+			callback(filename, GetCachePath(cacheName));
 		} else {
 			StartFileDownload(filename, callback, saveMode, priority);
 		}

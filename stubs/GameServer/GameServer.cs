@@ -5,9 +5,12 @@
 // {"data": "<JSON of {name: result}>", "cksum": ...}. RPCs: `login` (the save last received for the uid,
 // else the game's starter save), `config` (the bundled tables whose hash differs from the client's),
 // `saveGame` (keeps the save in a folder); any other RPC answers an empty result. SessionEnded makes every RPC
-// answer the session-ended error.
+// answer the session-ended error. It also stands in for the remote asset and bundle hosts (GET <root>assets/<name>
+// and <root>bundles/<name> answer the file under that path in the folder it is given, else 404) and the error-log
+// host (each POST to <root>logs is kept in Logs with its form fields).
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -27,18 +30,24 @@ public class GameServer : IDisposable
 	private readonly HttpListener listener = new HttpListener();
 	private readonly string streamingAssets;
 	private readonly string saveFolder;
+	private readonly string assetFolder;
 
 	public string Url { get; private set; }
+	/// <summary>The RPC names received, and the paths (assets/<name>, bundles/<name>) asked for.</summary>
 	public readonly List<string> Received = new List<string>();
+	/// <summary>The form fields of each error log posted to <root>logs.</summary>
+	public readonly List<NameValueCollection> Logs = new List<NameValueCollection>();
 	/// <summary>While set, every RPC answers {"error": "ERR_SESS_END"}: the player's session has ended.</summary>
 	public volatile bool SessionEnded;
 
 	/// <param name="streamingAssets">the game's StreamingAssets folder (Game.bin, Configs/)</param>
 	/// <param name="saveFolder">where saves and install dates are kept, one file per uid</param>
-	public GameServer(string streamingAssets, string saveFolder, int port = 0)
+	/// <param name="assetFolder">what the asset and bundle hosts serve: its assets/ and bundles/ folders</param>
+	public GameServer(string streamingAssets, string saveFolder, int port = 0, string assetFolder = null)
 	{
 		this.streamingAssets = streamingAssets;
 		this.saveFolder = saveFolder;
+		this.assetFolder = assetFolder;
 		Directory.CreateDirectory(saveFolder);
 		if (port == 0) {
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -65,6 +74,19 @@ public class GameServer : IDisposable
 	{
 		string path = ctx.Request.Url.AbsolutePath;
 		if (ctx.Request.HttpMethod == "GET" && path == "/") {
+			Reply(ctx, 200, "ok");
+			return;
+		}
+		if (ctx.Request.HttpMethod == "GET" && (path.StartsWith("/assets/") || path.StartsWith("/bundles/"))) {
+			string name = Uri.UnescapeDataString(path.Substring(1));
+			lock (Received) Received.Add(name);
+			string file = assetFolder == null ? null : Path.Combine(assetFolder, name);
+			if (file != null && File.Exists(file)) Reply(ctx, 200, File.ReadAllBytes(file)); else Reply(ctx, 404, "not found");
+			return;
+		}
+		if (ctx.Request.HttpMethod == "POST" && path == "/logs") {
+			NameValueCollection fields = HttpUtility.ParseQueryString(new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd());
+			lock (Logs) Logs.Add(fields);
 			Reply(ctx, 200, "ok");
 			return;
 		}
@@ -165,7 +187,11 @@ public class GameServer : IDisposable
 
 	private static void Reply(HttpListenerContext ctx, int status, string text)
 	{
-		byte[] bytes = Encoding.UTF8.GetBytes(text);
+		Reply(ctx, status, Encoding.UTF8.GetBytes(text));
+	}
+
+	private static void Reply(HttpListenerContext ctx, int status, byte[] bytes)
+	{
 		ctx.Response.StatusCode = status;
 		ctx.Response.ContentLength64 = bytes.Length;
 		ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -177,12 +203,12 @@ public class GameServer : IDisposable
 		listener.Close();
 	}
 
-	/// <summary>Runs the server alone: GameServer [streamingAssets] [saveFolder] [port]</summary>
+	/// <summary>Runs the server alone: GameServer [streamingAssets] [saveFolder] [port] [assetFolder]</summary>
 	public static void Main(string[] args)
 	{
 		string assets = args.Length > 0 ? args[0] : Path.Combine("001_EvnoMex", "StreamingAssets");
 		string saves = args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "gameserver-saves");
-		using (GameServer server = new GameServer(assets, saves, args.Length > 2 ? int.Parse(args[2]) : 0)) {
+		using (GameServer server = new GameServer(assets, saves, args.Length > 2 ? int.Parse(args[2]) : 0, args.Length > 3 ? args[3] : null)) {
 			Console.WriteLine("Game server stand-in at " + server.Url + " (Enter stops it)");
 			Console.ReadLine();
 		}

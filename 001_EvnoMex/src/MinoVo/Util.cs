@@ -239,11 +239,11 @@ namespace MinoVo
 
 		/// <summary>
 		/// Reads an image file into a new texture; null when the file is missing. A cached file is
-		/// named relative to the persistent data path, where downloads are kept.
+		/// named relative to the temporary cache path, where SaveMode.CACHE downloads are kept.
 		/// </summary>
 		public static Texture2D LoadImage(string fileName, bool cached, bool mipmap)
 		{
-			string path = cached ? string.Format("{0}/{1}", Application.persistentDataPath, fileName) : fileName;
+			string path = cached ? string.Format("{0}/{1}", Application.temporaryCachePath, fileName) : fileName;
 			if (!File.Exists(path))
 			{
 				return null;

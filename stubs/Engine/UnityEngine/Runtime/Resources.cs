@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Resources, AssetBundle, Caching): no prefabs or scenes are shipped,
 // so prefab loads answer null (unless a host placed one with EngineLoop.AddResource) and art types answer a blank placeholder.
+// A bundle's assets are likewise those a host placed, under the names its downloaded file lists.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -36,12 +37,15 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { _done = true };
 	}
 
+	/// <summary>A bundle holds the assets its file names (one a line); each is the object a host placed under that
+	/// name with EngineLoop.AddResource, and a name placed by no host loads as null.</summary>
 	public sealed class AssetBundle : Object
 	{
-		internal AssetBundle() { }
-		public Object Load(string name) => null;
-		public Object Load(string name, Type type) => null;
-		public Object[] LoadAll(Type type) => new Object[0];
+		readonly string[] names;
+		internal AssetBundle(string[] names) { this.names = names; }
+		public Object Load(string name) => Load(name, typeof(Object));
+		public Object Load(string name, Type type) => Array.IndexOf(names, name) >= 0 && Resources.placed.TryGetValue(name, out var o) && type.IsInstanceOfType(o) ? o : null;
+		public Object[] LoadAll(Type type) => Array.FindAll(Array.ConvertAll(names, n => Load(n, type)), o => o != null);
 		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 

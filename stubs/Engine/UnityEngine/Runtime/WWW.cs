@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.WWW, WWWForm): real HTTP to loopback addresses and file reads only;
-// any other host fails at once, so nothing leaves this machine.
+// any other host fails at once, so nothing leaves this machine. A download's assetBundle is read from its bytes
+// as the AssetBundle stand-in's list of asset names.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -86,7 +87,10 @@ namespace UnityEngine
 				return Encoding.UTF8.GetString(b, skip, b.Length - skip);
 			}
 		}
-		public AssetBundle assetBundle => null;
+		AssetBundle _bundle;
+		/// <summary>A downloaded bundle: its bytes name its assets, one a line (see AssetBundle).</summary>
+		public AssetBundle assetBundle => _bundle ??= _done && _error == null && _bytes != null
+			? new AssetBundle(Encoding.UTF8.GetString(_bytes).Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)) : null;
 		public Texture2D textureNonReadable
 		{
 			get
