@@ -59,6 +59,7 @@ public class EconomyTests
 		WorldScene.Child(collect.gameObject, "CoinCollect_Image");
 		collect.tapEffectAnchor = collect.transform;
 		collect.tapEffectPrefab = world.Prefab<CoinTapEffectController>().gameObject;
+		world.Prefab<HUDFlyingResource>("FlyingResource_P");
 		world.BuildMuseum(w => {
 			// The unbarren window's price labels.
 			UnbarrenUnlockPanelController panel = w.Dialogs.unbarrenModalPrefab.GetComponent<UnbarrenController>().unlockPanel;
@@ -191,6 +192,35 @@ public class EconomyTests
 			Assert.Equal((1u, 200L), (bank.BankManager.OutstandingLoans, bank.BankManager.GetLoanBalance()));
 			Assert.Equal(1000, bank.BankManager.GetMaxRegularCapacity());
 			Assert.Equal(200L, Game.LuaManager.Evaluate<long>("bank:GetLoanBalance()"));
+			world.NoErrors();
+		}
+	}
+
+	[Fact]
+	public void CollectedCoinsFlyFromTheTapToTheHudsCoinCounter()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Start(boot, p => p.Museum.Buildings = new List<PBBuilding> { Saved("ArcticExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1) });
+			WorldScene world = World();
+			Transform counter = new GameObject("CoinsCounter").transform;
+			counter.position = new Vector3(100, 500, 0);
+			HUDFlyingResourceManager.instance.coinsTarget = counter;
+			Pass(boot, world, 300);
+
+			Placed<ExhibitState>(world).Touch();
+
+			HUDFlyingResource coins = null;
+			Assert.True(boot.RunUntil(() => (coins = UnityEngine.Object.FindObjectOfType<HUDFlyingResource>()) != null, 10));
+			Assert.True(HUDFlyingResourceManager.IsAnimating());
+			world.RunFrames(1);
+			Vector2 from = coins.transform.position, last = from;
+			for (int i = 0; coins && i < 60; i++) {
+				last = coins.transform.position;
+				EngineLoop.RunFrame();
+			}
+			// On the counter at the end of its flight, when it is gone.
+			Assert.True(Vector2.Distance(last, counter.position) < 0.01f * Vector2.Distance(from, counter.position));
+			Assert.False(HUDFlyingResourceManager.IsAnimating());
 			world.NoErrors();
 		}
 	}

@@ -474,12 +474,19 @@ public class SocialTests : IDisposable
 			Assert.False(locked.Any(isLocked));
 			Assert.False(debug.gameObject.activeSelf);
 
-			LocalGameSave.Store(boot.Player, WorldScene.Bytes(boot.Player.PlayerDO));
+			// The reset forgets the player here and on the server (the URL it opens), and the restart's login (the first
+			// scene again) brings the starter save.
+			string onServer = boot.Server.SaveFile(RPCService.GetUID());
+			boot.Game.OnApplicationPause(true);
+			Assert.True(boot.RunUntil(() => System.IO.File.Exists(onServer), 10));
 			Assert.True(System.IO.File.Exists(LocalGameSave.GetFilename()));
 			debug.ResetPlayer();
 			Assert.False(System.IO.File.Exists(LocalGameSave.GetFilename()));
+			Assert.True(boot.RunUntil(() => !System.IO.File.Exists(onServer), 10));
 			debug.Restart();
 			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Loading", 10));
+			Assert.True(boot.Start());
+			Assert.Equal((1, 0L), (boot.Player.CurrentLevel, boot.Player.Wallet.GetAmount("regular")));
 		}
 	}
 

@@ -140,20 +140,45 @@ public class TourTests
 			return Session.captures.Last();
 		}
 
-		/// <summary>Out of film, the player leaves through the no-more-pictures popup; otherwise the path's end trigger
-		/// meets the player. The iris wipe's end (an animation event) then loads picture selection.</summary>
+		/// <summary>Out of film, the player leaves through the no-more-pictures popup; otherwise the player's vehicle
+		/// rides its rail to the end, where the end trigger meets it. The iris wipe's end (an animation event) then loads
+		/// picture selection.</summary>
 		public void EndTour()
 		{
 			if (UI.oldNoMorePictures.activeSelf) {
 				UI.oldNoMorePictures.GetComponent<NoMorePicturesController>().OnExitClick();
 			} else {
-				GameObject player = new GameObject("Player");
-				player.tag = "Player";
-				new GameObject("EndTrigger", typeof(EndTriggerIrisWipe)).SendMessage("OnTriggerEnter", player.AddComponent<BoxCollider>());
+				Ride = Rail();
+				Assert.True(Until(() => UI.GetComponent<Animator>().GetBool("iriswipe")));
 			}
 			LoaderScene();
 			UI.AnimationOutroEnd();
 			Assert.True(Until(() => Application.loadedLevelName == "PictureSelection"));
+		}
+
+		public Transform Ride;
+		public static readonly Vector3 RailEnd = new Vector3(0, 0, 60);
+
+		/// <summary>The player's vehicle on a straight rail 20 m long (its path asset written where GoSpline reads it),
+		/// and the rail end's trigger with the iris wipe.</summary>
+		Transform Rail()
+		{
+			string rail = Path.Combine(Application.persistentDataPath, "Rail.asset");
+			using (BinaryWriter writer = new BinaryWriter(File.Create(rail)))
+				foreach (float f in new[] { 0f, 0f, 40f, RailEnd.x, RailEnd.y, RailEnd.z }) writer.Write(f);
+			GameObject end = new GameObject("EndTrigger", typeof(EndTriggerIrisWipe));
+			end.transform.position = RailEnd;
+			end.AddComponent<BoxCollider>().isTrigger = true;
+			GameObject player = Inactive("Player");
+			player.tag = "Player";
+			player.AddComponent<CharacterController>();
+			FollowPath ride = player.AddComponent<FollowPath>();
+			ride.pathName = rail;
+			ride.defaultSpeed = 10;
+			ride.speeds = new SpeedRecord[0];
+			ride.speedCurve = new AnimationCurve();
+			player.SetActive(true);
+			return player.transform;
 		}
 
 		public PostTourController PostTour;
@@ -490,6 +515,25 @@ public class TourTests
 			Assert.Equal(coins + 30 + 15, tour.Coins);
 			Assert.Equal(1, tour.Player.Museum.PicturesSold);
 			Assert.False(File.Exists(MinoVo.Util.GetPicturePath(far.Filename)));
+			Assert.Empty(tour.Errors);
+		}
+	}
+
+	[Fact]
+	public void RidingTheRailToItsEndEndsTheLevelOnceAndOpensPictureSelectionWithTheToursPicture()
+	{
+		using (Tour tour = new Tour()) {
+			tour.TourScene();
+			Capture capture = tour.TakePicture();
+			int ended = 0;
+			NotificationCenter.OnLevelEnded += () => ended++;
+
+			tour.EndTour();
+
+			Assert.Equal(Tour.RailEnd, tour.Ride.position);
+			Assert.Equal(1, ended);
+			tour.PostTourScene();
+			Assert.Same(capture, tour.Selection.picturesContainer.GetComponentInChildren<PictureController>().capture);
 			Assert.Empty(tour.Errors);
 		}
 	}

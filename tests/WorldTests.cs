@@ -355,26 +355,31 @@ public class WorldTests
 			head.transform.localPosition = new Vector3(0, 2, 0);
 			world.RunFrames(20);
 
+			// The ground, its top 1 m below the player.
+			GameObject ground = new GameObject("Ground");
+			ground.transform.position = new Vector3(0, -6, 0);
+			ground.AddComponent<BoxCollider>().size = new Vector3(40, 10, 40);
+
 			// One ball per half second, thrown ahead at the throw speed.
 			BallLogic.ActiveBalls.Clear();
 			hud.OnThrowBallClicked();
 			hud.OnThrowBallClicked();
 			BallLogic ball = Assert.Single(BallLogic.ActiveBalls);
-			world.RunFrames(1);
 			Assert.Equal(1, ball.Id);
 			Assert.Equal(camera.position + camera.forward, ball.transform.position);
 			Assert.Equal(camera.forward * 15, ball.rigidbody.velocity);
-
-			// It lands 5 m before the lion (its first contact, as physics would report it): the lion sees it.
-			ball.rigidbody.velocity = Vector3.zero;
-			ball.transform.position = new Vector3(0, 0, 5);
-			Collider ground = new GameObject("Ground").AddComponent<BoxCollider>();
-			ball.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = ground, contacts = new[] { new ContactPoint { normal = Vector3.up } } });
-			Assert.True(ball.IsDetectable);
+			// In flight, within the lion's range, it is not yet seen.
 			EvnoMex.NodeCanvas.Conditions.DetectBall sees = new EvnoMex.NodeCanvas.Conditions.DetectBall { distance = 10, lineOfSight = false, ball = new NodeCanvas.Variables.BBGameObject(), currentBallId = new NodeCanvas.Variables.BBInt() };
+			Assert.False(Check(sees, lion.GetComponent<NavMeshAgent>()));
+
+			// It falls, lands on the ground before the lion (its first contact) and rests there: the lion sees it.
+			Assert.True(boot.RunUntil(() => ball.rigidbody.isKinematic, 5));
+			Assert.True(ball.IsDetectable);
+			Assert.Equal(-0.5f, ball.transform.position.y, 3);
+			Assert.InRange(ball.transform.position.z, 5f, 7f);
 			Assert.True(Check(sees, lion.GetComponent<NavMeshAgent>()));
 			Assert.Same(ball.gameObject, sees.ball.value);
-			Assert.Equal(new Vector3(0, 0, 5), sees.ballPosition.value);
+			Assert.Equal(ball.transform.position, sees.ballPosition.value);
 
 			// The flute: its particles play and every character within its radius hears how far away it played.
 			hud.PlayFlute();

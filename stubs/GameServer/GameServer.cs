@@ -1,5 +1,6 @@
 // Stand-in for the game's server, which is not rebuilt: a small HTTP server on 127.0.0.1 that speaks the
-// game's RPC protocol as RPCService writes and reads it. GET of the root answers 200 (the online check);
+// game's RPC protocol as RPCService writes and reads it. GET of the root answers 200 (the online check); GET
+// <root>reset_player?uid= (the debug panel's reset) deletes that uid's save and install date and answers 200;
 // POST <root>rpc/v1 takes the form fields `data` ({"rpc": {name: params}, "payload": {...}}) and `cksum`
 // (SHA-1 of pre-salt + data + post-salt), refuses a wrong checksum, and answers
 // {"data": "<JSON of {name: result}>", "cksum": ...}. RPCs: `login` (the save last received for the uid,
@@ -74,6 +75,13 @@ public class GameServer : IDisposable
 	{
 		string path = ctx.Request.Url.AbsolutePath;
 		if (ctx.Request.HttpMethod == "GET" && path == "/") {
+			Reply(ctx, 200, "ok");
+			return;
+		}
+		if (ctx.Request.HttpMethod == "GET" && path == "/reset_player") {
+			string player = ctx.Request.QueryString["uid"] ?? "";
+			File.Delete(SaveFile(player));
+			File.Delete(Path.Combine(saveFolder, Safe(player) + ".install"));
 			Reply(ctx, 200, "ok");
 			return;
 		}

@@ -99,6 +99,7 @@ namespace UnityEngine
 		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
 	}
 
+	[Serializable]
 	public class AnimationCurve
 	{
 		public Keyframe[] keys;

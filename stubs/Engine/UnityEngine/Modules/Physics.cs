@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine (physics, layers, navigation): no physics world; rays and sphere overlaps find box colliders only, other casts find nothing; the
-// navigation mesh is taken as the whole plane; bodies and agents keep the values set on them.
+// Stand-in for the Unity engine (physics, layers, navigation): box colliders are the one solid shape. Rays and sphere overlaps find
+// them, other casts find nothing; the fixed step moves bodies and sends the first contact with a box and the entry into a trigger
+// box; the navigation mesh is taken as the whole plane; agents keep the values set on them.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -94,7 +95,97 @@ namespace UnityEngine
 			}
 			return hits.ToArray();
 		}
-		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { }
+		// Each layer's row of layers it does not meet (the project's collision matrix is an editor setting that is not here).
+		static readonly int[] ignored = new int[32];
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+		{
+			if (ignore) { ignored[layer1] |= 1 << layer2; ignored[layer2] |= 1 << layer1; }
+			else { ignored[layer1] &= ~(1 << layer2); ignored[layer2] &= ~(1 << layer1); }
+		}
+
+		static readonly Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+		const float ContactOffset = 0.01f;
+		// The collider pairs (by instance id) in contact or overlap after the last step.
+		static HashSet<(int, int)> touching = new HashSet<(int, int)>();
+
+		// The fixed step. Each non-kinematic body falls and moves by its velocity; where one of its colliders then meets a
+		// solid box, it is set back out through the box's nearest face and loses its velocity into that face, and on a face
+		// that holds it up it comes to rest (no bounce, roll or slide). OnCollisionEnter goes to both objects when a pair
+		// first meets; OnTriggerEnter goes to both when a collider first overlaps an enabled trigger box.
+		internal static void Simulate(float dt)
+		{
+			BoxCollider[] boxes = Object.FindObjectsOfType<BoxCollider>();
+			var now = new HashSet<(int, int)>();
+			foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody>())
+			{
+				if (body.isKinematic) continue;
+				if (body.useGravity) body.velocity += gravity * dt;
+				body.transform.position += body.velocity * dt;
+				foreach (Collider mine in body.GetComponents<Collider>())
+					foreach (BoxCollider box in boxes)
+					{
+						if (!Meets(box, mine) || mine.isTrigger || box.isTrigger || box.GetComponentInParent<Rigidbody>() == body
+							|| !Touches(box, mine, out Vector3 normal, out Vector3 push, out Vector3 point)) continue;
+						body.transform.position += push;
+						float into = Vector3.Dot(body.velocity, normal);
+						if (into < 0f) body.velocity -= normal * into;
+						if (into < 0f && Vector3.Dot(normal, gravity) < 0f) body.velocity = body.angularVelocity = Vector3.zero;
+						if (!Begins(now, mine, box)) continue;
+						mine.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = box, contacts = new[] { new ContactPoint { point = point, normal = normal, thisCollider = mine } } }, SendMessageOptions.DontRequireReceiver);
+						if (box) box.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = mine, contacts = new[] { new ContactPoint { point = point, normal = -normal, thisCollider = box } } }, SendMessageOptions.DontRequireReceiver);
+					}
+			}
+			Collider[] colliders = Object.FindObjectsOfType<Collider>();
+			foreach (BoxCollider trigger in boxes)
+				foreach (Collider other in colliders)
+				{
+					if (!trigger.isTrigger || !Meets(trigger, other) || !Touches(trigger, other, out _, out _, out _) || !Begins(now, trigger, other)) continue;
+					trigger.gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
+					if (other && trigger) other.gameObject.SendMessage("OnTriggerEnter", trigger, SendMessageOptions.DontRequireReceiver);
+				}
+			touching = now;
+		}
+
+		// Two live enabled colliders on different objects whose layers meet.
+		static bool Meets(Collider a, Collider b) => a && b && a.enabled && b.enabled && a.gameObject != b.gameObject && a.gameObject.activeInHierarchy
+			&& b.gameObject.activeInHierarchy && (ignored[a.gameObject.layer] & (1 << b.gameObject.layer)) == 0;
+
+		// Records the pair as meeting in this step; true the first step it does.
+		static bool Begins(HashSet<(int, int)> now, Collider a, Collider b)
+		{
+			var key = a._id < b._id ? (a._id, b._id) : (b._id, a._id);
+			return now.Add(key) && !touching.Contains(key);
+		}
+
+		// Whether other's bounds reach the box (within the contact offset), both seen in the box's own space: normal is the
+		// box's face nearest to other, push what sets other out through it, point the box's point nearest to other's centre.
+		static bool Touches(BoxCollider box, Collider other, out Vector3 normal, out Vector3 push, out Vector3 point)
+		{
+			normal = push = point = Vector3.zero;
+			Matrix4x4 toWorld = box.transform.localToWorldMatrix, toLocal = toWorld.inverse;
+			Bounds b = other.bounds;
+			Vector3 c = toLocal.MultiplyPoint3x4(b.center) - box.center, reach = Vector3.zero, face = Vector3.zero;
+			for (int i = 0; i < 3; i++)
+			{
+				Vector3 axis = Vector3.zero;
+				axis[i] = b.extents[i];
+				axis = toLocal.MultiplyVector(axis);
+				reach += new Vector3(Mathf.Abs(axis.x), Mathf.Abs(axis.y), Mathf.Abs(axis.z));
+			}
+			float least = float.PositiveInfinity;
+			for (int i = 0; i < 3; i++)
+			{
+				float depth = box.size[i] * 0.5f + reach[i] - Mathf.Abs(c[i]);
+				if (depth < -ContactOffset) return false;
+				if (depth < least) { least = depth; face = Vector3.zero; face[i] = c[i] < 0f ? -1f : 1f; }
+			}
+			Vector3 nearest = c;
+			for (int i = 0; i < 3; i++) nearest[i] = Mathf.Clamp(c[i], -box.size[i] * 0.5f, box.size[i] * 0.5f);
+			normal = toWorld.MultiplyVector(face).normalized;
+			push = toWorld.MultiplyVector(face * Mathf.Max(least, 0f));
+			point = toWorld.MultiplyPoint3x4(nearest + box.center);
+			return true;
+		}
 	}
 
 	public class Collider : Component
@@ -120,7 +211,7 @@ namespace UnityEngine
 		public Vector3 velocity, angularVelocity;
 		public bool isKinematic, useGravity = true;
 		public float mass = 1f;
-		// Nothing simulates the body: only the instant kinds of force change its velocity.
+		// The fixed step (Physics.Simulate) moves the body; only the instant kinds of force change its velocity.
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
 			if (mode == ForceMode.VelocityChange) velocity += force;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.Application, Debug, PlayerPrefs): paths from environment variables,
-// level loading without scenes, console logging, PlayerPrefs kept as JSON under persistentDataPath.
+// level loading without scenes, console logging, PlayerPrefs kept as JSON under persistentDataPath, OpenURL reaching loopback only.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,7 +49,12 @@ namespace UnityEngine
 		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static int targetFrameRate { get; set; } = -1;
 		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
-		public static void OpenURL(string url) => Console.Error.WriteLine("[OpenURL] " + url);
+		// As a browser opens it: an http URL on this machine gets its GET, answered to no one; any other is only printed.
+		public static void OpenURL(string url)
+		{
+			Console.Error.WriteLine("[OpenURL] " + url);
+			if (Uri.TryCreate(url, UriKind.Absolute, out var uri) && uri.Scheme == Uri.UriSchemeHttp && uri.IsLoopback) new WWW(url);
+		}
 		public static void Quit() => Console.Error.WriteLine("[Quit]");
 		public static void RegisterLogCallback(LogCallback handler) => _log = handler;
 

@@ -99,7 +99,7 @@ namespace UnityEngine
 			{
 				Time._fixedTime += Time.fixedDeltaTime;
 				Time._inFixed = true;
-				try { Broadcast(FixedUpdate); Resume(Fixed); }
+				try { Broadcast(FixedUpdate); Physics.Simulate(Time.fixedDeltaTime); Resume(Fixed); }
 				finally { Time._inFixed = false; }
 			}
 			Broadcast(Update);
