@@ -50,6 +50,7 @@ public class EconomyTests
 		world.Prefab<LabState>(BuildingsFactory.LAB_PREFAB).gameObject.AddComponent<BoxCollider>();
 		foreach (string model in new[] { "Exhibit_Arctic_0", "Exhibit_Arctic_1", "Exhibit_Arctic_2", "Lab_1", "SubmenuTitle_Arctic_P" })
 			world.Prefab(model).AddComponent<BoxCollider>();
+		world.StarterPrefabs();
 		world.UpgradeEffectPrefabs();
 		world.Prefab("BuildingUpgradedWorldEffect_Exhibit_P");
 		world.Prefab<FloatingText2D>("FloatingText").gameObject.AddComponent<Text>();
@@ -174,7 +175,8 @@ public class EconomyTests
 			});
 			WorldScene world = World();
 			ExhibitState exhibit = Placed<ExhibitState>(world);
-			Assert.Equal(600f, exhibit.BuildingDO.CollectRemainingTime);
+			// Ten minutes, less the frames of the first lock pass.
+			Assert.InRange(exhibit.BuildingDO.CollectRemainingTime, 599f, 600f);
 			Pass(boot, world, 300);
 			Assert.Equal(TooltipType.Collect, exhibit.CurrenTooltipType);
 			exhibit.Touch();

@@ -209,7 +209,7 @@ public class EventsTests
 		using (GameBoot boot = new GameBoot()) {
 			// The last drops fell long ago, on an open island with a parking lot that allows two gifts and two trash bags.
 			WorldScene.ServerSave(boot, new PBPlayer { Level = 1, TutorialStep = 2, Museum = new PBMuseum { Bank = new PBBank { Uid = "Bank" },
-				Islands = new Dictionary<string, PBIsland> { ["DinoIsland"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED_FACTS } },
+				Islands = new Dictionary<string, PBIsland> { ["Dino"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED_FACTS } },
 				WorldDrops = new PBWorldDrops { Drops = new List<PBWorldDrop>(), LastDropTime = new List<double> { 0, 0, 0 } } } });
 			World(boot);
 			GeneralManager g = boot.Game;
@@ -222,14 +222,14 @@ public class EventsTests
 			GameObject map = new GameObject("Map");
 			map.SetActive(false);
 			WorldDropsManager drops = WorldScene.Add<WorldDropsManager>(map, "WorldDrops");
-			IslandDropsManager island = WorldScene.Add<IslandDropsManager>(map, "DinoIsland");
-			island.islandUid = "DinoIsland";
+			IslandDropsManager island = WorldScene.Add<IslandDropsManager>(map, "Dino");
+			island.islandUid = "Dino";
 			for (int i = 0; i < 4; i++) WorldScene.Child(island.offlineLocations.gameObject, "Spot" + i).transform.position = new Vector3(50 * i, 0, 0);
 			drops.islands = new[] { island };
 			map.SetActive(true);
 
 			Assert.True(boot.RunUntil(() => drops.dropDOs != null && drops.dropDOs.Drops.Count == 4, 5));
-			Assert.All(drops.dropDOs.Drops, d => Assert.Equal("DinoIsland", d.IslandUId));
+			Assert.All(drops.dropDOs.Drops, d => Assert.Equal("Dino", d.IslandUId));
 			WorldDrop[] spawned = island.GetComponentsInChildren<WorldDrop>();
 			Assert.Equal(2, spawned.Count(d => d.dropType == WorldDrop.DropType.Gift));
 

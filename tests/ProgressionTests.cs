@@ -97,7 +97,7 @@ public class ProgressionTests
 
 			Assert.True(RunLockPass(boot));
 
-			Assert.Equal(new[] { "Aviary2", "Aviary3" }, unlocked.OrderBy(u => u));
+			Assert.Equal(new[] { "Aviary2", "Aviary3", "Dino_Bridge_21" }, unlocked.OrderBy(u => u));
 			Assert.False(locks.IsLocked("Aviary", 1) || locks.IsLocked("Aviary", 2) || locks.IsLocked("Aviary", 3));
 			Assert.False(locks.IsLocked("Reef", LockTargetType.Island) || locks.IsLocked("Lighthouse", LockTargetType.Island));
 			Assert.False(locks.IsMiniLevelLocked("Dino_Night") || locks.IsMiniLevelLocked("Dino_Dawn") || locks.IsLevelItemLocked("Binoculars"));

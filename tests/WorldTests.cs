@@ -411,6 +411,7 @@ public class WorldTests
 			Assert.True(boot.Start());
 			Assert.Equal(GeneralManager.Quality.HIGH, boot.Game.GameQuality);
 			WorldScene world = new WorldScene();
+			world.StarterPrefabs();
 			world.BuildMuseum();
 			world.RunFrames(1);
 			Assert.Equal(GeneralManager.Quality.LOW, boot.Game.GameQuality);

@@ -39,12 +39,24 @@ static partial class MakeData
 		Table<DailySnapCategoryConfigDict>("DailySnapCategoryConfig")["1"] = new DailySnapCategoryConfig {
 			Uid = "1", PlayerLevel = 1, RegularWeight = 2, RegularQuantity = 10, PremiumWeight = 1, PremiumQuantity = 2, TicketsWeight = 1, TicketsQuantity = 3,
 		};
+		// From level 2 one slot may be the golden ticket: a tour of the Dino exhibit's mini level Dino_Night.
+		Table<DailySnapCategoryConfigDict>("DailySnapCategoryConfig")["2"] = new DailySnapCategoryConfig {
+			Uid = "2", PlayerLevel = 2, RegularWeight = 2, RegularQuantity = 10, PremiumWeight = 1, PremiumQuantity = 2, TicketsWeight = 1, TicketsQuantity = 3,
+			MiniLevelWeight = 1, MiniLevelQuantity = 1,
+		};
+		Table<LevelConfigList>("LevelConfig")["Dino_Night"] = new LevelConfig {
+			Uid = "Dino_Night", Name = "Dino_Night", ExhibitUid = "DinoExhibit", Order = 2, SceneName = "Dino_Night", CameraUid = "DinoCamera",
+			TourEncounters = new Dictionary<string, TourEncountersConfig> {
+				["1"] = new TourEncountersConfig { Groups = new List<EncountersGroupConfig> { new EncountersGroupConfig { Encounters = new List<EncounterConfig> {
+					new EncounterConfig { Prefab = "Dino_Night_Raptor", Weight = 1 } } } } },
+			},
+		};
 		DailySnapPrizeConfigDict prizes = Table<DailySnapPrizeConfigDict>("DailySnapPrizeConfig");
 		foreach (string uid in new[] { "Expert", "Daily" })
 			prizes[uid] = new DailySnapPrizeConfig {
 				Uid = uid, PlayerLevel = 1, Predicate = uid == "Daily" ? "GetPlayerLevel() >= 1" : "GetPlayerLevel() >= 5",
 				Regular = new List<PrizeProb> { EventPrize(100, 500, 1, 5) }, Premium = new List<PrizeProb> { EventPrize(1, 3, 1, 1) },
-				Tickets = new List<PrizeProb> { EventPrize(1, 2, 1, 2) }, ReSpinPrice = uid == "Daily" ? new List<int> { 5, 10 } : new List<int> { 50 },
+				Tickets = new List<PrizeProb> { EventPrize(1, 2, 1, 2) }, MiniLevels = new Dictionary<string, List<int>> { ["Dino_Night"] = new List<int> { 1, 1 } }, ReSpinPrice = uid == "Daily" ? new List<int> { 5, 10 } : new List<int> { 50 },
 			};
 
 		// World drops: DinoParking (on DinoExhibit's island) allows two gifts and two trash bags.
@@ -60,6 +72,7 @@ static partial class MakeData
 		dropRewards["trash1"] = new WorldDropRewardConfig { Uid = "trash1", DropType = 1, PlayerLevel = 1, Rewards = new List<WorldDropRewardDataConfig> { new WorldDropRewardDataConfig { CurrencyType = "regular", Min = 5, Max = 5, Weight = 1 } } };
 		Table<ParkingLotConfigList>("ParkingLotConfig")["DinoParking"] = new ParkingLotConfig {
 			Uid = "DinoParking", Name = "DinoParking", ExhibitUid = "DinoExhibit", Type = (int)BuildingType.PARKING, MaxVisitors = new List<int> { 0, 5 },
+			FinishedPrefabs = new List<string> { "Parking_Dino_0", "Parking_Dino_1" },
 			WorldDropLimits = new WorldDropLimitsConfig { Gift = 2, Trash = 2 },
 		};
 

@@ -12,6 +12,9 @@ static partial class MakeData
 		MuseumConfig museum = Table<MuseumConfigDict>("MuseumConfig")["Museum"];
 		museum.MiniRollsPrice = 5;
 		museum.MiniRollsAmount = 3;
+		// Film is offered to a player who can pay for it.
+		museum.EnableMiniRollsSell = true;
+		museum.MiniRollsEnablePredicate = "player.Wallet:GetAmount('premium') >= 5";
 		museum.TourBucketSize = 8;
 		museum.CurrentTourBucketProb = 50;
 		PlayerLevelConfig level1 = Table<PlayerLevelConfigList>("PlayerLevelConfig")["1"];

@@ -4,6 +4,7 @@
 // and its greeting; the exhibit's parking lot with its transport.
 using System.Collections.Generic;
 using PBConfig;
+using PBGame;
 
 static partial class MakeData
 {
@@ -18,9 +19,12 @@ static partial class MakeData
 				FinishedPrefabs = new List<string> { "Exhibit_" + name + "_0", "Exhibit_" + name + "_1" },
 				ConstructionTimes = new List<float> { 1 },
 				Prices = new List<Price> { new Price { Currencies = new Dictionary<string, long> { ["regular"] = 100 } } },
-				MuseumValues = new List<long> { 10 },
+				MuseumValues = new List<long> { 10 }, PicSlots = new List<int> { 3 },
+				CollectCurrencyType = "regular", CollectTimes = new List<float> { 10 }, CollectAmounts = new List<long> { 50 },
 			};
-			islands[name + "Island"] = new IslandConfig { Uid = name + "Island", Name = name + "Island", ExhibitId = name + "Exhibit", Order = order++ };
+			// The museum's own island is "Dino", the uid that the tutorial and the map's titles name.
+			string island = name == "Dino" ? name : name + "Island";
+			islands[island] = new IslandConfig { Uid = island, Name = island, ExhibitId = name + "Exhibit", Order = order++ };
 		}
 		Table<CollectionConfigList>("CollectionConfig")["Reef_Turtle"] = new CollectionConfig {
 			Uid = "Reef_Turtle", ExhibitUid = "ReefExhibit", AnimalUid = "Turtle",
@@ -31,6 +35,42 @@ static partial class MakeData
 		Table<EncounterToursConfigDict>("EncounterToursConfig")["Reef_1"] = new EncounterToursConfig {
 			Uid = "Reef_1", TourList = new Dictionary<string, TourList> { ["swim"] = new TourList { Tours = new List<int> { 1 } } },
 		};
+		// The new player's museum (the starter save): the Dino exhibit, its dock and, to build in the tutorial's first
+		// expansion, its bridge; the exhibit's tour level, the scene the tutorial's first tour waits for. The ticket
+		// booth has its row but stays out of the save: no building state of the game's builds a ticket booth.
+		Table<ShopConfigList>("ShopConfig")["Dino_Bridge_2"] = DinoBuilding(new ShopConfig(), "Dino_Bridge_2", BuildingType.BRIDGE);
+		Table<ShopConfigList>("ShopConfig")["Dino_Booth_Ticket_2"] = DinoBuilding(new ShopConfig(), "Dino_Booth_Ticket_2", BuildingType.TICKETBOOTH);
+		ParkingLotConfig dock = DinoBuilding(new ParkingLotConfig(), "Dino_Parking_Boat_2", BuildingType.PARKING);
+		dock.MaxVisitors = new List<int> { 0, 4 };
+		dock.NumVisitors = new List<int> { 0, 4 };
+		dock.VisitorsType = new List<int> { 1, 1 };
+		Table<ParkingLotConfigList>("ParkingLotConfig")["Dino_Parking_Boat_2"] = dock;
+		Table<LevelConfigList>("LevelConfig")["Dino_Swamp"] = new LevelConfig {
+			Uid = "Dino_Swamp", Name = "Dino_Swamp", ExhibitUid = "DinoExhibit", Order = 1, SceneName = "Dino_Swamp", CameraUid = "DinoCamera",
+			TourEncounters = new Dictionary<string, TourEncountersConfig> {
+				["1"] = new TourEncountersConfig { Groups = new List<EncountersGroupConfig> { new EncountersGroupConfig { Encounters = new List<EncounterConfig> {
+					new EncounterConfig { Prefab = "Dino_Swamp_Raptor", Weight = 1 } } } } },
+			},
+		};
+		Table<EncounterToursConfigDict>("EncounterToursConfig")["Dino_Swamp"] = new EncounterToursConfig {
+			Uid = "Dino_Swamp", TourList = new Dictionary<string, TourList> { ["swamp"] = new TourList { Tours = new List<int> { 1 } } },
+		};
+		Table<CameraConfigList>("CameraConfig")["DinoCamera"] = new CameraConfig {
+			Uid = "DinoCamera", Name = "DinoCamera", IslandUid = "Dino", Order = 3,
+			ZoomUpgrades = new List<float> { 1 }, StabilityUpgrades = new List<float> { 1 }, CapacityUpgrades = new List<int> { 1 },
+		};
+		// The bridge waits for the tutorial's first picture; without a lock an empty building is built at once.
+		Table<LockItemConfigList>("LockItemConfig")["dino_bridge_pics"] = new LockItemConfig {
+			Uid = "dino_bridge_pics", Type = (int)LockItemType.TotalPics, TargetType = (int)LockTargetType.Building, Target = "Dino_Bridge_2", Level = "1", Value_1 = "1",
+		};
+		Player.TutorialStep = 0;
+		Player.Cameras = new Dictionary<string, PBCamera> { ["DinoCamera"] = new PBCamera() };
+		Player.Museum.Islands = new Dictionary<string, PBIsland> { ["Dino"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED } };
+		Player.Museum.Buildings = new List<PBBuilding> {
+			Placed("DinoExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1, 0), Placed("Dino_Parking_Boat_2", BuildingType.PARKING, BuildingStatus.FINISHED, 1, 20),
+			Placed("Dino_Bridge_2", BuildingType.BRIDGE, BuildingStatus.EMPTY, 0, 40),
+		};
+
 		Table<VisitorConfigDict>("VisitorConfig")["Tourist"] = new VisitorConfig { Uid = "Tourist", DialogId = new List<string> { "Tourist" }, Order = 1 };
 		Table<DialogConfigList>("DialogConfig")["dlg_tourist_greeting"] = new DialogConfig {
 			Uid = "dlg_tourist_greeting", NPCId = "Tourist", Category = (int)DialogCategory.GREETING, Text = new List<string> { "DLG_TOURIST_GREETING" } };
@@ -42,5 +82,25 @@ static partial class MakeData
 			MuseumValues = new List<long> { 5 }, MaxVisitors = new List<int> { 4 }, NumVisitors = new List<int> { 4 }, VisitorsType = new List<int> { 1 },
 			TransportPrefabs = new List<string> { "Transport_Reef" }, PossiblePaths = new List<string> { "ReefSpot" },
 		};
+	}
+
+	/// <summary>A building of the Dino exhibit's island, built in one step.</summary>
+	static T DinoBuilding<T>(T row, string uid, BuildingType type) where T : IBuildingConfig
+	{
+		row.Uid = uid;
+		row.Name = uid;
+		row.Type = (int)type;
+		row.ExhibitUid = "DinoExhibit";
+		row.FinishedPrefabs = new List<string> { uid + "_0", uid + "_1" };
+		row.ConstructionTimes = new List<float> { 1 };
+		row.Prices = new List<Price> { new Price { Currencies = new Dictionary<string, long> { ["regular"] = 0 } } };
+		row.MuseumValues = new List<long> { 5 };
+		return row;
+	}
+
+	static PBBuilding Placed(string uid, BuildingType type, BuildingStatus state, int level, float x)
+	{
+		return new PBBuilding { Uid = uid, Type = (int)type, State = (int)state, UpgradeLevel = level,
+			Position = new List<float> { x, 0, 0 }, Rotation = new List<float> { 0, 0, 0 }, Scale = new List<float> { 1, 1, 1 } };
 	}
 }
