@@ -174,11 +174,16 @@ public class ProgressionTests
 	{
 		using (GameBoot boot = new GameBoot()) {
 			Assert.True(boot.Start());
+			// The objective's Google achievement, as the example registers the shipped rows: two steps, from its ProgressObjective.
+			GooglePlayGames.PlayGamesPlatform.RegisterAchievement("gp_ach_raptor_1", "ACH_RAPTOR_1", 2);
+			GooglePlayGames.BasicApi.Achievement google = GooglePlayGames.PlayGamesPlatform.Instance.GetAchievement("gp_ach_raptor_1");
 			GooglePlayGames.PlayGamesPlatform.Instance.Authenticate(null);
 			try {
-				List<string> errors = Errors();
 				AchievementManager achievements = boot.Game.AchievementManager;
 				boot.Game.PlayerObjectivesManager.TrackProgress("picture-Raptor", 1, Shot(9));
+				// Half the objective's progress reveals the achievement on Google Play and sets one of its two steps.
+				Assert.True(boot.RunUntil(() => google.IsRevealed && google.CurrentSteps == 1, 10));
+				Assert.False(google.IsUnlocked);
 				boot.Game.PlayerObjectivesManager.TrackProgress("picture-Raptor", 1, Shot(8));
 				Assert.True(boot.RunUntil(() => achievements.HasAchievementsToClaim(), 10));
 
@@ -208,8 +213,8 @@ public class ProgressionTests
 				// The level achievement's progress comes from its Lua ProgressCondition.
 				cell.ScrollCellIndex(menu.achievementCellConfigs.FindIndex(a => a.Uid == "ach_level"));
 				Assert.Equal("1 / 3", cell.progressText.text);
-				// Google Play reporting reaches the stand-in, which knows no achievement: the code's failure path.
-				Assert.True(boot.RunUntil(() => errors.Contains("Exception: Invalid achievement id: gp_ach_raptor_1"), 10));
+				Assert.True(boot.RunUntil(() => google.IsUnlocked, 10));
+				Assert.Equal(2, google.CurrentSteps);
 			} finally {
 				GooglePlayGames.PlayGamesPlatform.Instance.SignOut();
 			}

@@ -166,9 +166,6 @@ public class SocialTests : IDisposable
 			Assert.Null(notifications.GetScheduledNotification("TICKETS", NotificationType.TICKETS_READY));
 			Assert.Empty(device.Scheduled);
 			Assert.Subset(device.Cancelled.ToHashSet(), ids.ToHashSet());
-
-			Assert.Null(GoogleCloudMessageService.instance.registrationId);
-			Assert.DoesNotContain("saveNotificationToken", boot.Server.Received);
 		}
 	}
 

@@ -597,6 +597,35 @@ public class TourTests
 	}
 
 	[Fact]
+	public void ARecordedTourOffersItsPreviewOnTheSummaryAndIsDiscardedAfter()
+	{
+		using (Tour tour = new Tour()) {
+			tour.TourScene();
+			// The HUD's record button.
+			WorldScene.Add<ReplayKitController>(null).StartRecording();
+			Capture capture = tour.TakePicture();
+			tour.EndTour();
+			Assert.False(UnityEngine.iOS.ReplayKit.isRecording);
+			tour.PostTourScene();
+			tour.Select(capture);
+			tour.Selection.RatePictures();
+			tour.Selection.OnOutroEnd();
+			tour.Score.OnNextButtonClicked();
+			Assert.True(tour.Summary.replaykitButton.activeSelf);
+			int previews = UnityEngine.iOS.ReplayKit.Previews;
+
+			tour.Summary.PreviewVideo();
+
+			Assert.Equal(previews + 1, UnityEngine.iOS.ReplayKit.Previews);
+			Assert.False(tour.Summary.replaykitButton.activeSelf);
+			Tour.LoaderScene();
+			tour.Summary.OnNextClicked();
+			Assert.False(UnityEngine.iOS.ReplayKit.recordingAvailable);
+			Assert.Empty(tour.Errors);
+		}
+	}
+
+	[Fact]
 	public void BuyingFilmWhenTheRollIsOutSpendsPremiumAddsTheMiniRollAndShootsAgain()
 	{
 		using (Tour tour = new Tour()) {

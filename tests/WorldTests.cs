@@ -443,7 +443,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void RecordingATourVideoTakesTheNotAvailablePath()
+	public void RecordingATourVideoSwitchesTheRecordersButtonsToDone()
 	{
 		using (GameBoot boot = new GameBoot()) {
 			Assert.True(boot.Start());
@@ -456,17 +456,17 @@ public class WorldTests
 			recorder.doneRecordingButton.SetActive(false);
 			recorder.statusLabel.gameObject.SetActive(false);
 
-			// The start button still stops the music, but no recording starts, so the buttons stay as they were.
 			recorder.StartRecording();
-			world.RunFrames(3);
+			world.RunFrames(1);
 			Assert.False(music.isPlaying);
-			Assert.True(recorder.startRecordingButton.activeSelf);
-			Assert.False(recorder.stopRecordingButton.activeSelf);
-			Assert.False(recorder.doneRecordingButton.activeSelf);
-			Assert.False(recorder.statusLabel.gameObject.activeSelf);
+			Assert.False(recorder.startRecordingButton.activeSelf);
+			Assert.True(recorder.stopRecordingButton.activeSelf);
+			Assert.Equal("REPLAYKIT_RECORDING", recorder.statusLabel.textId);
 			recorder.StopRecording();
 			world.RunFrames(1);
-			Assert.False(recorder.doneRecordingButton.activeSelf);
+			Assert.False(recorder.stopRecordingButton.activeSelf);
+			Assert.True(recorder.doneRecordingButton.activeSelf);
+			Assert.Equal("REPLAYKIT_RECORDED", recorder.statusLabel.textId);
 			world.NoErrors();
 		}
 	}

@@ -5,7 +5,8 @@
 // (SHA-1 of pre-salt + data + post-salt), refuses a wrong checksum, and answers
 // {"data": "<JSON of {name: result}>", "cksum": ...}. RPCs: `login` (the save last received for the uid,
 // else the game's starter save), `config` (the bundled tables whose hash differs from the client's),
-// `saveGame` (keeps the save in a folder); any other RPC answers an empty result. SessionEnded makes every RPC
+// `saveGame` (keeps the save in a folder), `saveNotificationToken` (keeps the push token per uid, in
+// NotificationTokens); any other RPC answers an empty result. SessionEnded makes every RPC
 // answer the session-ended error. It also stands in for the remote asset and bundle hosts (GET <root>assets/<name>
 // and <root>bundles/<name> answer the file under that path in the folder it is given, else 404) and the error-log
 // host (each POST to <root>logs is kept in Logs with its form fields).
@@ -40,6 +41,8 @@ public class GameServer : IDisposable
 	public readonly List<NameValueCollection> Logs = new List<NameValueCollection>();
 	/// <summary>While set, every RPC answers {"error": "ERR_SESS_END"}: the player's session has ended.</summary>
 	public volatile bool SessionEnded;
+	/// <summary>The push token each uid last sent with saveNotificationToken.</summary>
+	public readonly Dictionary<string, string> NotificationTokens = new Dictionary<string, string>();
 
 	/// <param name="streamingAssets">the game's StreamingAssets folder (Game.bin, Configs/)</param>
 	/// <param name="saveFolder">where saves and install dates are kept, one file per uid</param>
@@ -129,6 +132,9 @@ public class GameServer : IDisposable
 			return Configs(args?["client_configs"] as JsonObject ?? new JsonObject());
 		case "saveGame":
 			File.WriteAllText(SaveFile(uid), (string)args["data"]);
+			return new JsonObject();
+		case "saveNotificationToken":
+			lock (NotificationTokens) NotificationTokens[uid] = (string)args["token"];
 			return new JsonObject();
 		default:
 			return new JsonObject();

@@ -1,5 +1,6 @@
 // Stand-in for the Android Native plug-in (push registration and local notifications). There is no
-// push service here: registering a device dispatches "cloud_message_service_registration_failed".
+// push service here: registering a device answers on a later frame with a registration id made from the
+// device id, dispatching "cloud_message_service_registration_received"; no message ever arrives.
 // Local notifications are only kept in memory, in Scheduled and Cancelled, so the game's scheduling
 // can be inspected.
 using System;
@@ -17,6 +18,9 @@ public class GoogleCloudMessageService
 	readonly Dictionary<string, List<Action>> listeners = new Dictionary<string, List<Action>>();
 
 	public static GoogleCloudMessageService instance { get { return _instance ?? (_instance = new GoogleCloudMessageService()); } }
+
+	/// <summary>The plug-in's object, with the game's listeners, goes with the engine's objects on EngineLoop.Reset.</summary>
+	internal static void Drop() { _instance = null; }
 
 	public string registrationId { get; private set; }
 	public string lastMessage { get; private set; }
@@ -38,9 +42,12 @@ public class GoogleCloudMessageService
 
 	public void RegisterDevice()
 	{
-		List<Action> list;
-		if (listeners.TryGetValue("cloud_message_service_registration_failed", out list))
-			foreach (Action handler in list.ToArray()) handler();
+		UnityEngine.EngineLoop.Answer(() => {
+			registrationId = LocalIdentity.DeviceHex("gcm", 32).ToLowerInvariant();
+			List<Action> list;
+			if (listeners.TryGetValue("cloud_message_service_registration_received", out list))
+				foreach (Action handler in list.ToArray()) handler();
+		});
 	}
 }
 

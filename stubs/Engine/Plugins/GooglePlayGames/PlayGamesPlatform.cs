@@ -1,9 +1,13 @@
 // Stand-in for the Google Play Games plugin for Unity. Nothing goes over the network: Authenticate
 // signs in one local user (id and token derived from the device id, name from the local account)
-// with no friends. There is no achievement catalogue here, so GetAchievement answers null and
-// progress reports answer failure; the achievements UI shows nothing.
+// with no friends. Achievements are kept in memory for the ids the host registers (RegisterAchievement, as
+// the game's Play Console entries would be): progress 0 reveals, a percentage of an incremental one sets its
+// steps (100 unlocks), 100 unlocks a standard one; each report answers on a later frame. An id not registered
+// answers null and failure. ShowAchievementsUI counts that it was asked (AchievementsUIShown) and shows nothing.
 using System;
+using System.Collections.Generic;
 using GooglePlayGames.BasicApi;
+using UnityEngine;
 using UnityEngine.SocialPlatforms;
 
 namespace GooglePlayGames.BasicApi
@@ -46,6 +50,7 @@ namespace GooglePlayGames
 	public class PlayGamesPlatform
 	{
 		static PlayGamesPlatform instance;
+		static readonly Dictionary<string, Achievement> achievements = new Dictionary<string, Achievement>();
 		readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
 
 		public static PlayGamesPlatform Instance { get { return instance ?? (instance = new PlayGamesPlatform()); } }
@@ -60,13 +65,35 @@ namespace GooglePlayGames
 		public string GetUserDisplayName() { return user.userName; }
 		public string GetUserImageUrl() { return null; }
 		public string GetAccessToken() { return user.authenticated ? "local-" + LocalIdentity.DeviceHex("google-token", 32) : null; }
-		public Achievement GetAchievement(string achievementId) { return null; }
+		public static int AchievementsUIShown { get; private set; }
+
+		/// <summary>For hosts: an achievement of the game's catalogue, hidden and locked; more than one step makes it incremental.</summary>
+		public static void RegisterAchievement(string achievementId, string name, int totalSteps)
+		{
+			achievements[achievementId] = new Achievement { Id = achievementId, Name = name, IsIncremental = totalSteps > 1, TotalSteps = totalSteps > 1 ? totalSteps : 0 };
+		}
+
+		public Achievement GetAchievement(string achievementId)
+		{
+			Achievement achievement;
+			return achievements.TryGetValue(achievementId, out achievement) ? achievement : null;
+		}
 
 		public void ReportProgress(string achievementId, double progress, Action<bool> callback)
 		{
-			if (callback != null) callback(false);
+			Achievement achievement = GetAchievement(achievementId);
+			bool known = achievement != null && user.authenticated;
+			EngineLoop.Answer(() => {
+				if (known) {
+					achievement.IsRevealed = true;
+					if (achievement.IsIncremental)
+						achievement.CurrentSteps = Math.Min(achievement.TotalSteps, Math.Max(achievement.CurrentSteps, (int)Math.Round(progress / 100 * achievement.TotalSteps)));
+					achievement.IsUnlocked |= achievement.IsIncremental ? achievement.CurrentSteps == achievement.TotalSteps : progress >= 100;
+				}
+				if (callback != null) callback(known);
+			});
 		}
 
-		public void ShowAchievementsUI() { }
+		public void ShowAchievementsUI() { AchievementsUIShown++; }
 	}
 }

@@ -1,6 +1,9 @@
 // Stand-in for the Unity engine (Screen, SystemInfo, Input, Touch, KeyCode, AndroidJava*, Social, Unity Analytics,
-// iOS ReplayKit): a desktop screen with no input device; Java (but the game's utility plug-in, AndroidUtilPlugin), Game Center, analytics and screen recording are not there.
+// iOS ReplayKit): a desktop screen with no input device; Java (but the game's utility plug-in, AndroidUtilPlugin) and Game Center
+// are not there. Unity Analytics sends nothing and keeps its app id, user id and each custom event (Events) for a host to
+// read. ReplayKit keeps its recording state (isRecording, recordingAvailable, Previews) and makes no video.
 using System;
+using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 using UnityEngine.SocialPlatforms;
@@ -100,9 +103,16 @@ namespace UnityEngine.Cloud.Analytics
 	public enum AnalyticsResult { Ok, NotInitialized, AnalyticsDisabled, TooManyItems, SizeLimitReached, TooManyRequests, InvalidData, UnsupportedPlatform }
 	public static class UnityAnalytics
 	{
-		public static AnalyticsResult StartSDK(string appId) => AnalyticsResult.Ok;
-		public static void SetUserId(string userId) { }
-		public static AnalyticsResult CustomEvent(string customEventName, System.Collections.Generic.IDictionary<string, object> eventData) => AnalyticsResult.Ok;
+		public static string AppId { get; private set; }
+		public static string UserId { get; private set; }
+		public static readonly List<KeyValuePair<string, IDictionary<string, object>>> Events = new List<KeyValuePair<string, IDictionary<string, object>>>();
+		public static AnalyticsResult StartSDK(string appId) { AppId = appId; return AnalyticsResult.Ok; }
+		public static void SetUserId(string userId) { UserId = userId; }
+		public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
+		{
+			Events.Add(new KeyValuePair<string, IDictionary<string, object>>(customEventName, eventData));
+			return AnalyticsResult.Ok;
+		}
 	}
 }
 
@@ -110,13 +120,37 @@ namespace UnityEngine.iOS
 {
 	public static class ReplayKit
 	{
-		public static bool APIAvailable => false;
-		public static bool recordingAvailable => false;
-		public static bool isRecording => false;
-		public static bool IsReplayKitAvailable() => false;
-		public static bool StartRecording(bool enableMicrophone = false) => false;
-		public static bool StopRecording() => false;
-		public static bool Discard() => false;
-		public static bool Preview() => false;
+		public static bool APIAvailable => true;
+		public static bool recordingAvailable { get; private set; }
+		public static bool isRecording { get; private set; }
+		/// <summary>How many times a recording's preview was shown.</summary>
+		public static int Previews { get; private set; }
+		public static bool IsReplayKitAvailable() => APIAvailable;
+		/// <summary>A new process has no recording (EngineLoop.Reset).</summary>
+		internal static void Reset() { isRecording = recordingAvailable = false; }
+		public static bool StartRecording(bool enableMicrophone = false)
+		{
+			if (isRecording) return false;
+			recordingAvailable = false;
+			return isRecording = true;
+		}
+		public static bool StopRecording()
+		{
+			if (!isRecording) return false;
+			isRecording = false;
+			return recordingAvailable = true;
+		}
+		public static bool Discard()
+		{
+			if (!recordingAvailable) return false;
+			recordingAvailable = false;
+			return true;
+		}
+		public static bool Preview()
+		{
+			if (!recordingAvailable) return false;
+			Previews++;
+			return true;
+		}
 	}
 }

@@ -80,6 +80,7 @@ namespace UnityEngine
 		internal static readonly List<Pending> invokes = new List<Pending>();
 		internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		internal static readonly List<AsyncOperation> levelOps = new List<AsyncOperation>();
+		static readonly List<KeyValuePair<int, Action>> answers = new List<KeyValuePair<int, Action>>();
 		internal static readonly List<string> levels = new List<string> { "" };
 		internal static string loadedLevel = "";
 
@@ -95,6 +96,7 @@ namespace UnityEngine
 			Time._time += Time._delta;
 			RunLevelLoads();
 			RunStarts();
+			RunAnswers();
 			while (Time.fixedDeltaTime > 0 && Time._fixedTime + Time.fixedDeltaTime <= Time._time + 1e-5f)
 			{
 				Time._fixedTime += Time.fixedDeltaTime;
@@ -128,6 +130,20 @@ namespace UnityEngine
 			return done();
 		}
 
+		/// <summary>For the stand-ins of services reached over the network: the answer runs on the main thread on a later frame.</summary>
+		internal static void Answer(Action answer) { lock (answers) answers.Add(new KeyValuePair<int, Action>(Time._frame, answer)); }
+
+		static void RunAnswers()
+		{
+			KeyValuePair<int, Action>[] due;
+			lock (answers) { due = answers.FindAll(a => a.Key < Time._frame).ToArray(); answers.RemoveAll(a => a.Key < Time._frame); }
+			foreach (var answer in due)
+			{
+				try { answer.Value(); }
+				catch (Exception e) { Debug.LogException(e); }
+			}
+		}
+
 		/// <summary>Places an object (e.g. a prefab built under an inactive holder) where Resources.Load finds it by path.</summary>
 		public static void AddResource(string path, Object asset) => Resources.placed[path] = asset;
 
@@ -136,6 +152,9 @@ namespace UnityEngine
 			foreach (var go in objects.ToArray())
 				if (!go._destroyed && go._transform._parent == null) DestroyNow(go);
 			objects.Clear(); behaviours.Clear(); pendingStart.Clear(); routines.Clear(); invokes.Clear(); destroyQueue.Clear(); levelOps.Clear();
+			lock (answers) answers.Clear();
+			GoogleCloudMessageService.Drop();
+			iOS.ReplayKit.Reset();
 			levels.RemoveRange(1, levels.Count - 1);
 			loadedLevel = "";
 			Time._time = Time._delta = Time._unscaledTime = Time._unscaledDelta = Time._fixedTime = Time._levelTime = 0;
