@@ -38,6 +38,13 @@ static class Example
 		GeneralManager.LOG_SERVER = RPCService.PROD_SERVER + "logs";
 		Console.WriteLine("server: " + (offline ? "none (" + RPCService.PROD_SERVER + " is closed)" : server.Url));
 
+		// Google Play's list of the game's achievements: the Google ids of the shipped achievement objectives.
+		foreach (string file in Directory.GetFiles(Path.Combine(Application.streamingAssetsPath, "Configs"), "AchievementConfig-*.bin"))
+			foreach (PBConfig.AchievementConfig achievement in PBConfigSerializerWrapper.DeserializeConfigStringBase64<PBConfig.AchievementConfig>(File.ReadAllText(file)).Values)
+				foreach (PBConfig.AchievementObjectiveConfig objective in achievement.Objectives)
+					if (!string.IsNullOrEmpty(objective.GoogleAchievementId))
+						GooglePlayGames.PlayGamesPlatform.RegisterAchievement(objective.GoogleAchievementId, objective.Desc, objective.ProgressObjective);
+
 		// The first scene: a holder with Loading on its child, and the loading screen with MainLoading.
 		GameObject screen = new GameObject("MainLoading");
 		screen.SetActive(false);
