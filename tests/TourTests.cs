@@ -148,7 +148,7 @@ public class TourTests
 			if (UI.oldNoMorePictures.activeSelf) {
 				UI.oldNoMorePictures.GetComponent<NoMorePicturesController>().OnExitClick();
 			} else {
-				Ride = Rail();
+				Ride = Ride ?? Rail();
 				Assert.True(Until(() => UI.GetComponent<Animator>().GetBool("iriswipe")));
 			}
 			LoaderScene();
@@ -160,8 +160,8 @@ public class TourTests
 		public static readonly Vector3 RailEnd = new Vector3(0, 0, 60);
 
 		/// <summary>The player's vehicle on a straight rail 20 m long (its path asset written where GoSpline reads it),
-		/// and the rail end's trigger with the iris wipe.</summary>
-		Transform Rail()
+		/// stopping at animals within its 4 m box, and the rail end's trigger with the iris wipe.</summary>
+		public Transform Rail()
 		{
 			string rail = Path.Combine(Application.persistentDataPath, "Rail.asset");
 			using (BinaryWriter writer = new BinaryWriter(File.Create(rail)))
@@ -171,7 +171,9 @@ public class TourTests
 			end.AddComponent<BoxCollider>().isTrigger = true;
 			GameObject player = Inactive("Player");
 			player.tag = "Player";
-			player.AddComponent<CharacterController>();
+			player.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
+			player.GetComponent<BoxCollider>().isTrigger = true;
+			player.AddComponent<PausePlayerVehicle>();
 			FollowPath ride = player.AddComponent<FollowPath>();
 			ride.pathName = rail;
 			ride.defaultSpeed = 10;
@@ -527,6 +529,12 @@ public class TourTests
 			Capture capture = tour.TakePicture();
 			int ended = 0;
 			NotificationCenter.OnLevelEnded += () => ended++;
+			// The lion stands by the rail: the vehicle waits there until 2 s after it has walked off.
+			tour.Lion.position = new Vector3(2, 0, 50);
+			tour.Ride = tour.Rail();
+			tour.Frames(30);
+			Assert.Equal(50f, tour.Ride.position.z);
+			tour.Lion.position = new Vector3(30, 0, 50);
 
 			tour.EndTour();
 

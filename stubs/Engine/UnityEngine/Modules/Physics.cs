@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (physics, layers, navigation): box colliders are the one solid shape. Rays and sphere overlaps find
-// them, other casts find nothing; the fixed step moves bodies and sends the first contact with a box and the entry into a trigger
-// box; the navigation mesh is taken as the whole plane; agents keep the values set on them.
+// them, other casts find nothing; the fixed step moves bodies and sends the first contact with a box and the entry into and exit
+// from a trigger box; the navigation mesh is taken as the whole plane; agents keep the values set on them.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -105,17 +105,18 @@ namespace UnityEngine
 
 		static readonly Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 		const float ContactOffset = 0.01f;
-		// The collider pairs (by instance id) in contact or overlap after the last step.
-		static HashSet<(int, int)> touching = new HashSet<(int, int)>();
+		// The collider pairs (by instance id) in contact or overlap after the last step, and whether one is a trigger.
+		static Dictionary<(int, int), (Collider, Collider, bool)> touching = new Dictionary<(int, int), (Collider, Collider, bool)>();
 
 		// The fixed step. Each non-kinematic body falls and moves by its velocity; where one of its colliders then meets a
 		// solid box, it is set back out through the box's nearest face and loses its velocity into that face, and on a face
 		// that holds it up it comes to rest (no bounce, roll or slide). OnCollisionEnter goes to both objects when a pair
-		// first meets; OnTriggerEnter goes to both when a collider first overlaps an enabled trigger box.
+		// first meets; OnTriggerEnter goes to both when a collider first overlaps an enabled trigger box, OnTriggerExit when
+		// the two, both still there, no longer do.
 		internal static void Simulate(float dt)
 		{
 			BoxCollider[] boxes = Object.FindObjectsOfType<BoxCollider>();
-			var now = new HashSet<(int, int)>();
+			var now = new Dictionary<(int, int), (Collider, Collider, bool)>();
 			foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody>())
 			{
 				if (body.isKinematic) continue;
@@ -130,7 +131,7 @@ namespace UnityEngine
 						float into = Vector3.Dot(body.velocity, normal);
 						if (into < 0f) body.velocity -= normal * into;
 						if (into < 0f && Vector3.Dot(normal, gravity) < 0f) body.velocity = body.angularVelocity = Vector3.zero;
-						if (!Begins(now, mine, box)) continue;
+						if (!Begins(now, mine, box, false)) continue;
 						mine.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = box, contacts = new[] { new ContactPoint { point = point, normal = normal, thisCollider = mine } } }, SendMessageOptions.DontRequireReceiver);
 						if (box) box.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = mine, contacts = new[] { new ContactPoint { point = point, normal = -normal, thisCollider = box } } }, SendMessageOptions.DontRequireReceiver);
 					}
@@ -139,10 +140,17 @@ namespace UnityEngine
 			foreach (BoxCollider trigger in boxes)
 				foreach (Collider other in colliders)
 				{
-					if (!trigger.isTrigger || !Meets(trigger, other) || !Touches(trigger, other, out _, out _, out _) || !Begins(now, trigger, other)) continue;
+					if (!trigger.isTrigger || !Meets(trigger, other) || !Touches(trigger, other, out _, out _, out _) || !Begins(now, trigger, other, true)) continue;
 					trigger.gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
 					if (other && trigger) other.gameObject.SendMessage("OnTriggerEnter", trigger, SendMessageOptions.DontRequireReceiver);
 				}
+			foreach (var pair in touching)
+			{
+				var (trigger, other, isTrigger) = pair.Value;
+				if (!isTrigger || now.ContainsKey(pair.Key) || !trigger || !other) continue;
+				trigger.gameObject.SendMessage("OnTriggerExit", other, SendMessageOptions.DontRequireReceiver);
+				if (other && trigger) other.gameObject.SendMessage("OnTriggerExit", trigger, SendMessageOptions.DontRequireReceiver);
+			}
 			touching = now;
 		}
 
@@ -151,10 +159,12 @@ namespace UnityEngine
 			&& b.gameObject.activeInHierarchy && (ignored[a.gameObject.layer] & (1 << b.gameObject.layer)) == 0;
 
 		// Records the pair as meeting in this step; true the first step it does.
-		static bool Begins(HashSet<(int, int)> now, Collider a, Collider b)
+		static bool Begins(Dictionary<(int, int), (Collider, Collider, bool)> now, Collider a, Collider b, bool trigger)
 		{
 			var key = a._id < b._id ? (a._id, b._id) : (b._id, a._id);
-			return now.Add(key) && !touching.Contains(key);
+			if (now.ContainsKey(key)) return false;
+			now[key] = (a, b, trigger);
+			return !touching.ContainsKey(key);
 		}
 
 		// Whether other's bounds reach the box (within the contact offset), both seen in the box's own space: normal is the
