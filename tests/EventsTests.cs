@@ -267,7 +267,7 @@ public class EventsTests
 
 			// The HUD button's Lua predicate picks the snap button too, timed by its duration.
 			MuseumHudPromotionButton button = Button();
-			Assert.Equal("PROMO_SNAP", button.labelText.text);
+			Assert.Equal("Promo snap", button.labelText.text);
 			Assert.NotEqual("", button.timerText.text);
 			button.OnClick();
 			Assert.True(snapWindow.gameObject.activeSelf);
@@ -276,7 +276,7 @@ public class EventsTests
 			// Once the snap is done, neither holds: no promotion, and the button offers feedback.
 			boot.Game.DailySnapManager.CollectRewardAndComplete();
 			Assert.False(PromotionModalController.ShouldShow(false));
-			Assert.Equal("PROMO_FEEDBACK", Button().labelText.text);
+			Assert.Equal("Promo feedback", Button().labelText.text);
 		}
 	}
 

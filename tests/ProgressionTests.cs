@@ -314,7 +314,7 @@ public class ProgressionTests
 
 			world.Dialogs.ShowDialogModal(exhibit.GetDialog(), exhibit, NPCManager.CAPTAIN_ID);
 			DialogModalController modal = world.Dialogs.GetComponentInChildren<DialogModalController>();
-			Assert.Equal("Visitors love DinoExhibit.", modal.messageText.text);
+			Assert.Equal("Visitors love Dino exhibit.", modal.messageText.text);
 			modal.OnCallToAction();
 
 			Assert.False(modal.gameObject.activeSelf);
@@ -398,7 +398,7 @@ public class ProgressionTests
 			Assert.True(Tutorial.IsRunning());
 			TutorialMessageController speech = UnityEngine.Object.FindObjectOfType<Tutorial>().tutorialMessage;
 			for (int line = 1; line <= 2; line++) {
-				Assert.True(boot.RunUntil(() => speech.gameObject.activeSelf && speech.messageText.text == "TUT_HARMONICA_" + line, 10));
+				Assert.True(boot.RunUntil(() => speech.gameObject.activeSelf && speech.messageText.text == "Tut harmonica " + line, 10));
 				speech.continueButton.onClick.Invoke();
 			}
 			Assert.True(boot.RunUntil(() => !Tutorial.IsRunning(), 10));

@@ -591,7 +591,7 @@ public class TourTests
 			// Slot 1 with mastery: XP 10 + 30 and value 5 + 15, plus level 1's tour bonus (XP 4, value 6).
 			Assert.Equal(xp + 44, tour.Game.PlayerManager.CurrentXP);
 			Assert.Equal(value + 26, tour.Player.Museum.Value);
-			Assert.Equal("1 TOURSUMMARY_CAPTAINSPIC", tour.Summary.galleryPicsText.text);
+			Assert.Equal("1 Toursummary captainspic", tour.Summary.galleryPicsText.text);
 			Assert.True(tour.Game.PlayerManager.disableSaving);
 
 			Tour.LoaderScene();

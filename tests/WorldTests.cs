@@ -258,7 +258,7 @@ public class WorldTests
 			Assert.False(captain.IsShowingBubbleSpeech());
 			DialogModalController dialog = world.Dialogs.GetComponentInChildren<DialogModalController>(true);
 			Assert.True(dialog.gameObject.activeSelf);
-			Assert.Equal("Visitors love ReefExhibit.", dialog.messageText.text);
+			Assert.Equal("Visitors love Reef exhibit.", dialog.messageText.text);
 			Assert.Null(captain.buildingDialog);
 
 			// Visitors greet in their bubbles one at a time: a second visitor stays silent until the first bubble ends.
@@ -272,7 +272,7 @@ public class WorldTests
 			EvnoMex.NodeCanvas.Actions.ShowBubbleSpeech greet = new EvnoMex.NodeCanvas.Actions.ShowBubbleSpeech { isText = true, dialogCategory = DialogCategory.GREETING, time = 2 };
 			Execute(greet, visitors[0], visitors[0].GetComponent<NodeCanvas.BehaviourTrees.BehaviourTreeOwner>().blackboard);
 			Execute(greet, visitors[1], visitors[1].GetComponent<NodeCanvas.BehaviourTrees.BehaviourTreeOwner>().blackboard);
-			Assert.Equal("DLG_TOURIST_GREETING", visitors[0].GetComponentInChildren<SpeechBubbleController>(true).text.text);
+			Assert.Equal("Dlg tourist greeting", visitors[0].GetComponentInChildren<SpeechBubbleController>(true).text.text);
 			Assert.Equal(new[] { true, false }, visitors.Select(v => v.IsShowingBubbleSpeech()));
 			world.RunFrames(75);
 			Execute(greet, visitors[1], visitors[1].GetComponent<NodeCanvas.BehaviourTrees.BehaviourTreeOwner>().blackboard);

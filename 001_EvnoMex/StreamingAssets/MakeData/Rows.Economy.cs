@@ -35,13 +35,22 @@ static partial class MakeData
 			CollectCurrencyType = "regular", CollectTimes = new List<float> { 10, 10 }, CollectAmounts = new List<long> { 100, 150 },
 		};
 		Table<LevelConfigList>("LevelConfig").TryAdd("Arctic_1", new LevelConfig { Uid = "Arctic_1", Name = "Arctic_1", ExhibitUid = "ArcticExhibit", CameraUid = "ArcticCamera", Order = 1 });
+		Table<CollectionConfigList>("CollectionConfig")["Arctic_Bear"] = new CollectionConfig {
+			Uid = "Arctic_Bear", ExhibitUid = "ArcticExhibit", AnimalUid = "Bear",
+			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "ice" } } },
+			SlotLevelUids = new List<string> { "Arctic_1" }, SlotTitles = new List<string> { "BEAR_1" }, SlotDescriptions = new List<string> { "BEAR_1_DESC" },
+			SlotThumbnails = new List<string> { "Bear_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() }, HiddenSlots = new List<bool> { false },
+		};
+		Table<EncounterToursConfigDict>("EncounterToursConfig")["Arctic_1"] = new EncounterToursConfig {
+			Uid = "Arctic_1", TourList = new Dictionary<string, TourList> { ["ice"] = new TourList { Tours = new List<int> { 1 } } },
+		};
 		Table<CameraIslandConfigDict>("CameraIslandConfig")["Arctic"] = new CameraIslandConfig { Uid = "Arctic", Name = "Arctic", Order = 1 };
 		Table<CameraConfigList>("CameraConfig")["ArcticCamera"] = new CameraConfig {
 			Uid = "ArcticCamera", Name = "ArcticCamera", IslandUid = "Arctic", Order = 1,
-			ZoomPrices = new List<Price> { Cost("regular", 50), Cost("regular", 80) }, ZoomUpgrades = new List<float> { 1.2f, 1.5f },
+			ZoomPrices = new List<Price> { Cost("regular", 50), Cost("regular", 80) }, ZoomUpgrades = new List<float> { 1, 1.2f, 1.5f },
 			ZoomUpgradeTimes = new List<float> { 2, 4 }, ZoomPlayerXP = new List<int> { 15, 25 },
-			StabilityPrices = new List<Price> { Cost("regular", 50) }, StabilityUpgrades = new List<float> { 1.2f }, StabilityUpgradeTimes = new List<float> { 2 }, StabilityPlayerXP = new List<int> { 15 },
-			CapacityPrices = new List<Price> { Cost("regular", 50) }, CapacityUpgrades = new List<int> { 1 }, CapacityUpgradeTimes = new List<float> { 2 }, CapacityPlayerXP = new List<int> { 15 },
+			StabilityPrices = new List<Price> { Cost("regular", 50) }, StabilityUpgrades = new List<float> { 1, 1.2f }, StabilityUpgradeTimes = new List<float> { 2 }, StabilityPlayerXP = new List<int> { 15 },
+			CapacityPrices = new List<Price> { Cost("regular", 50) }, CapacityUpgrades = new List<int> { 0, 1 }, CapacityUpgradeTimes = new List<float> { 2 }, CapacityPlayerXP = new List<int> { 15 },
 		};
 		Table<LabConfigList>("LabConfig")["Lab"] = new LabConfig {
 			Uid = "Lab", Name = "Lab", Type = (int)BuildingType.LAB, NPCId = "Iris", FinishedPrefabs = new List<string> { "Lab_0", "Lab_1", "Lab_2" },

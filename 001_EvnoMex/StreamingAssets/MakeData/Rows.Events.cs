@@ -25,12 +25,16 @@ static partial class MakeData
 			Uid = "Fossil_Stego", AnimalUid = "Stego", ExhibitUid = "FossilExhibit",
 			SlotLevelUids = new List<string> { "FossilValley", "FossilValley", "FossilValley" },
 			SlotThumbnails = new List<string> { "Stego_1", "Stego_2", "Stego_3" }, SlotTitles = new List<string> { "STEGO_1", "STEGO_2", "STEGO_3" },
+			SlotDescriptions = new List<string> { "STEGO_1_DESC", "STEGO_2_DESC", "STEGO_3_DESC" },
 			SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo(), new SlotIconsInfo(), new SlotIconsInfo() }, HiddenSlots = new List<bool> { false, false, false },
 		};
 		stego.Slot_1 = EventSlot("1");
 		stego.Slot_2 = EventSlot("4");
 		stego.Slot_3 = EventSlot("7");
 		Table<CollectionConfigList>("CollectionConfig")["Fossil_Stego"] = stego;
+		// The Stego level on the exhibit's own island, where the snap's take-me-there goes.
+		Table<IslandConfigDict>("IslandConfig")["Fossil"] = new IslandConfig { Uid = "Fossil", Name = "Fossil", ExhibitId = "FossilExhibit", Order = 5 };
+		Table<LevelConfigList>("LevelConfig")["FossilValley"] = TourLevel("FossilValley", "FossilExhibit", 1, "FossilValley_Stego");
 		Table<EncounterToursConfigDict>("EncounterToursConfig")["FossilValley"] = new EncounterToursConfig {
 			Uid = "FossilValley", TourList = new Dictionary<string, TourList> { ["walk"] = new TourList { Tours = new List<int> { 1, 2 } } },
 		};
@@ -44,13 +48,7 @@ static partial class MakeData
 			Uid = "2", PlayerLevel = 2, RegularWeight = 2, RegularQuantity = 10, PremiumWeight = 1, PremiumQuantity = 2, TicketsWeight = 1, TicketsQuantity = 3,
 			MiniLevelWeight = 1, MiniLevelQuantity = 1,
 		};
-		Table<LevelConfigList>("LevelConfig")["Dino_Night"] = new LevelConfig {
-			Uid = "Dino_Night", Name = "Dino_Night", ExhibitUid = "DinoExhibit", Order = 2, SceneName = "Dino_Night", CameraUid = "DinoCamera",
-			TourEncounters = new Dictionary<string, TourEncountersConfig> {
-				["1"] = new TourEncountersConfig { Groups = new List<EncountersGroupConfig> { new EncountersGroupConfig { Encounters = new List<EncounterConfig> {
-					new EncounterConfig { Prefab = "Dino_Night_Raptor", Weight = 1 } } } } },
-			},
-		};
+		Table<LevelConfigList>("LevelConfig")["Dino_Night"] = TourLevel("Dino_Night", "DinoExhibit", 2, "Dino_Night_Raptor");
 		DailySnapPrizeConfigDict prizes = Table<DailySnapPrizeConfigDict>("DailySnapPrizeConfig");
 		foreach (string uid in new[] { "Expert", "Daily" })
 			prizes[uid] = new DailySnapPrizeConfig {

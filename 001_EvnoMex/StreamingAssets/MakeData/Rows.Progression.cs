@@ -27,10 +27,18 @@ static partial class MakeData
 		Lock("raptor_3_mastery", LockItemType.TotalMasterySlots, LockTargetType.AlbumSlot, "Dino_Raptor", "3", "1");
 		Lock("raptor_3_exhibit", LockItemType.MasterySlotsExhibit, LockTargetType.AlbumSlot, "Dino_Raptor", "3", "1", "DinoExhibit");
 
-		List<SlotConfig> Slot() => new List<SlotConfig> { new SlotConfig { type = "score", score = "5" } };
+		// One lock reason per lock type, shown as LOCKREASON_<Uid>_DESC.
+		LockReasonConfigList reasons = Table<LockReasonConfigList>("LockReasonConfig");
+		foreach (LockItemType type in System.Enum.GetValues(typeof(LockItemType)))
+			reasons[type.ToString().ToUpperInvariant()] = new LockReasonConfig { Uid = type.ToString().ToUpperInvariant(), Type = (int)type };
+
+		List<SlotConfig> Slot() => new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "swamp" } } };
 		Table<CollectionConfigList>("CollectionConfig")["Dino_Raptor"] = new CollectionConfig {
 			Uid = "Dino_Raptor", ExhibitUid = "DinoExhibit", AnimalUid = "Raptor", Slot_1 = Slot(), Slot_2 = Slot(), Slot_3 = Slot(),
 			SlotTitles = new List<string> { "RAPTOR_1", "RAPTOR_2", "RAPTOR_3" }, HiddenSlots = new List<bool> { false, false, false },
+			SlotDescriptions = new List<string> { "RAPTOR_1_DESC", "RAPTOR_2_DESC", "RAPTOR_3_DESC" }, SlotThumbnails = new List<string> { "Raptor_1", "Raptor_2", "Raptor_3" },
+			SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo(), new SlotIconsInfo(), new SlotIconsInfo() },
+			SlotLevelUids = new List<string> { "Dino_Swamp", "Dino_Swamp", "Dino_Swamp" },
 		};
 
 		Dictionary<string, string> Reward(string currency, string amount) => new Dictionary<string, string> { [currency] = amount };

@@ -1,5 +1,6 @@
 // Rows the social and platform jobs need (issue 13): the version check for Android, the social gift rules, the
 // notification buckets, the sound bundle's index entry, the world's music, and the texts those jobs show.
+using System.Collections.Generic;
 using PBConfig;
 
 static partial class MakeData
@@ -10,7 +11,8 @@ static partial class MakeData
 		// 1.0 one is offered, at 1.0 login goes on.
 		Table("GameUpdateConfig", new GameUpdateConfigDict {
 			["Android"] = new GameUpdateConfig { Uid = "Android", MinRequiredVersion = "0.9", LastVersion = "1.0",
-				ForceUpdateMessage = "GENERIC_UPDATE_FORCE_DESC", SimpleUpdateMessage = "GENERIC_UPDATE_SOFT_DESC" },
+				ForceUpdateMessage = "GENERIC_UPDATE_FORCE_DESC", SimpleUpdateMessage = "GENERIC_UPDATE_SOFT_DESC",
+				ReviewURL = "market://details", UpdateURL = "market://details" },
 		});
 		// One gift per friend a day; a day's social keys stop at 10, after which gifts fall back to the empty default.
 		Table("SocialConfig", new SocialConfigDict {
@@ -21,6 +23,15 @@ static partial class MakeData
 			["default"] = new SocialGiftRewardConfig { Uid = "default", EmptyWeight = 1 },
 			["keys"] = new SocialGiftRewardConfig { Uid = "keys", ExhibitLevel = 0, SocialKeysWeight = 1, SocialKeys = new() { 5, 6 } },
 		});
+		// In one notification bucket the retention reminder wins over the daily snap's, which wins over the rest.
+		LocalNotificationConfigDict notifications = Table<LocalNotificationConfigDict>("LocalNotificationConfig");
+		foreach (NotificationType type in System.Enum.GetValues(typeof(NotificationType))) {
+			string uid = type.ToString();
+			notifications[uid] = new LocalNotificationConfig { Uid = uid, Message = "NOTIFICATION_" + uid, Priority = uid.StartsWith("RETENTION") ? 3 : uid.StartsWith("DAILY_SNAP") ? 2 : 1 };
+		}
+		// The gift card's three lines: greeting (the player's name), message, cheers (the sender's name).
+		Table<DialogConfigList>("DialogConfig")["dlg_social_gift"] = new DialogConfig { Uid = "dlg_social_gift", NPCId = "Social", Category = (int)DialogCategory.GENERAL,
+			Text = new List<string> { "DLG_SOCIAL_GIFT_GREETING", "DLG_SOCIAL_GIFT_MESSAGE", "DLG_SOCIAL_GIFT_CHEERS" } };
 		MuseumConfig museum = Table<MuseumConfigDict>("MuseumConfig")["Museum"];
 		if (museum.NotificationsBucketInterval == 0) museum.NotificationsBucketInterval = 3600;
 		// The sound bundle AudioManager asks the index for, downloaded from the bundle host.

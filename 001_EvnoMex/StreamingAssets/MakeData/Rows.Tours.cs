@@ -47,6 +47,7 @@ static partial class MakeData
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "9" } },
 			Slot_2 = new List<SlotConfig> { new SlotConfig { type = "size", minsize = "10", maxsize = "100" } },
 			SlotLevelUids = new List<string> { "Savanna_1", "Savanna_1" }, SlotTitles = new List<string> { "SLOT_LION_1", "SLOT_LION_2" },
+			SlotDescriptions = new List<string> { "SLOT_LION_1_DESC", "SLOT_LION_2_DESC" },
 			SlotThumbnails = new List<string> { "Lion_Slot_1", "Lion_Slot_2" },
 			SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo { Icons = new List<string> { "ball" } }, new SlotIconsInfo { Icons = new List<string>() } },
 			SlotXPValues = new List<int> { 10, 20 }, SlotMVValues = new List<int> { 5, 8 }, SlotMasteryXPValues = new List<int> { 30, 40 },

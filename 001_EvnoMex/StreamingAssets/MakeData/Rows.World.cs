@@ -13,7 +13,7 @@ static partial class MakeData
 		ExhibitConfigList exhibits = Table<ExhibitConfigList>("ExhibitConfig");
 		IslandConfigDict islands = Table<IslandConfigDict>("IslandConfig");
 		int order = 1;
-		foreach (string name in new[] { "Dino", "Reef" }) {
+		foreach (string name in new[] { "Dino", "Reef", "Wilds" }) {
 			exhibits[name + "Exhibit"] = new ExhibitConfig {
 				Uid = name + "Exhibit", Name = name + "Exhibit", Type = (int)BuildingType.EXHIBIT,
 				FinishedPrefabs = new List<string> { "Exhibit_" + name + "_0", "Exhibit_" + name + "_1" },
@@ -29,7 +29,7 @@ static partial class MakeData
 		Table<CollectionConfigList>("CollectionConfig")["Reef_Turtle"] = new CollectionConfig {
 			Uid = "Reef_Turtle", ExhibitUid = "ReefExhibit", AnimalUid = "Turtle",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "swim" } } },
-			SlotLevelUids = new List<string> { "Reef_1" }, SlotTitles = new List<string> { "TURTLE_1" }, SlotThumbnails = new List<string> { "Turtle_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() },
+			SlotLevelUids = new List<string> { "Reef_1" }, SlotTitles = new List<string> { "TURTLE_1" }, SlotDescriptions = new List<string> { "TURTLE_1_DESC" }, SlotThumbnails = new List<string> { "Turtle_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() },
 			HiddenSlots = new List<bool> { false },
 		};
 		Table<EncounterToursConfigDict>("EncounterToursConfig")["Reef_1"] = new EncounterToursConfig {
@@ -45,13 +45,7 @@ static partial class MakeData
 		dock.NumVisitors = new List<int> { 0, 4 };
 		dock.VisitorsType = new List<int> { 1, 1 };
 		Table<ParkingLotConfigList>("ParkingLotConfig")["Dino_Parking_Boat_2"] = dock;
-		Table<LevelConfigList>("LevelConfig")["Dino_Swamp"] = new LevelConfig {
-			Uid = "Dino_Swamp", Name = "Dino_Swamp", ExhibitUid = "DinoExhibit", Order = 1, SceneName = "Dino_Swamp", CameraUid = "DinoCamera",
-			TourEncounters = new Dictionary<string, TourEncountersConfig> {
-				["1"] = new TourEncountersConfig { Groups = new List<EncountersGroupConfig> { new EncountersGroupConfig { Encounters = new List<EncounterConfig> {
-					new EncounterConfig { Prefab = "Dino_Swamp_Raptor", Weight = 1 } } } } },
-			},
-		};
+		Table<LevelConfigList>("LevelConfig")["Dino_Swamp"] = TourLevel("Dino_Swamp", "DinoExhibit", 1, "Dino_Swamp_Raptor");
 		Table<EncounterToursConfigDict>("EncounterToursConfig")["Dino_Swamp"] = new EncounterToursConfig {
 			Uid = "Dino_Swamp", TourList = new Dictionary<string, TourList> { ["swamp"] = new TourList { Tours = new List<int> { 1 } } },
 		};
@@ -69,6 +63,18 @@ static partial class MakeData
 		Player.Museum.Buildings = new List<PBBuilding> {
 			Placed("DinoExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1, 0), Placed("Dino_Parking_Boat_2", BuildingType.PARKING, BuildingStatus.FINISHED, 1, 20),
 			Placed("Dino_Bridge_2", BuildingType.BRIDGE, BuildingStatus.EMPTY, 0, 40),
+		};
+
+		// The Wilds exhibit's jungle level (the debug panel's tour choice) and album.
+		Table<LevelConfigList>("LevelConfig")["WildsJungle"] = TourLevel("WildsJungle", "WildsExhibit", 1, "WildsJungle_Monkey");
+		Table<EncounterToursConfigDict>("EncounterToursConfig")["WildsJungle"] = new EncounterToursConfig {
+			Uid = "WildsJungle", TourList = new Dictionary<string, TourList> { ["Monkey"] = new TourList { Tours = new List<int> { 1 } } },
+		};
+		Table<CollectionConfigList>("CollectionConfig")["Wilds_Monkey"] = new CollectionConfig {
+			Uid = "Wilds_Monkey", ExhibitUid = "WildsExhibit", AnimalUid = "Monkey",
+			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "Monkey" } } },
+			SlotLevelUids = new List<string> { "WildsJungle" }, SlotTitles = new List<string> { "MONKEY_1" }, SlotDescriptions = new List<string> { "MONKEY_1_DESC" },
+			SlotThumbnails = new List<string> { "Monkey_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() }, HiddenSlots = new List<bool> { false },
 		};
 
 		Table<VisitorConfigDict>("VisitorConfig")["Tourist"] = new VisitorConfig { Uid = "Tourist", DialogId = new List<string> { "Tourist" }, Order = 1 };
@@ -96,6 +102,18 @@ static partial class MakeData
 		row.Prices = new List<Price> { new Price { Currencies = new Dictionary<string, long> { ["regular"] = 0 } } };
 		row.MuseumValues = new List<long> { 5 };
 		return row;
+	}
+
+	/// <summary>A tour level (its scene of the same name) with one encounter on its first tour, seen with the Dino camera.</summary>
+	static LevelConfig TourLevel(string uid, string exhibitUid, int order, string encounter)
+	{
+		return new LevelConfig {
+			Uid = uid, Name = uid, ExhibitUid = exhibitUid, Order = order, SceneName = uid, CameraUid = "DinoCamera",
+			TourEncounters = new Dictionary<string, TourEncountersConfig> {
+				["1"] = new TourEncountersConfig { Groups = new List<EncountersGroupConfig> { new EncountersGroupConfig {
+					Encounters = new List<EncounterConfig> { new EncounterConfig { Prefab = encounter, Weight = 1 } } } } },
+			},
+		};
 	}
 
 	static PBBuilding Placed(string uid, BuildingType type, BuildingStatus state, int level, float x)
