@@ -160,7 +160,7 @@ public class TourTests
 		public static readonly Vector3 RailEnd = new Vector3(0, 0, 60);
 
 		/// <summary>The player's vehicle on a straight rail 20 m long (its path asset written where GoSpline reads it),
-		/// stopping at animals within its 4 m box, and the rail end's trigger with the iris wipe.</summary>
+		/// stopping at animals within its 4 m box (a kinematic body's trigger), and the rail end's trigger with the iris wipe.</summary>
 		public Transform Rail()
 		{
 			string rail = Path.Combine(Application.persistentDataPath, "Rail.asset");
@@ -173,6 +173,7 @@ public class TourTests
 			player.tag = "Player";
 			player.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
 			player.GetComponent<BoxCollider>().isTrigger = true;
+			player.AddComponent<Rigidbody>().isKinematic = true;
 			player.AddComponent<PausePlayerVehicle>();
 			FollowPath ride = player.AddComponent<FollowPath>();
 			ride.pathName = rail;

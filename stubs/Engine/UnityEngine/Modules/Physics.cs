@@ -111,8 +111,8 @@ namespace UnityEngine
 		// The fixed step. Each non-kinematic body falls and moves by its velocity; where one of its colliders then meets a
 		// solid box, it is set back out through the box's nearest face and loses its velocity into that face, and on a face
 		// that holds it up it comes to rest (no bounce, roll or slide). OnCollisionEnter goes to both objects when a pair
-		// first meets; OnTriggerEnter goes to both when a collider first overlaps an enabled trigger box, OnTriggerExit when
-		// the two, both still there, no longer do.
+		// first meets; OnTriggerEnter goes to both when a collider first overlaps an enabled trigger box (one of the two on a
+		// body or a character controller), OnTriggerExit when the two, both still there, no longer do.
 		internal static void Simulate(float dt)
 		{
 			BoxCollider[] boxes = Object.FindObjectsOfType<BoxCollider>();
@@ -140,7 +140,8 @@ namespace UnityEngine
 			foreach (BoxCollider trigger in boxes)
 				foreach (Collider other in colliders)
 				{
-					if (!trigger.isTrigger || !Meets(trigger, other) || !Touches(trigger, other, out _, out _, out _) || !Begins(now, trigger, other, true)) continue;
+					if (!trigger.isTrigger || !Meets(trigger, other) || !(Moves(trigger) || Moves(other)) || !Touches(trigger, other, out _, out _, out _)
+						|| !Begins(now, trigger, other, true)) continue;
 					trigger.gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
 					if (other && trigger) other.gameObject.SendMessage("OnTriggerEnter", trigger, SendMessageOptions.DontRequireReceiver);
 				}
@@ -157,6 +158,9 @@ namespace UnityEngine
 		// Two live enabled colliders on different objects whose layers meet.
 		static bool Meets(Collider a, Collider b) => a && b && a.enabled && b.enabled && a.gameObject != b.gameObject && a.gameObject.activeInHierarchy
 			&& b.gameObject.activeInHierarchy && (ignored[a.gameObject.layer] & (1 << b.gameObject.layer)) == 0;
+
+		// A collider of a body (or a character controller): triggers meet only pairs with one, as in Unity.
+		static bool Moves(Collider c) => c is CharacterController || c.GetComponentInParent<Rigidbody>() != null;
 
 		// Records the pair as meeting in this step; true the first step it does.
 		static bool Begins(Dictionary<(int, int), (Collider, Collider, bool)> now, Collider a, Collider b, bool trigger)
