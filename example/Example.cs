@@ -60,13 +60,16 @@ static class Example
 		screen.SetActive(true);
 		holder.SetActive(true);
 
-		// The loading steps as MainLoading shows them: its progress bar and text, each time they change.
+		// The loading steps as MainLoading shows them: its progress bar and text, each time they change; until "World"
+		// and the social sign-in (Loading's, on the PlayFab stand-in) are done.
+		bool socialUserLoaded = false;
+		NotificationCenter.OnSocialUserLoaded += () => socialUserLoaded = true;
 		Stopwatch clock = Stopwatch.StartNew();
 		string shown = null;
 		while (clock.Elapsed.TotalSeconds < 60) {
 			string step = mainLoading ? Mathf.RoundToInt(mainLoading.progressBar.fillAmount * 100) + "% \"" + mainLoading.loadingText.textId + "\"" : shown;
 			if (step != shown) Console.WriteLine("loading: " + (shown = step) + " (frame " + Time.frameCount + ")");
-			if (Application.loadedLevelName == "World") break;
+			if (Application.loadedLevelName == "World" && socialUserLoaded) break;
 			EngineLoop.RunFrame();
 			Thread.Sleep(1);
 		}
@@ -81,6 +84,7 @@ static class Example
 		IPlayer player = game.Player;
 		Console.WriteLine("World loaded (frame " + Time.frameCount + ")");
 		Console.WriteLine("uid: " + RPCService.GetUID());
+		Console.WriteLine("social user: " + (socialUserLoaded ? MinoVo.Social.localUser.playFabId : "not signed in"));
 		Console.WriteLine("player level: " + player.CurrentLevel);
 		string wallet = "";
 		foreach (string currency in new[] { WalletManager.REGULAR_CURRENCY, WalletManager.PREMIUM_CURRENCY, WalletManager.TICKETS_CURRENCY, WalletManager.SOCIAL_TICKETS_CURRENCY, WalletManager.TICKETS_GENERATED, WalletManager.SOCIAL_KEYS })

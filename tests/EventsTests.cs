@@ -100,13 +100,9 @@ public class EventsTests
 			Assert.Equal(new[] { 0, 1, 2 }, day.CurrentSils.Select(s => s.SlotIndex).OrderBy(i => i));
 			Assert.NotNull(day.Prize);
 
-			// Signed in, as the start's sign-in ends once its login cloud script answers (the sign-in stand-in has none):
-			// with no local user, the social stats handler throws first and the snap never sees the pictures.
-			string id = null;
-			PlayFab.PlayFabClientAPI.GetAccountInfo(new PlayFab.ClientModels.GetAccountInfoRequest(), info => id = info.AccountInfo.PlayFabId, null);
-			MinoVo.Social.User.LoadUserFromPlayFabId(id, user => MinoVo.Social.localUser = user);
+			// Once the start's social sign-in is done (the social stats handler, first to see a picture, reads its user).
+			Assert.True(boot.RunUntil(() => MinoVo.Social.localUser != null, 10));
 			foreach (float score in new[] { 2f, 5f, 8f }) Picture(boot, score);
-			MinoVo.Social.localUser = null;
 			Assert.Equal(3, snap.numSilsWithPicture);
 
 			manager.GetWorldHUDController().OnDailySnapButton();

@@ -30,12 +30,16 @@ public sealed class GameBoot : IDisposable
 	public GameBoot(bool online = true)
 	{
 		EngineLoop.Reset();
-		// As in a new process: the game's static events hold no handlers of an earlier test's game, and the
+		// As in a new process: the game's static events hold no handlers of an earlier test's game (but the one that
+		// Inbox's static constructor adds to MinoVo.Social.OnLogin once), no social user is signed in, and the
 		// building factory fetches this game's managers.
 		foreach (Type type in typeof(GeneralManager).Assembly.GetTypes())
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!type.ContainsGenericParameters && type.GetEvent(field.Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic) != null)
+				if (!type.ContainsGenericParameters && type.GetEvent(field.Name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic) != null
+					&& !(type == typeof(MinoVo.Social) && field.Name == "OnLogin"))
 					field.SetValue(null, null);
+		MinoVo.Social.localUser = null;
+		typeof(MinoVo.Social.Inbox).GetField("loggedIn", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 		BuildingsFactory.Reset();
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Folder, "persistent"));
 		Environment.SetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(Folder, "cache"));

@@ -17,7 +17,6 @@ public class SocialTests : IDisposable
 	// The statics the jobs change, put back for the tests that follow.
 	public void Dispose()
 	{
-		MinoVo.Social.localUser = null;
 		Time.timeScale = 1f;
 		AudioListener.volume = 1f;
 		Environment.SetEnvironmentVariable("UNITY_APP_VERSION", null);
@@ -38,13 +37,16 @@ public class SocialTests : IDisposable
 
 	static GameObject Prefab(string path, Type type) => world.Prefab(type, path).gameObject;
 
-	/// <summary>A started game (unless told not to) with the prefabs the temporary modals load.</summary>
-	static GameBoot Boot(bool start = true)
+	/// <summary>
+	/// A started game (unless told not to) with the prefabs the temporary modals load, on a device of its own (or, as
+	/// a reinstall, on the given device folder) with a game of its own (or the given uid's).
+	/// </summary>
+	static GameBoot Boot(bool start = true, bool online = true, string uid = null, string device = null)
 	{
-		MinoVo.Social.localUser = null;
-		GameBoot boot = new GameBoot();
-		// A device of its own, so each test signs in to its own account on the sign-in stand-in.
-		PlayerPrefs.SetString("user/udid", Guid.NewGuid().ToString("N"));
+		GameBoot boot = new GameBoot(online);
+		if (device != null) Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", device);
+		// A device id of its own, so each test signs in to its own account on the sign-in stand-in.
+		PlayerPrefs.SetString("user/udid", uid ?? Guid.NewGuid().ToString("N"));
 		world = new WorldScene();
 		UnityEngine.Object.DontDestroyOnLoad(world.Shelf);
 		Prefab("GenericModal_Panel", typeof(GenericModalController));
@@ -57,24 +59,51 @@ public class SocialTests : IDisposable
 
 	static List<string> Log() => WorldScene.Log((message, stack, type) => type + ": " + message);
 
-	/// <summary>
-	/// What Loading's sign-in ends in once the "onLogin" cloud script answers, which the PlayFab stand-in can't (the
-	/// title's cloud scripts are not here): the service's account for this device as the local user, and the event.
-	/// </summary>
-	static MinoVo.Social.User SignedIn()
+	/// <summary>The social user that the start's sign-in (Loading) signs in, once the sign-in service has answered.</summary>
+	static MinoVo.Social.User SignIn(GameBoot boot)
 	{
-		string id = null;
-		PlayFabClientAPI.GetAccountInfo(new GetAccountInfoRequest(), info => id = info.AccountInfo.PlayFabId, null);
-		MinoVo.Social.User.LoadUserFromPlayFabId(id, user => MinoVo.Social.localUser = user);
-		NotificationCenter.TriggerOnSocialUserLoaded();
+		Assert.True(boot.RunUntil(() => MinoVo.Social.localUser != null, 10));
 		return MinoVo.Social.localUser;
 	}
 
-	static MinoVo.Social.User Reload(MinoVo.Social.User user)
+	static MinoVo.Social.User Reload(GameBoot boot, MinoVo.Social.User user)
 	{
 		MinoVo.Social.User again = null;
 		MinoVo.Social.User.LoadUserFromPlayFabId(user.playFabId, loaded => again = loaded);
+		Assert.True(boot.RunUntil(() => again != null, 10));
 		return again;
+	}
+
+	/// <summary>The signed-in player links Facebook, as the account window's link does.</summary>
+	static MinoVo.Social.User LinkFacebook(GameBoot boot)
+	{
+		boot.Game.WorldLoaded(); // as the World scene's MuseumInitializer does (it starts PicSync, which linking enables)
+		MinoVo.Social.User user = SignIn(boot);
+		bool linked = false;
+		boot.Game.SocialManager.LinkFacebookAccount(() => linked = true);
+		Assert.True(boot.RunUntil(() => linked, 10));
+		return user;
+	}
+
+	/// <summary>A linked player with a profile (as the profile window saves it) scores a picture: its stats go up.</summary>
+	static int ScoresAPicture(GameBoot boot, string name)
+	{
+		MinoVo.Social.User user = LinkFacebook(boot);
+		user.displayName = name;
+		user.Save();
+		PBPicture picture = new PBPicture { MainAnimal = "Stego", ExhibitUid = "FossilExhibit", AverageScore = 8, Filename = "stego" };
+		System.IO.File.WriteAllBytes(MinoVo.Util.GetPicturePath(picture.Filename), new byte[] { 1 }); // as the camera saved it
+		boot.Game.CollectionManager.OnPictureScored(new PictureScoreData { exhibitUid = "FossilExhibit", picture = picture });
+		Assert.True(boot.RunUntil(() => user.GetStatValue("AlbumScore") > 0, 10));
+		return user.GetStatValue("AlbumScore");
+	}
+
+	static List<MinoVo.Social.LeaderboardPlayerStats> FriendsLeaderboard(GameBoot boot)
+	{
+		List<MinoVo.Social.LeaderboardPlayerStats> board = null;
+		MinoVo.Social.Leaderboard.GetLeaderboard(MinoVo.Social.LeaderboardType.Friends, "AlbumScore", loaded => board = loaded);
+		Assert.True(boot.RunUntil(() => board != null, 10));
+		return board;
 	}
 
 	/// <summary>The World scene's DialogModalManager as far as the job's windows reach it.</summary>
@@ -134,6 +163,7 @@ public class SocialTests : IDisposable
 			server.AddRequest(RPCFactory.SaveGame(""));
 			server.ExecuteRequests();
 			Assert.True(boot.RunUntil(() => Modal() != null, 10));
+			Assert.Equal(("Session ended", "Log in"), (Modal().title.text, Modal().mainButtonText.text));
 			Assert.Equal(0f, Time.timeScale);
 			boot.Server.SessionEnded = false;
 			Modal().MainButtonPressed();
@@ -157,9 +187,11 @@ public class SocialTests : IDisposable
 
 			boot.Game.OnApplicationPause(true);
 			Assert.NotNull(notifications.GetScheduledNotification("TICKETS", NotificationType.TICKETS_READY));
-			// A reminder due in the same hour as an earlier one (e.g. the daily snap's) loses its bucket to it.
+			// A reminder due in the same hour as one of higher priority loses its bucket to it.
 			Assert.Subset(new HashSet<int> { 86400, 3 * 86400, 7 * 86400 }, device.Scheduled.Select(n => n.Time).ToHashSet());
 			Assert.Contains("Your museum misses you.", device.Scheduled.Single(n => n.Time == 86400).Message);
+			// Day 3's bucket also holds the daily snap's reminder; the retention reminder's higher priority wins it.
+			Assert.Contains("Your animals are waiting for new pictures.", device.Scheduled.Single(n => n.Time == 3 * 86400).Message);
 			int[] ids = device.Scheduled.Select(n => n.Id).ToArray();
 
 			boot.Game.OnApplicationPause(false);
@@ -260,65 +292,62 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 1 (blocked here): Loading signs in with the device's custom id; the account is made and loaded, but the login
-	// then runs the title's "onLogin" cloud script, which the sign-in stand-in doesn't have, so no local user is set
-	// and the social-user-loaded event never comes.
-	[Fact]
-	public void StartSignInMakesTheAccountButStopsAtItsLoginCloudScript()
+	// Job 1: Loading signs in with the device's custom id (the account is made), the login cloud script runs, and the
+	// social user is loaded, online or offline: the event reaches SocialManager, which loads the friend requests.
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void StartSignsInTheSocialUser(bool online)
 	{
-		using (GameBoot boot = Boot(start: false)) {
+		using (GameBoot boot = Boot(start: false, online: online)) {
 			int loaded = 0;
 			NotificationCenter.OnSocialUserLoaded += () => loaded++;
 			Assert.True(boot.Start());
-			string customId = null;
-			PlayFabClientAPI.GetAccountInfo(new GetAccountInfoRequest(), info => customId = info.AccountInfo.CustomIdInfo.CustomId, null);
-			Assert.Equal(RPCService.GetUID(), customId);
-			Assert.Null(MinoVo.Social.localUser);
-			Assert.Equal(0, loaded);
+			Assert.Equal(RPCService.GetUID(), SignIn(boot).customId);
+			Assert.True(boot.RunUntil(() => boot.Game.SocialManager.HasLoadedFriendRequest(), 10));
+			Assert.Equal(1, loaded);
 		}
 	}
 
-	// Job 2: link Facebook from the account window; on another device, recovering through Facebook finds the account
-	// but its login stops at the same cloud script (the code's login-failed modal); what the recovery then does with
-	// the account's id (MultiDevice.SetUserId, GeneralManager.Restart) brings that game back with a new login.
+	// Job 2: link Facebook from the account window; after a reinstall on the same device (a new game), recovering
+	// through Facebook finds the account, signs in to it and restarts the game into it.
 	[Fact]
-	public void LinkFacebookThenRecoverTheGameOnAnotherDevice()
+	public void LinkFacebookThenRecoverTheGameAfterAReinstall()
 	{
-		string first;
+		string first, device;
 		using (GameBoot boot = Boot()) {
 			boot.Game.WorldLoaded(); // as the World scene's MuseumInitializer does (it starts PicSync, which linking enables)
 			first = RPCService.GetUID();
-			MinoVo.Social.User user = SignedIn();
+			device = Application.persistentDataPath;
+			MinoVo.Social.User user = SignIn(boot);
 			SocialLoginController window = Scene<SocialLoginController>(Labels);
 			window.OnFacebookButton();
+			Assert.True(boot.RunUntil(() => !window.facebookButton.interactable, 10));
 			Assert.Equal(FB.UserId, user.facebookId);
-			Assert.False(window.facebookButton.interactable);
 			Assert.Equal("SOCIAL_LOGIN_FACEBOOK_LINKED", window.facebookButton.GetComponentInChildren<LocalizedText>().textId);
-			MinoVo.Social.User kept = Reload(user);
+			MinoVo.Social.User kept = Reload(boot, user);
 			Assert.Equal(FB.UserId, kept.facebookId);
 			Assert.Equal(user.displayName, kept.displayName);
 		}
-		using (GameBoot boot = Boot(false)) {
+		using (GameBoot boot = Boot(false, device: device)) {
 			PBPlayer saved = new PBPlayer { Museum = GameBoot.NewMuseum(), Level = 1 };
 			saved.Wallet["regular"] = new PBWalletCurrency { Earned = 7 };
 			WorldScene.ServerSave(boot, saved, first);
 			Assert.True(boot.Start());
 			boot.Game.WorldLoaded(); // as the World scene's MuseumInitializer does
-			SignedIn();
+			Assert.NotEqual(first, SignIn(boot).customId);
 			SocialLoginController window = Scene<SocialLoginController>(Labels);
 			window.OnRecoverButton();
 			window.OnFacebookButton();
+			Assert.True(boot.RunUntil(() => Modal() != null, 10));
 			Assert.Equal("SETTINGS_RECOVER_WARNING", Modal().title.textId);
 			Modal().MainButtonPressed();
-			Assert.Equal("SETTINGS_LOGIN_FAILED", Modal().title.textId);
-
-			MultiDevice.SetUserId(first);
-			GeneralManager.Restart();
 			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Loading", 10));
 			Assert.True(boot.Start());
 			Assert.Equal(first, RPCService.GetUID());
 			Assert.Equal(7, boot.Player.Wallet.GetAmount("regular"));
 		}
+		System.IO.Directory.Delete(device, true);
 	}
 
 	// Job 3: the profile window saves the typed name and the chosen avatar on the sign-in service, then opens the
@@ -327,7 +356,7 @@ public class SocialTests : IDisposable
 	public void ProfileSetupSavesTheNameAndAvatar()
 	{
 		using (GameBoot boot = Boot()) {
-			MinoVo.Social.User user = SignedIn();
+			MinoVo.Social.User user = SignIn(boot);
 			GameObject avatar = Prefab("Social_Avatar", typeof(SocialAvatar));
 			WorldScene.Add<Image>(avatar, "Image", 0);
 			WorldScene.Add<AsyncImage>(avatar, "Picture", 0);
@@ -343,7 +372,7 @@ public class SocialTests : IDisposable
 			window.userNameInputField.text = "Ada";
 			window.avatarScrollView.selectedItemIndex = 2;
 			window.OnConfirmButton();
-			MinoVo.Social.User kept = Reload(user);
+			MinoVo.Social.User kept = Reload(boot, user);
 			Assert.Equal("Ada", kept.displayName);
 			Assert.Equal("Social_Avatar_03", kept.thumbnail);
 			Assert.False(window.gameObject.activeSelf);
@@ -353,7 +382,7 @@ public class SocialTests : IDisposable
 
 	// Job 4, gifts (and job 12's GiftStackTester, which lays out four friends' gifts): the stack opens the last one;
 	// its social keys go to the wallet and count toward the day's limit; past the limit a gift falls back to the
-	// empty default; a thank-you starts that friend's cooldown (delivering it needs a cloud script, so it goes nowhere).
+	// empty default; a thank-you starts that friend's cooldown (user_3 is no player of the sign-in service: not delivered).
 	[Fact]
 	public void GiftStackOpensAndThanksWithinTheDailyLimit()
 	{
@@ -391,47 +420,78 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 4, friends and leaderboards: the service holds no friends; friend requests and the players' stats for a
-	// leaderboard come from cloud scripts, so the requests load as none and the leaderboard keeps waiting.
+	// Job 4, friends: a new player has no friends and an empty friends leaderboard. Its invite (the share sheet with a
+	// link, as there is no telephony), opened on another device, becomes a friend request there; accepted, the two
+	// are friends: a gift from the second reaches the first, and both see both on their friends leaderboard with the
+	// stats their scored pictures uploaded.
 	[Fact]
-	public void FriendsAndLeaderboardShowWhatTheServiceHolds()
+	public void InviteLinkMakesFriendsWhoSendGiftsAndShareALeaderboard()
 	{
-		using (GameBoot boot = Boot()) {
-			SignedIn();
-			SocialManager social = (SocialManager)boot.Game.SocialManager;
-			Assert.True(social.HasLoadedFriendRequest());
-			Assert.Equal(0, social.FriendRequestsCount());
-
+		string ada = Guid.NewGuid().ToString("N"), link, saved;
+		var scores = new List<(string, int)>();
+		using (GameBoot boot = Boot(uid: ada)) {
+			SignIn(boot);
 			SocialFriendsController friends = Scene<SocialFriendsController>(w => { w.inviteFriendsPanel.SetActive(false); w.noFriendsPanel.SetActive(false); });
 			friends.Show();
 			Assert.True(boot.RunUntil(() => friends.noFriendsPanel.activeSelf, 5));
-			Assert.False(friends.inviteFriendsPanel.activeSelf);
 			Assert.Equal(0, friends.scrollContent.transform.childCount);
+			Assert.Empty(FriendsLeaderboard(boot));
+			scores.Add(("Ada", ScoresAPicture(boot, "Ada")));
 
-			SocialLeaderboardController board = Scene<SocialLeaderboardController>();
-			board.Init(boot.Player);
-			board.Show();
-			for (int i = 0; i < 5; i++) EngineLoop.RunFrame();
-			Assert.True(board.leaderboardLoadingActivity.activeSelf);
-			Assert.False(board.globalLeaderboardToggle.interactable);
-			Assert.Null(social.GetLeaderboard(MinoVo.Social.LeaderboardType.Global));
+			List<string> log = Log();
+			SocialInviteFriendsController invite = Scene<SocialInviteFriendsController>();
+			Assert.False(invite.smsButton.gameObject.activeSelf);
+			invite.OnSMSButton();
+			Assert.True(boot.RunUntil(() => GameObject.Find("ActivityDimmer") == null, 10));
+			link = log.Single(line => line.Contains("Branch.getShortURL url: ")).Split("url: ")[1];
+			boot.Game.OnApplicationPause(true); // the game is saved, with its picture
+			Assert.True(boot.RunUntil(() => System.IO.File.Exists(boot.Server.SaveFile(ada)), 10));
+			saved = System.IO.File.ReadAllText(boot.Server.SaveFile(ada));
+		}
+		using (GameBoot boot = Boot(start: false)) {
+			Assert.True(Branch.OpenLink(link));
+			Assert.True(boot.Start());
+			SocialManager social = (SocialManager)boot.Game.SocialManager;
+			Assert.True(boot.RunUntil(() => social.HasFriendRequest(), 10));
+			MinoVo.Social.Inbox.FriendRequest request = social.FriendRequests.Single();
+			social.AcceptFriendRequest(request);
+			scores.Add(("Bob", ScoresAPicture(boot, "Bob")));
+			Assert.Equal(scores.OrderBy(s => s.Item1), FriendsLeaderboard(boot).Select(s => (s.user.displayName, s.stats["AlbumScore"])).OrderBy(s => s.Item1));
+			boot.Game.SocialGiftManager.SendGift(request.fromPlayerId);
+		}
+		using (GameBoot boot = Boot(start: false, uid: ada)) {
+			System.IO.File.WriteAllText(boot.Server.SaveFile(ada), saved);
+			Assert.True(boot.Start());
+			SignIn(boot);
+			Assert.True(boot.RunUntil(() => boot.Player.NumFriends == 1, 10));
+			ISocialGiftManager gifts = boot.Game.SocialGiftManager;
+			gifts.Init(); // as the World's drops manager does once the social user is loaded
+			Assert.True(boot.RunUntil(() => gifts.HasNewGifts(), 10));
+			Assert.Equal("Bob", gifts.Gifts.Single().FromName);
+			Assert.Equal(scores.OrderBy(s => s.Item1), FriendsLeaderboard(boot).Select(s => (s.user.displayName, s.stats["AlbumScore"])).OrderBy(s => s.Item1));
 		}
 	}
 
-	// Job 4, invites: with no telephony the invite windows offer the share sheet instead of SMS; an SMS invite needs
-	// a short link the deep-link stand-in can't make, so nothing is sent and the dimmer goes away.
+	// Job 4, Facebook requests: a linked player's Facebook invite goes to the run's other Facebook users, and the
+	// mystery box's ask-friends window (Facebook already signed in) sends them a friendship-box request, which reaches
+	// the game server.
 	[Fact]
-	public void InvitesOfferTheShareSheetAndSmsFails()
+	public void FacebookInviteAndFriendshipBoxRequestReachTheOtherPlayers()
 	{
+		string other;
 		using (GameBoot boot = Boot()) {
-			SignedIn();
-			foreach (WindowController window in new WindowController[] { Scene<SocialGiftInviteController>(), Scene<SocialInviteFriendsController>() }) {
-				dynamic invite = window;
-				Assert.False(invite.smsButton.gameObject.activeSelf);
-				Assert.True(invite.otherButton.gameObject.activeSelf);
-				invite.OnSMSButton();
-				Assert.Null(GameObject.Find("ActivityDimmer"));
-			}
+			LinkFacebook(boot);
+			other = FB.UserId;
+		}
+		using (GameBoot boot = Boot()) {
+			System.Collections.IList invited = null;
+			LinkFacebook(boot).InviteFacebookFriends("Come and play", "Invite", (sent, to) => invited = to);
+			Assert.True(boot.RunUntil(() => invited != null, 10));
+			Assert.Contains(other, invited.Cast<string>());
+
+			Scene<AskFriendsController>().OnFacebookButtonClicked();
+			Assert.True(boot.RunUntil(() => boot.Server.FriendBoxRequests.ContainsKey(RPCService.GetUID()), 10));
+			Assert.Equal(other, (string)boot.Server.FriendBoxRequests[RPCService.GetUID()].Single()[other]["id"]);
 		}
 	}
 
@@ -487,8 +547,8 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 12: the social debug panel's logins end in its notification panel (no account has this Google id, and any
-	// login would stop at the login cloud script); the user panel shows the local user and links Google.
+	// Job 12: the social debug panel's logins end in its notification panel (no account has this Google id); the user
+	// panel shows the local user and links Google.
 	[Fact]
 	public void SocialDebugPanelsSignInAndLink()
 	{
@@ -504,7 +564,7 @@ public class SocialTests : IDisposable
 			Text title = notice.transform.Find("Window/Title").GetComponent<Text>();
 			Assert.True(boot.RunUntil(() => title.text == "Login Failed", 15));
 
-			MinoVo.Social.User user = SignedIn();
+			MinoVo.Social.User user = SignIn(boot);
 			SocialDebugUserPanelController panel = Scene<SocialDebugUserPanelController>(p => {
 				foreach (string text in new[] { "Name", "Email", "DisplayName", "PlayFabID", "CustomID" }) At<Text>(p.userData, text);
 				foreach (string platform in new[] { "Facebook", "Google", "GameCenter" }) {
@@ -519,7 +579,7 @@ public class SocialTests : IDisposable
 			Text google = panel.userData.Find("Google/GoogleID").GetComponent<Text>();
 			Assert.True(boot.RunUntil(() => google.text == GooglePlayGames.PlayGamesPlatform.Instance.GetUserId(), 15));
 			Assert.Equal("Unlink", panel.userData.Find("Google/Button").GetComponentInChildren<Text>().text);
-			Assert.Equal(google.text, Reload(user).googleId);
+			Assert.Equal(google.text, Reload(boot, user).googleId);
 		}
 	}
 

@@ -60,7 +60,11 @@ public class FacebookController : MonoBehaviour, IPlayerManagerRequired, IPlayer
 
     private void Awake()
     { 
-
+        // Made on demand by GeneralManager.GetComponent, which hands it no services: it takes them here.
+        GeneralManager generalManager = Singleton<GeneralManager>.Instance;
+        SetPlayer(generalManager.Player);
+        SetPlayerManager(generalManager.PlayerManager);
+        SetRPCService(generalManager.GetComponent<RPCService>());
     }
 
     private void Start()
@@ -100,6 +104,7 @@ public class FacebookController : MonoBehaviour, IPlayerManagerRequired, IPlayer
 
     public void ShowAskFriendshipGiftBox()
     {  
+        FB.AppRequest("Send me a friendship box!", title: "Help a Friend", callback: OnAskFriendshipBoxCallback);
     }
 
     public void AcceptFriendShipRequest(List<InboxItem> itemsToAccept) {

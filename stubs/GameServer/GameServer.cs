@@ -6,7 +6,8 @@
 // {"data": "<JSON of {name: result}>", "cksum": ...}. RPCs: `login` (the save last received for the uid,
 // else the game's starter save), `config` (the bundled tables whose hash differs from the client's),
 // `saveGame` (keeps the save in a folder), `saveNotificationToken` (keeps the push token per uid, in
-// NotificationTokens); any other RPC answers an empty result. SessionEnded makes every RPC
+// NotificationTokens), `social.requestFriendBox` (keeps each friendship-box request's data per uid, in
+// FriendBoxRequests); any other RPC answers an empty result. SessionEnded makes every RPC
 // answer the session-ended error. It also stands in for the remote asset and bundle hosts (GET <root>assets/<name>
 // and <root>bundles/<name> answer the file under that path in the folder it is given, else 404) and the error-log
 // host (each POST to <root>logs is kept in Logs with its form fields).
@@ -43,6 +44,8 @@ public class GameServer : IDisposable
 	public volatile bool SessionEnded;
 	/// <summary>The push token each uid last sent with saveNotificationToken.</summary>
 	public readonly Dictionary<string, string> NotificationTokens = new Dictionary<string, string>();
+	/// <summary>The data ({recipient: request}) of each social.requestFriendBox a uid sent.</summary>
+	public readonly Dictionary<string, List<JsonObject>> FriendBoxRequests = new Dictionary<string, List<JsonObject>>();
 
 	/// <param name="streamingAssets">the game's StreamingAssets folder (Game.bin, Configs/)</param>
 	/// <param name="saveFolder">where saves and install dates are kept, one file per uid</param>
@@ -135,6 +138,12 @@ public class GameServer : IDisposable
 			return new JsonObject();
 		case "saveNotificationToken":
 			lock (NotificationTokens) NotificationTokens[uid] = (string)args["token"];
+			return new JsonObject();
+		case "social.requestFriendBox":
+			lock (FriendBoxRequests) {
+				if (!FriendBoxRequests.ContainsKey(uid)) FriendBoxRequests[uid] = new List<JsonObject>();
+				FriendBoxRequests[uid].Add(args["data"].DeepClone().AsObject());
+			}
 			return new JsonObject();
 		default:
 			return new JsonObject();

@@ -1209,6 +1209,12 @@ namespace MinoVo
                 {
                     leaderboardUserPlayfabIds.Add(leaderboardPlayer.PlayFabId);
                 }
+
+                if(numLeaderboardStatsToProcess == 0)
+                {
+                    if(onComplete != null) onComplete(leaderboardPlayersStats);
+                    return;
+                }
                 
                 var request = new RunCloudScriptRequest
                 {

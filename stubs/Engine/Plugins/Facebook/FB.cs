@@ -1,7 +1,10 @@
 // Stand-in for the Facebook Unity SDK (6.x API: FB, FBResult, Facebook.*). Nothing goes over the
-// network. Login signs in one local user (id and token derived from the device id, name from the
-// local account) with no friends; the Graph API answers "me" with that user's id and name only and
-// any other query with an error; app requests answer that the dialog was cancelled.
+// network. Login signs the device's user in (id and token derived from the device id, name from the
+// local account; each device of the run is its own user, with no friends); the Graph API answers "me"
+// with that user's id and name only and any other query with an error; an app request is sent to the
+// users the call names, else to the other users signed in during the run, and answers its request id
+// and recipients (cancelled when there is no one to send to). Login, Graph and request dialogs answer
+// on a later engine frame.
 using System;
 using System.Collections.Generic;
 using Facebook;
@@ -49,8 +52,12 @@ public static class FB
 		protected abstract IFacebook fb { get; }
 	}
 
+	static string loggedInDevice;
+	static readonly List<string> users = new List<string>();
+	static int requestsSent;
+
 	public static bool IsInitialized { get; private set; }
-	public static bool IsLoggedIn { get; private set; }
+	public static bool IsLoggedIn { get { return loggedInDevice == SystemInfo.deviceUniqueIdentifier; } }
 	public static string UserId { get { return IsLoggedIn ? LocalIdentity.DeviceHex("facebook", 16) : ""; } }
 	public static string AccessToken { get { return IsLoggedIn ? "local-" + LocalIdentity.DeviceHex("facebook-token", 32) : ""; } }
 
@@ -64,11 +71,17 @@ public static class FB
 
 	public static void Login(string scope = "", FacebookDelegate callback = null)
 	{
-		IsLoggedIn = true;
-		if (callback != null) callback(new FBResult("{}"));
+		loggedInDevice = SystemInfo.deviceUniqueIdentifier;
+		if (!users.Contains(UserId)) users.Add(UserId);
+		Answer(callback, new FBResult("{}"));
 	}
 
-	public static void Logout() { IsLoggedIn = false; }
+	public static void Logout() { loggedInDevice = null; }
+
+	static void Answer(FacebookDelegate callback, FBResult result)
+	{
+		if (callback != null) EngineLoop.Answer(() => callback(result));
+	}
 
 	public static void API(string query, HttpMethod method, FacebookDelegate callback = null)
 	{
@@ -77,11 +90,14 @@ public static class FB
 			result = new FBResult(Facebook.MiniJSON.Json.Serialize(new Dictionary<string, object> { { "id", UserId }, { "first_name", LocalIdentity.UserName }, { "last_name", "" } }));
 		else
 			result = new FBResult("{}", "The Graph API is not available");
-		if (callback != null) callback(result);
+		Answer(callback, result);
 	}
 
 	public static void AppRequest(string message, string actionType = null, string objectId = null, string[] to = null, string data = "", string title = "", FacebookDelegate callback = null)
 	{
-		if (callback != null) callback(new FBResult("{\"cancelled\":true}"));
+		List<string> recipients = to != null ? new List<string>(to) : users.FindAll(user => user != UserId);
+		if (!IsLoggedIn || recipients.Count == 0) { Answer(callback, new FBResult("{\"cancelled\":true}")); return; }
+		var sent = new Dictionary<string, object> { { "request", (++requestsSent).ToString() }, { "to", recipients } };
+		Answer(callback, new FBResult(Facebook.MiniJSON.Json.Serialize(sent)));
 	}
 }

@@ -18,8 +18,9 @@ namespace UnityEngine
 
 	public static class SystemInfo
 	{
-		static string id;
-		public static string deviceUniqueIdentifier => id ?? (id = Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "|" + Application.persistentDataPath))).ToLowerInvariant());
+		// A device is its persistent-data folder: a host's next device (another folder) has its own id.
+		static string id, idFolder;
+		public static string deviceUniqueIdentifier => idFolder == Application.persistentDataPath ? id : (id = Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "|" + (idFolder = Application.persistentDataPath)))).ToLowerInvariant());
 		public static string deviceModel => "PC";
 		public static string deviceName => Environment.MachineName;
 		public static string operatingSystem => Environment.OSVersion.ToString();
