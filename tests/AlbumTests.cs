@@ -54,6 +54,10 @@ public class AlbumTests
 			slot.Select();
 			Assert.Equal((int)CollectionSlotState.CURRENT, boot.Game.CollectionManager.GetCollection(Exhibit).GetSlot("Turtle", 0).State);
 			Assert.False(turtle.badgeObject.activeSelf);
+			// The next tap opens the slot's detail, with the slot's title and description.
+			slot.Select();
+			Assert.True(album.detailPanel.gameObject.activeSelf);
+			Assert.Equal(("Turtle 1", "Turtle 1 desc"), (album.detailPanel.title.text, album.detailPanel.description.text));
 			world.NoErrors();
 		}
 	}

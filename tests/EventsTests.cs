@@ -126,6 +126,27 @@ public class EventsTests
 	}
 
 	[Fact]
+	public void TheSnapsTakeMeThereStartsATourOfTheSilsLevel()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			DialogModalManager manager = World(SnapDue(boot));
+			manager.GetWorldHUDController().OnDailySnapButton();
+			DailySnapController window = Window<DailySnapController>(manager);
+			DailySnapSillhouette sil = window.GetComponentsInChildren<DailySnapSillhouette>().First();
+			window.OnDailySnapSillhouetteClicked(sil);
+			world.RunFrames(5);
+			boot.Player.Wallet.IncEarnedAmount("tickets", 1);
+			long tickets = boot.Game.TicketManager.GetCurrentAmountOfTickets();
+
+			// The Stego's album slot lies on FossilValley: a ticket is used and that level's tour loads.
+			window.OnTakeMeThereButton();
+			Assert.Equal("FossilValley", UnityEngine.Object.FindObjectOfType<LevelLoaderConfig>().LevelConfig.Uid);
+			Assert.Equal(("FossilValley", "FossilExhibit"), (boot.Game.CurrentLevelUid, boot.Game.CurrentExhibitUid));
+			Assert.Equal(tickets - 1, boot.Game.TicketManager.GetCurrentAmountOfTickets());
+		}
+	}
+
+	[Fact]
 	public void DailySnapDebugPanelResetsTheDayOnTheGamesSnap()
 	{
 		using (GameBoot boot = new GameBoot()) {

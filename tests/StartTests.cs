@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using PBGame;
 using UnityEngine;
 using Xunit;
@@ -32,6 +33,17 @@ public class StartTests
 			Assert.Contains("login", boot.Server.Received);
 			Assert.Equal(7, boot.Player.Wallet.GetAmount("regular"));
 			AssertInitBuiltManagers(boot.Game);
+		}
+	}
+
+	[Fact]
+	public void TheStartFindsEveryTextItShows()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			List<string> missing = WorldScene.Log((text, stack, type) => text.StartsWith("LocalizationManager") ? text : null);
+			Assert.True(boot.Start());
+			Assert.Equal("Loading", boot.LoadingScreen.loadingText.text);
+			Assert.Empty(missing);
 		}
 	}
 

@@ -64,6 +64,20 @@ public class WorldTests
 	}
 
 	[Fact]
+	public void TheArcticExhibitStandsAndTheDailySnapDrawsFromItsAlbum()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			WorldScene world = World(boot, save => save.Museum.Buildings[0] = Saved("ArcticExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1, 12),
+				prefabs: w => w.Prefab("Exhibit_Arctic_1"));
+			// The first lock pass sets up the daily snap, which puts every built exhibit's album slots in its pool.
+			Assert.True(boot.RunUntil(() => boot.Player.DailySnap.SilsAvailable.Count > 0, 10));
+			Assert.All(boot.Player.DailySnap.SilsAvailable, sil => Assert.Equal(("ArcticExhibit", "Bear"), (sil.ExhibitUid, sil.AnimalUid)));
+			world.RunFrames(30);
+			world.NoErrors();
+		}
+	}
+
+	[Fact]
 	public void MapPansZoomsAndATappedBuildingOpensItsContextMenu()
 	{
 		using (GameBoot boot = new GameBoot()) {

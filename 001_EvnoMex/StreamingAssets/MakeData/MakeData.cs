@@ -116,8 +116,11 @@ static partial class MakeData
 		WORLDHUD_CAMERAROLLS WORLDHUD_CAPTAIN_PICS WORLDHUD_EXHIBIT_INFO_DESC WORLDHUD_EXHIBIT_LEVEL WORLDHUD_GALLERYPICS
 		WORLDHUD_KEYSDESC_AMOUNT WORLDHUD_MASTERY_PICS WORLDHUD_PERFECT_PICS";
 
-	// Texts whose code fills in values.
+	// Texts written out: those whose code fills in values, the session end and the reminders.
 	static readonly Dictionary<string, string> FormattedTexts = new Dictionary<string, string> {
+		["RELOGINMODAL_TITLE"] = "Session ended", ["RELOGINMODAL_DESC"] = "Your game was opened on another device. Log in again to go on.",
+		["RELOGINMODAL_BUTTON"] = "Log in", ["NOTIFICATION_RETENTION_D3"] = "Your animals are waiting for new pictures.",
+		["NOTIFICATION_RETENTION_D7"] = "Your museum has not seen you for a week.",
 		["FERRISWHEEL_GOLDEN_REWARD"] = "You won a tour of {0}!", ["FERRISWHEEL_REWARD"] = "You won {0} {1}!",
 		["FLEETING_CAMERA_UPGRADE"] = "{0} upgraded", ["FLEETING_MAX_LEVEL"] = "{0} is at its top level", ["KEYSLOCK_MODAL_DESC"] = "{0} needs keys",
 		["LEADERBOARD_ME_NAME"] = "{0} (you)", ["LOCKMODAL_NEEDS"] = "Needs {0}", ["UPGRADE_MODAL_DISCOVER_AT"] = "Discover at level {0}",

@@ -32,6 +32,7 @@ static partial class MakeData
 			SlotLevelUids = new List<string> { "Reef_1" }, SlotTitles = new List<string> { "TURTLE_1" }, SlotDescriptions = new List<string> { "TURTLE_1_DESC" }, SlotThumbnails = new List<string> { "Turtle_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() },
 			HiddenSlots = new List<bool> { false },
 		};
+		Table<LevelConfigList>("LevelConfig")["Reef_1"] = TourLevel("Reef_1", "ReefExhibit", 1, "Reef_1_Turtle");
 		Table<EncounterToursConfigDict>("EncounterToursConfig")["Reef_1"] = new EncounterToursConfig {
 			Uid = "Reef_1", TourList = new Dictionary<string, TourList> { ["swim"] = new TourList { Tours = new List<int> { 1 } } },
 		};
