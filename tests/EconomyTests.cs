@@ -310,23 +310,10 @@ public class EconomyTests
 			Assert.Equal(xp + 15, Game.PlayerManager.CurrentXP);
 			Assert.False(lab.IsLabWorking());
 			Assert.True(lab.IsLabAvailable());
-			world.NoErrors();
-		}
-	}
-
-	[Fact]
-	public void TheLastLensLevelUpgradesAndTheCameraZoomsByItsValue()
-	{
-		using (GameBoot boot = new GameBoot()) {
-			Start(boot, saved => { LabAndCamera(saved); saved.Cameras["ArcticCamera"].Zoom = 1; });
-			WorldScene world = World();
+			// The last level: no level is left to buy, and a tour's camera zooms by that level's value.
 			boot.Player.Wallet.IncEarnedAmount("regular", 80);
-			boot.Player.Wallet.IncEarnedAmount("premium", 5);
-
-			world.Dialogs.ShowLabMenu(Placed<LabState>(world).Lab, null);
-			world.Dialogs.GetComponentInChildren<CameraUpgradeController>().cameraDetail.OnUpgradeClick();
+			window.cameraDetail.OnUpgradeClick();
 			Assert.Equal(2, boot.Player.Cameras["ArcticCamera"].Zoom);
-			// No zoom level is left to buy; a tour's camera zooms by the last level's value.
 			CameraManager cameras = (CameraManager)Game.PlayerManager.CameraManager;
 			Assert.False(cameras.IsAttributeUpgradeAvailable("ArcticCamera", CameraManager.ZOOM));
 			Assert.Equal(1.5f, cameras.GetCamera("ArcticCamera").Zoom);
