@@ -143,6 +143,8 @@ static partial class MakeData
 		}
 		foreach (string id in CodeTextIds.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)) Text(id);
 		foreach (LockReasonConfig reason in Table<LockReasonConfigList>("LockReasonConfig").Values) Text("LOCKREASON_" + reason.Uid + "_DESC");
+		foreach (LockItemConfig lockItem in Table<LockItemConfigList>("LockItemConfig").Values)
+			if (lockItem.Type == (int)LockItemType.Predicate) Text(lockItem.Value_2);
 		System.Text.RegularExpressions.Regex named = new System.Text.RegularExpressions.Regex("^(Name|Title|Desc|CompleteDesc|Description|Text|Message)s?\\d*$|Text\\d*$|Message$|Titles$|Descriptions$");
 		foreach (object table in Tables.Values.ToList())
 			if (table is System.Collections.IDictionary rows && !(table is TextConfigDict))
