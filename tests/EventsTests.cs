@@ -19,6 +19,11 @@ public class EventsTests
 	static DialogModalManager World(GameBoot boot)
 	{
 		Assert.True(boot.Start());
+		return Scene(boot);
+	}
+
+	static DialogModalManager Scene(GameBoot boot)
+	{
 		world = new WorldScene();
 		GameObject scene = new GameObject("World");
 		scene.SetActive(false);
@@ -147,6 +152,27 @@ public class EventsTests
 	}
 
 	[Fact]
+	public void TheHudShowsTheSnapsTimeLeftWhileItRuns()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			MuseumHUD hud = World(SnapDue(boot)).GetWorldHUDController();
+			DailySnapManager snap = boot.Game.DailySnapManager;
+			Assert.True(snap.isAvailable);
+			Assert.True(hud.dailySnapAnimator.GetBool("Active"));
+
+			// Each frame writes the time left (hours, minutes, seconds), as the snap window does.
+			EngineLoop.RunFrame();
+			Assert.Contains(hud.dailySnapTimerText.text, new[] { snap.timeLeft, snap.timeLeft + 0.1 }.Select(t => MinoVo.Util.SecondsToStringFormat(t, MinoVo.TimeStringFormatType.ALL, 3)));
+
+			// Once the snap ends, the HUD drops it.
+			snap.CollectRewardAndComplete();
+			EngineLoop.RunFrame();
+			Assert.True(hud.dailySnapAnimator.GetBool("Deactive"));
+			Assert.Equal("", hud.dailySnapTimerText.text);
+		}
+	}
+
+	[Fact]
 	public void DailySnapDebugPanelResetsTheDayOnTheGamesSnap()
 	{
 		using (GameBoot boot = new GameBoot()) {
@@ -221,6 +247,85 @@ public class EventsTests
 	}
 
 	[Fact]
+	public void TheFerrisDebugPanelShowsTheWheelsStatsAndRaisesItsButtonsEvents()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			DialogModalManager manager = World(boot);
+			boot.Game.FerrisWheelManager.Reset();
+			manager.ShowFerrisWheelModal();
+			FerrisWheelController wheel = Window<FerrisWheelController>(manager);
+			wheel.OnSpinClicked();
+			PBFerrisWheel record = boot.Player.FerrisWheel;
+			FerrisDebugController panel = WorldScene.Add<FerrisDebugController>(world.Shelf, "FerrisDebug");
+			panel.transform.SetParent(null);
+			EngineLoop.RunFrame();
+
+			Assert.Equal(new[] { "0", "1", "0", "1", "1" }, new[] { panel.currentReSpinTryText, panel.numTimesPlayedText, panel.reSpinTriesText,
+				panel.numTimesDisplayedText, panel.numTimesDisplayedWeeklyText }.Select(t => t.text));
+			Assert.Equal(MinoVo.Util.UnixTimeStampToDateTime((double)record.LastTimePlayed).ToString(), panel.lastTimePlayedText.text);
+			Assert.True(record.LastTimePlayed > 0);
+
+			int raised = 0;
+			panel.OnRollDice += () => raised++;
+			panel.OnReGenerate += () => raised += 10;
+			panel.OnRollDiceButton();
+			panel.OnReGenerateButton();
+			Assert.Equal(11, raised);
+		}
+	}
+
+	[Fact]
+	public void AGoldenTicketTourBringsTheWheelBackInItsReSpin()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			// A level 2 player, on whose wheel one slot may be the golden ticket.
+			WorldScene.ServerSave(boot, new PBPlayer { Museum = GameBoot.NewMuseum(), Level = 2, TutorialStep = 2 });
+			DialogModalManager manager = World(boot);
+			FerrisWheelManager wheels = boot.Game.FerrisWheelManager;
+			// The day's seed whose draw, made as the wheel makes it on showing, lands on the golden ticket.
+			boot.Player.FerrisWheel.RandomSeed = Enumerable.Range(1, 1000).First(seed => {
+				wheels.InitRandomGenerator(seed);
+				List<FerrisWheel.Prize> prizes = wheels.GetPrizes();
+				wheels.GetPrizeConfigToUse();
+				return wheels.GetReward(prizes).Type == "minilevel";
+			});
+			manager.ShowFerrisWheelModal();
+			FerrisWheelController wheel = Window<FerrisWheelController>(manager);
+			wheel.OnSpinClicked();
+			wheel.wheelEvents.OnSpinAnimationEnd();
+			wheel.backCanvasEvents.OnPrizeRevealing();
+			Assert.True(wheel.goldenReward.activeSelf);
+
+			// Its button takes the tour of the prize's mini level, where a picture takes an album slot.
+			LoaderScene();
+			wheel.OnSpinClicked();
+			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Dino_Night", 20));
+			new GameObject("LevelSession").AddComponent<LevelSession>();
+			EngineLoop.RunFrame();
+			Picture(boot, 8f);
+
+			// Back in the World, the wheel comes back in its re-spin.
+			LoaderScene();
+			boot.Game.LoadWorldmap();
+			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "World", 20));
+			wheel = Window<FerrisWheelController>(Scene(boot));
+			Assert.True(boot.RunUntil(() => wheel.gameObject.activeSelf, 10));
+			Assert.True(wheel.reSpinButton.activeSelf);
+			Assert.Equal("5", wheel.reSpinPriceText.text);
+			Assert.False(wheels.StartedTour());
+		}
+	}
+
+	/// <summary>The loader scene's root ("LoadingWithCaptain" holds one).</summary>
+	static void LoaderScene()
+	{
+		GameObject root = new GameObject("LevelLoaderRoot");
+		GameObject loader = WorldScene.Child(root, "Loader");
+		loader.SetActive(false);
+		loader.AddComponent<LevelLoader>().rootGameObject = root;
+	}
+
+	[Fact]
 	public void WorldDropsSpawnOnTheIslandAndATouchPaysItsReward()
 	{
 		using (GameBoot boot = new GameBoot()) {
@@ -243,6 +348,10 @@ public class EventsTests
 			island.islandUid = "Dino";
 			for (int i = 0; i < 4; i++) WorldScene.Child(island.offlineLocations.gameObject, "Spot" + i).transform.position = new Vector3(50 * i, 0, 0);
 			drops.islands = new[] { island };
+			// The island's visitor director, with one visitor out on the island.
+			GameObject visitor = WorldScene.Child(map, "Visitor");
+			visitor.transform.position = new Vector3(500, 0, 0);
+			island.npcDirector.gameObject.AddComponent<NodeCanvas.Blackboard>().SetDataValue("visitors", new List<GameObject> { visitor });
 			map.SetActive(true);
 
 			Assert.True(boot.RunUntil(() => drops.dropDOs != null && drops.dropDOs.Drops.Count == 4, 5));
@@ -256,6 +365,18 @@ public class EventsTests
 			spawned.First(d => d.dropType == WorldDrop.DropType.Trash).Touch();
 			Assert.Equal(premium + 3, wallet.GetAmount("premium"));
 			Assert.Equal(regular + 5, wallet.GetAmount("regular"));
+			Assert.Equal(2, drops.dropDOs.Drops.Count);
+
+			// Within the config's 60 s delay a drop of either type falls where the visitor walks, and pays when touched.
+			float start = Time.time;
+			Assert.True(boot.RunUntil(() => drops.dropDOs.Drops.Count == 3, 30));
+			Assert.InRange(Time.time - start, 0, 61);
+			WorldDrop fallen = island.GetComponentsInChildren<WorldDrop>().Single(d => d.transform.position == visitor.transform.position);
+			premium = wallet.GetAmount("premium");
+			regular = wallet.GetAmount("regular");
+			fallen.Touch();
+			Assert.Equal(fallen.dropType == WorldDrop.DropType.Gift ? premium + 3 : premium, wallet.GetAmount("premium"));
+			Assert.Equal(fallen.dropType == WorldDrop.DropType.Trash ? regular + 5 : regular, wallet.GetAmount("regular"));
 			Assert.Equal(2, drops.dropDOs.Drops.Count);
 		}
 	}

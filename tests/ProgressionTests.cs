@@ -376,14 +376,7 @@ public class ProgressionTests
 	public void HarmonicaTutorialRunsItsStepsAndSetsItsFlag()
 	{
 		using (GameBoot boot = new GameBoot()) {
-			// The Tutorial_P prefab, kept across the World load: the tutorial with its canvas and the speech box it instantiates.
-			GameObject shelf = new GameObject("Prefabs");
-			shelf.SetActive(false);
-			UnityEngine.Object.DontDestroyOnLoad(shelf);
-			Tutorial prefab = WorldScene.Add<Tutorial>(shelf, "Tutorial_P", 1);
-			prefab.canvas.gameObject.AddComponent<GraphicRaycaster>();
-			prefab.dialogPrefab = WorldScene.Add<TutorialMessageController>(shelf, "TutorialMessage", 1).gameObject;
-			EngineLoop.AddResource("Tutorial_P", prefab.gameObject);
+			TutorialPrefabs();
 			PBPlayer saved = NewSave();
 			saved.TutorialStep = 2;
 			saved.TutorialFlags = (int)Tutorial.Flags.IrisDone;
@@ -404,6 +397,126 @@ public class ProgressionTests
 			Assert.True(boot.RunUntil(() => !Tutorial.IsRunning(), 10));
 
 			Assert.Equal(Tutorial.Flags.IrisDone | Tutorial.Flags.HarmonicaDone, boot.Player.TutorialFlags);
+		}
+	}
+
+	/// <summary>
+	/// The host's tutorial prefabs, kept across level loads: Tutorial_P (the tutorial with its canvas, hands and the speech
+	/// box it instantiates) and the tutorial worlds' resources (NPCs, the intro and its balloon).
+	/// </summary>
+	static void TutorialPrefabs()
+	{
+		GameObject shelf = new GameObject("Prefabs");
+		shelf.SetActive(false);
+		UnityEngine.Object.DontDestroyOnLoad(shelf);
+		Tutorial prefab = WorldScene.Add<Tutorial>(shelf, "Tutorial_P", 1);
+		prefab.canvas.gameObject.AddComponent<GraphicRaycaster>();
+		prefab.dialogPrefab = WorldScene.Add<TutorialMessageController>(shelf, "TutorialMessage", 1).gameObject;
+		EngineLoop.AddResource("Tutorial_P", prefab.gameObject);
+		EngineLoop.AddResource("TutorialWorldNPCResources_P", WorldScene.Add<TutorialWorldNPCResources>(shelf, "NPCs", 1).gameObject);
+		EngineLoop.AddResource("TutorialWorldIntroResources_P", WorldScene.Add<TutorialWorldIntroResources>(shelf, "Intro", 1).gameObject);
+	}
+
+	/// <summary>Runs until the tutorial's speech box shows the line's text, then taps its continue button when told to.</summary>
+	static void Line(GameBoot boot, string id, bool next = true)
+	{
+		string line = boot.Game.LocalizationManager.getLocalizedText(id) ?? id;
+		TutorialMessageController speech = UnityEngine.Object.FindObjectOfType<Tutorial>().tutorialMessage;
+		Assert.True(boot.RunUntil(() => speech.gameObject.activeSelf && speech.messageText.text == line, 20), speech.messageText.text);
+		if (next) speech.continueButton.onClick.Invoke();
+	}
+
+	/// <summary>Taps the building on the map, as a touch on its model does.</summary>
+	static void Tap(WorldScene world, BuildingState building)
+	{
+		world.Map.GetComponent<Tap>().At(world.MainCamera.WorldToScreenPoint(building.GetContextMenuPosition()));
+	}
+
+	[Fact]
+	public void IrisTutorialWaitsForTheLabTapThenSetsItsFlag()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			TutorialPrefabs();
+			PBPlayer saved = NewSave();
+			saved.TutorialStep = 2;
+			saved.Museum.Buildings = new List<PBBuilding> { new PBBuilding { Uid = "Lab", Type = (int)BuildingType.LAB, State = (int)BuildingStatus.FINISHED, UpgradeLevel = 1,
+				Position = new List<float> { -20, 0, 5 }, Rotation = new List<float> { 0, 0, 0 }, Scale = new List<float> { 1, 1, 1 } } };
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			WorldScene world = new WorldScene();
+			world.Prefab<LabState>(BuildingsFactory.LAB_PREFAB).gameObject.AddComponent<BoxCollider>();
+			for (int level = 0; level < 3; level++) world.Prefab("Lab_" + level).AddComponent<BoxCollider>();
+			world.Prefab<LabContextMenu>("Lab_Context_P");
+			WorldmapControls.startMode = WorldmapControls.StartMode.IslandView;
+			world.BuildMuseum();
+			new GameObject("TouchScript");
+			world.RunFrames(30);
+
+			Tutorial.SpawnIrisTutorial();
+			Line(boot, "TUT_IRIS_1");
+			Line(boot, "TUT_IRIS_2", next: false);
+			// Iris waits for the lab's tap, which alone the map lets through.
+			world.RunFrames(90);
+			Assert.True(Tutorial.IsRunning());
+			Assert.Equal(boot.Game.LocalizationManager.getLocalizedText("TUT_IRIS_2") ?? "TUT_IRIS_2", UnityEngine.Object.FindObjectOfType<Tutorial>().tutorialMessage.messageText.text);
+			Tap(world, boot.Game.BuildingManager.GetBuildingState("Lab") as BuildingState);
+			Line(boot, "TUT_IRIS_3");
+
+			Assert.True(boot.RunUntil(() => !Tutorial.IsRunning(), 10));
+			Assert.Equal(Tutorial.Flags.IrisDone, boot.Player.TutorialFlags);
+		}
+	}
+
+	[Fact]
+	public void ANewPlayersBeginnerTutorialWaitsForTheExhibitTapThenStartsTheFirstTour()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			TutorialPrefabs();
+			// The starter save is a new player's: the start spawns the beginner tutorial.
+			Assert.True(boot.Start());
+			Assert.True(Tutorial.IsRunning());
+			WorldScene world = new WorldScene();
+			world.StarterPrefabs();
+			world.Prefab<ExhibitContextMenu>("Exhibit_Context_P");
+			world.Prefab("SubmenuTitle_Dino_P");
+			// The level window: its close button, which the tutorial hides, its slot cell, and the Dino exhibit's map with
+			// its first level.
+			world.BuildMuseum(w => {
+				GameObject levels = w.Dialogs.levelSelectionModalPrefab;
+				WorldScene.Child(levels, "Close_Image");
+				levels.GetComponent<LevelSelectionController>().slotCellPrefab = WorldScene.Add<LevelSelectionSlotController>(w.Shelf, "SlotCell", 1).gameObject;
+				LevelSelectionMapController map = WorldScene.Add<LevelSelectionMapController>(levels, "DinoMap", 0);
+				map.exhibitUid = "DinoExhibit";
+				map.levelButtons = new[] { WorldScene.Add<LevelSelectionButtonController>(map.gameObject, "Level1", 1).gameObject.AddComponent<Button>() };
+			});
+			new GameObject("TouchScript");
+
+			// The intro cutscene plays and removes itself; the Captain then speaks and points at the exhibit.
+			GameObject intro = null;
+			Assert.True(boot.RunUntil(() => (intro = GameObject.Find("introPrefab(Clone)")) != null, 10));
+			UnityEngine.Object.Destroy(intro);
+			Line(boot, "TUT_INTRO_1");
+			Line(boot, "TUT_INTRO_2", next: false);
+			world.RunFrames(90);
+			Assert.Null(world.Menus.GetComponentInChildren<ExhibitContextMenu>());
+			Tap(world, boot.Game.BuildingManager.GetBuildingState("DinoExhibit") as BuildingState);
+
+			// The tap opens the exhibit's menu; the tutorial makes its tour button shimmer and waits for it.
+			ExhibitContextMenu shown = null;
+			Assert.True(boot.RunUntil(() => (shown = world.Menus.GetComponentInChildren<ExhibitContextMenu>()) != null
+				&& shown.tourButton.transform.Find("contextShimmerPrefab(Clone)") != null, 10));
+			// The button's click, and its handler as the prefab wires it.
+			shown.tourButton.onClick.Invoke();
+			shown.OnStartTourButton();
+			Line(boot, "TUT_INTRO_3");
+
+			// The level selection, in tutorial mode, starts the first tour: Dino_Swamp.
+			GameObject root = new GameObject("LevelLoaderRoot");
+			GameObject loader = WorldScene.Child(root, "Loader");
+			loader.SetActive(false);
+			loader.AddComponent<LevelLoader>().rootGameObject = root;
+			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Dino_Swamp", 20));
+			Assert.True(Tutorial.IsRunning());
 		}
 	}
 }

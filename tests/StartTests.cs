@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using PBConfig;
 using PBGame;
 using UnityEngine;
 using Xunit;
@@ -59,6 +61,53 @@ public class StartTests
 			Assert.Equal(1, boot.Player.CurrentLevel);
 			Assert.Equal(0, boot.Player.Wallet.GetAmount("regular"));
 			AssertInitBuiltManagers(boot.Game);
+		}
+	}
+
+	[Fact]
+	public void AnOfflineRestartOnTheSameDayRunsTheClockFromTheDevicesUtcTimeAndFiresNoDayEvent()
+	{
+		using (GameBoot first = new GameBoot()) {
+			Assert.True(first.Start());
+			string device = Application.persistentDataPath;
+			using (GameBoot again = new GameBoot(online: false)) {
+				// The same device, where the online start stored today's day and week.
+				Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", device);
+				int changes = 0;
+				NotificationCenter.OnDayOfWeekChanged += () => changes++;
+				NotificationCenter.OnWeekOfYearChanged += () => changes++;
+
+				Assert.True(again.Start());
+
+				Assert.Equal(0, changes);
+				Assert.InRange(again.Game.TimeManager.CurrentTimeStamp() - DateTimeOffset.UtcNow.ToUnixTimeSeconds(), -60, 60);
+			}
+		}
+	}
+
+	[Fact]
+	public void ADamagedCachedTableThatIsNotBundledIsFetchedAgain()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			// The server's world drops table is newer than the bundled one; this device cached it, then the file was damaged.
+			string assets = Path.Combine(boot.Folder, "server-assets"), configs = Path.Combine(assets, "Configs");
+			Directory.CreateDirectory(configs);
+			File.Copy(Path.Combine(Application.streamingAssetsPath, "Game.bin"), Path.Combine(assets, "Game.bin"));
+			foreach (string file in Directory.GetFiles(Path.Combine(Application.streamingAssetsPath, "Configs")))
+				File.Copy(file, Path.Combine(configs, Path.GetFileName(file).StartsWith("WorldDropsConfig-") ? "WorldDropsConfig-0123.bin" : Path.GetFileName(file)));
+			PBConfigMetadataDict cached = PBConfigSerializerWrapper.DeserializeConfigMetadata(Path.Combine(Application.streamingAssetsPath, "Configs", "ConfigMeta.bin"));
+			cached["WorldDropsConfig"].Hash = "0123";
+			Directory.CreateDirectory(Application.persistentDataPath);
+			PBConfigSerializerWrapper.SerializeConfigMetadata(cached, Path.Combine(Application.persistentDataPath, "ConfigMeta.bin"));
+			File.WriteAllText(Path.Combine(Application.persistentDataPath, "WorldDropsConfig-0123.bin"), "damaged");
+			using (GameServer server = new GameServer(assets, Path.Combine(boot.Folder, "saves"))) {
+				RPCService.PROD_SERVER = server.Url;
+
+				Assert.True(boot.Start());
+
+				Assert.Equal(60, ((WorldDropsConfig)boot.Game.Config.Get<WorldDropsConfig>()["drops"]).DropsDelay);
+				Assert.Equal("0123", PBConfigSerializerWrapper.DeserializeConfigMetadata(Path.Combine(Application.persistentDataPath, "ConfigMeta.bin"))["WorldDropsConfig"].Hash);
+			}
 		}
 	}
 }

@@ -265,6 +265,7 @@ public class TourTests
 		actions.zoomBar.text = Add<Text>(actions.zoomBar.gameObject, "Text");
 		actions.zoomBar.unlockedBarImage = Add<Image>(actions.zoomBar.gameObject, "Unlocked");
 		actions.zoomBar.currentZoomBarImage = Add<Image>(actions.zoomBar.gameObject, "Current");
+		actions.debugPictureInfoPanel = WithFields<DebugPictureInfoPanel>(Inactive(hud, "PictureInfo"), typeof(Text)).gameObject;
 		LevelUIController ui = hud.AddComponent<LevelUIController>();
 		ui.HUD = actions;
 		ui.picturePreview = Inactive(hud, "Preview");
@@ -635,24 +636,25 @@ public class TourTests
 	}
 
 	[Fact]
-	public void BuyingFilmWhenTheRollIsOutSpendsPremiumAddsTheMiniRollAndShootsAgain()
+	public void OutOfFilmThePlayerIsOfferedARollAndBuyingItSpendsPremiumAddsTheFilmAndShootsAgain()
 	{
 		using (Tour tour = new Tour()) {
+			// MuseumConfig sells film, and its predicate offers it to a player with the roll's price in gems.
+			tour.Player.Wallet.IncEarnedAmount("premium", 5L);
 			tour.TourScene();
 			tour.TakePicture();
 			tour.TakePicture();
-			Assert.True(tour.UI.oldNoMorePictures.activeSelf);
+			Assert.True(tour.UI.noMorePictures.activeSelf);
 			Assert.Equal(0f, Time.timeScale);
-			tour.UI.oldNoMorePictures.GetComponent<NoMorePicturesController>().OnContinueClick();
-			tour.Shot.TakePicture();
-			tour.Frames(2);
-			Assert.Equal(2, tour.Session.captures.Count);
-			// The no-rolls shot opens the film popup only while LevelUIController's flag allows it (Awake forces it
-			// off when config exists); it is opened here as that handler would.
+			tour.UI.noMorePictures.GetComponent<NoMorePicturesController>().OnContinueClick();
+			// The next shot finds the roll out and offers film, the game paused.
 			MiniRollsController rolls = tour.UI.miniRollsController;
-			tour.Player.Wallet.IncSpentAmount("premium", tour.Player.Wallet.GetAmount("premium"));
-			Time.timeScale = 0;
-			rolls.gameObject.SetActive(true);
+			tour.Shot.TakePicture();
+			Assert.True(rolls.gameObject.activeSelf);
+			Assert.Equal(0f, Time.timeScale);
+			Assert.Equal(2, tour.Session.captures.Count);
+			long premium = tour.Player.Wallet.GetAmount("premium");
+			tour.Player.Wallet.IncSpentAmount("premium", premium);
 
 			rolls.OnBuyClicked();
 
@@ -819,10 +821,13 @@ public class TourTests
 			window.SetBnWCamera();
 			Assert.Equal(25, tour.Shot.RemainingPics);
 			Assert.Equal(PhotoCamera.ColorMode.BnW, tour.Session.PhotoCamera.GetColorMode());
+			// With debug info in pictures, a shot opens the HUD's picture info panel on its capture.
+			tour.Shot.debugInfoInPictures = true;
 			Capture capture = tour.TakePicture();
 
-			DebugPictureInfoPanel info = WithFields<DebugPictureInfoPanel>(new GameObject("PictureInfo"), typeof(Text));
-			info.SetCapture(capture);
+			DebugPictureInfoPanel info = tour.UI.HUD.debugPictureInfoPanel.GetComponent<DebugPictureInfoPanel>();
+			Assert.True(info.gameObject.activeInHierarchy);
+			Assert.Equal(1f, capture.DebugZoom);
 			Assert.Equal("10", info.PositionScore.text);
 			Assert.Equal("Lion", info.mainAnimal.text);
 
