@@ -547,24 +547,24 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 12: the social debug panel's logins end in its notification panel (no account has this Google id); the user
-	// panel shows the local user and links Google.
+	// Job 12: the social debug panel shows the signed-in user; its logins end in its notification panel (no account
+	// has this Google id); the user panel shows the local user and links Google.
 	[Fact]
 	public void SocialDebugPanelsSignInAndLink()
 	{
 		using (GameBoot boot = Boot()) {
+			MinoVo.Social.User user = SignIn(boot);
 			SocialDebugNotificationPanelController notice = Scene<SocialDebugNotificationPanelController>(panel => {
 				foreach (string text in new[] { "Window/Title", "Window/Description", "Window/Button/Label" }) At<Text>(panel.transform, text);
 				At<Button>(panel.transform, "Window/Button");
 			});
 			SocialDebugController debug = Scene<SocialDebugController>(panel => At<Text>(panel.bnUser.transform, "Label"));
-			Assert.Equal("User", debug.bnUser.GetComponentInChildren<Text>().text);
-			Assert.False(debug.bnUser.interactable);
+			Assert.Equal("User: (" + user.playFabId + ")", debug.bnUser.GetComponentInChildren<Text>().text);
+			Assert.True(debug.bnUser.interactable);
 			debug.OnLoginWithGoogleClick();
 			Text title = notice.transform.Find("Window/Title").GetComponent<Text>();
 			Assert.True(boot.RunUntil(() => title.text == "Login Failed", 15));
 
-			MinoVo.Social.User user = SignIn(boot);
 			SocialDebugUserPanelController panel = Scene<SocialDebugUserPanelController>(p => {
 				foreach (string text in new[] { "Name", "Email", "DisplayName", "PlayFabID", "CustomID" }) At<Text>(p.userData, text);
 				foreach (string platform in new[] { "Facebook", "Google", "GameCenter" }) {
