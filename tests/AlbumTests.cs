@@ -61,4 +61,27 @@ public class AlbumTests
 			world.NoErrors();
 		}
 	}
+
+	[Fact]
+	public void APictureThatCompletesAnAlbumRaisesTheMuseumValueByItsLevels()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			// The lion's second slot holds a picture; the first waits for a score of 9.
+			WorldTests.World(boot, save => {
+				PBAnimalCollection lion = new PBAnimalCollection { AnimalUid = "Lion", State = (int)AnimalCollectionState.HAS_NEW, UsedSlots = 1, Slots = new Dictionary<int, PBCollectionSlot> {
+					[1] = new PBCollectionSlot { State = (int)CollectionSlotState.CURRENT, Picture = new PBPicture { MainAnimal = "Lion", AverageScore = 5, Filename = "lion5.jpg" } } } };
+				save.Museum.Collections = new Dictionary<string, PBCollection> { ["SavannaExhibit"] = new PBCollection { CollectionData = new Dictionary<string, PBAnimalCollection> { ["Lion"] = lion } } };
+				save.Museum.NumPicturesPerAnimal = new Dictionary<string, int> { ["Lion"] = 1 };
+			});
+			// The album's level gives 50 for the completed album.
+			((PBConfig.LevelConfig)boot.Game.Config.Get<PBConfig.LevelConfig>()["Savanna_1"]).CollectionMuseumValue = 50;
+			long value = boot.Player.Museum.Value;
+
+			// A tour's picture, scored as the picture score window hands it on.
+			PBPicture picture = new PBPicture { MainAnimal = "Lion", ExhibitUid = "SavannaExhibit", Level = "Savanna_1", AverageScore = 9, Filename = "lion9.jpg" };
+			boot.Game.CollectionManager.OnPictureScored(new PictureScoreData { exhibitUid = "SavannaExhibit", levelUid = "Savanna_1", picture = picture, capture = new Capture() });
+			Assert.True(boot.Game.CollectionManager.GetCollection("SavannaExhibit").IsCollectionCompleted());
+			Assert.Equal(value + 50, boot.Player.Museum.Value);
+		}
+	}
 }

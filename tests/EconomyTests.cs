@@ -39,16 +39,17 @@ public class EconomyTests
 			Position = new List<float> { 10, 0, 5 }, Rotation = new List<float> { 0, 0, 0 }, Scale = new List<float> { 1, 1, 1 } };
 	}
 
-	/// <summary>The museum, with the exhibit (a collecting building) and lab prefabs, their models and the building tooltips.</summary>
-	static WorldScene World()
+	/// <summary>The museum, with the exhibit (a collecting building) and lab prefabs, their models, the building tooltips and the test's own prefabs.</summary>
+	static WorldScene World(Action<WorldScene> prefabs = null)
 	{
 		WorldScene world = new WorldScene();
+		prefabs?.Invoke(world);
 		GameObject exhibit = world.Prefab<ExhibitState>(BuildingsFactory.EXHIBIT_PREFAB).gameObject;
 		exhibit.AddComponent<BoxCollider>();
 		exhibit.AddComponent<ExhibitManager>();
 		exhibit.AddComponent<BuildingCollect>();
 		world.Prefab<LabState>(BuildingsFactory.LAB_PREFAB).gameObject.AddComponent<BoxCollider>();
-		foreach (string model in new[] { "Exhibit_Arctic_0", "Exhibit_Arctic_1", "Exhibit_Arctic_2", "Lab_1", "SubmenuTitle_Arctic_P" })
+		foreach (string model in new[] { "Exhibit_Arctic_0", "Exhibit_Arctic_1", "Exhibit_Arctic_2", "Lab_1", "SubmenuTitle_Arctic_P", "SubmenuTitle_Main_P" })
 			world.Prefab(model).AddComponent<BoxCollider>();
 		world.StarterPrefabs();
 		world.UpgradeEffectPrefabs();
@@ -253,21 +254,28 @@ public class EconomyTests
 		}
 	}
 
+	/// <summary>The Arctic island as the World scene holds it, with the tooltips of its barren look.</summary>
+	static IslandState ArcticIsland(WorldScene world)
+	{
+		foreach (string prefab in new[] { "BarrenTooltip_Main", "Generic_Ruin_Tooltip_P" })
+			world.Prefab(prefab);
+		BarrenIslandTooltip barren = world.Prefab<BarrenIslandTooltip>("BarrenIslandTooltip");
+		barren.gameObject.AddComponent<Canvas>();
+		barren.progressGroup.gameObject.SetActive(false);
+		IslandState islandState = Window<IslandState>();
+		islandState.IslandUid = "Arctic";
+		islandState.gameObject.SetActive(true);
+		world.RunFrames(2);
+		return islandState;
+	}
+
 	[Fact]
 	public void IslandIsPaidFromTheUnbarrenWindowUnlocksInTimeAndIsClaimedOnItsTooltip()
 	{
 		using (GameBoot boot = new GameBoot()) {
 			Start(boot);
 			WorldScene world = World();
-			foreach (string prefab in new[] { "BarrenTooltip_Main", "Generic_Ruin_Tooltip_P", "SubmenuTitle_Arctic_P" })
-				world.Prefab(prefab);
-			BarrenIslandTooltip barren = world.Prefab<BarrenIslandTooltip>("BarrenIslandTooltip");
-			barren.gameObject.AddComponent<Canvas>();
-			barren.progressGroup.gameObject.SetActive(false);
-			IslandState islandState = Window<IslandState>();
-			islandState.IslandUid = "Arctic";
-			islandState.gameObject.SetActive(true);
-			world.RunFrames(2);
+			IslandState islandState = ArcticIsland(world);
 			Island island = Game.IslandManager.GetIsland("Arctic");
 			boot.Player.Wallet.IncEarnedAmount("regular", 600);
 			long xp = Game.PlayerManager.CurrentXP;
@@ -287,6 +295,41 @@ public class EconomyTests
 			Assert.True(boot.RunUntil(() => island.IsUnlocked(), 10));
 			Assert.True(boot.Player.Museum.IsIslandUnlocked("Arctic"));
 			Assert.Equal(xp + 40, Game.PlayerManager.CurrentXP);
+			world.NoErrors();
+		}
+	}
+
+	[Fact]
+	public void AnIslandUnlockRunsAllItsHandlersWhenARuinIsFinishedInPremiumAndTheLabFindsNoWorker()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			Start(boot, p => {
+				p.Museum.Buildings = new List<PBBuilding> { Saved("ArcticExhibit", BuildingType.EXHIBIT, BuildingStatus.EMPTY, 0), Saved("Lab", BuildingType.LAB, BuildingStatus.FINISHED, 1) };
+				p.Museum.Islands = new Dictionary<string, PBIsland> { ["Arctic"] = new PBIsland { Status = (int)IslandStatus.UNLOCKING, WorkStartTime = now - 700 } };
+			});
+			WorldScene world = World();
+			IslandState islandState = ArcticIsland(world);
+			Island island = Game.IslandManager.GetIsland("Arctic");
+			ExhibitState exhibit = Placed<ExhibitState>(world);
+			LabState lab = Placed<LabState>(world);
+			// Premium for the ruin's instant rebuild, nothing for the lab's upgrade.
+			boot.Player.Wallet.IncEarnedAmount("premium", exhibit.DirectFastFinishPrice);
+			bool last = false;
+			IslandManager.IslandUnlocked handler = config => last = true;
+
+			// The unlock's check: the ruin is rebuilt at once in premium and holds the worker, so the lab's upgrade finds none.
+			Assert.True(boot.RunUntil(() => island.GetStatus() == IslandStatus.UNLOCK_READY, 5));
+			IslandManager.OnIslandUnlocked += handler;
+			islandState.Touch();
+			Assert.True(boot.RunUntil(() => island.IsUnlocked(), 10));
+			IslandManager.OnIslandUnlocked -= handler;
+			Assert.True(last);
+			Assert.True(world.Dialogs.GetComponentInChildren<NoWorkersController>().gameObject.activeSelf);
+			Assert.Equal(0L, Amount("premium"));
+			world.RunFrames(2);
+			Assert.True(exhibit.HasCompletedConstruction());
+			Assert.Equal((1, false), (lab.UpgradeLevel, lab.IsUpgrading()));
 			world.NoErrors();
 		}
 	}
@@ -322,6 +365,130 @@ public class EconomyTests
 	}
 
 	[Fact]
+	public void ALensJobFinishedBeforeTheLensWindowOpensIsDoneAndTheWindowOffersTheMissingCoins()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Start(boot, LabAndCamera);
+			WorldScene world = World();
+			Lab lab = Placed<LabState>(world).Lab;
+			boot.Player.Wallet.IncEarnedAmount("regular", 50);
+			boot.Player.Wallet.IncEarnedAmount("premium", Game.InstantFinishPrices.GetPrice(120));
+
+			// The lens window's panel hears of every lab job, also one finished before it was ever shown.
+			Assert.Equal(StartCameraUpgradeResult.SUCCESS, lab.StartCameraUpgrade("ArcticCamera", "Zoom"));
+			Assert.True(lab.FastFinishWork());
+			Assert.Equal((0L, 0L, 1), (Amount("regular"), Amount("premium"), boot.Player.Cameras["ArcticCamera"].Zoom));
+			Assert.True(lab.IsLabAvailable() && !lab.IsLabWorkComplete());
+
+			// The next level's 80 coins are missing: the window's upgrade button offers them.
+			world.Dialogs.ShowLabMenu(lab, null);
+			world.Dialogs.GetComponentInChildren<CameraUpgradeController>().cameraDetail.OnUpgradeClick();
+			Assert.True(world.Dialogs.GetComponentInChildren<NotEnoughController>().gameObject.activeSelf);
+			Assert.False(lab.IsLabWorking());
+			world.NoErrors();
+		}
+	}
+
+	[Fact]
+	public void ARefusedLabUpgradeFromItsWindowTakesNothingAndStartsNothing()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Start(boot, LabAndCamera);
+			WorldScene world = World();
+			LabState lab = Placed<LabState>(world);
+			boot.Player.Wallet.IncEarnedAmount("regular", 100);
+
+			// The next level costs 300 coins and there are no gems: the window's button offers the coins and goes on to
+			// no instant finish (nor to the premium shop for one).
+			UpgradeModalController window = world.Dialogs.GetComponentInChildren<UpgradeModalController>(true);
+			window.labLocksPanel.transform.SetParent(window.statsView_4.transform, false);
+			world.Dialogs.ShowUpgradeModal(lab);
+			window.OnUpgradeButton();
+			Assert.True(world.Dialogs.GetComponentInChildren<NotEnoughController>().gameObject.activeSelf);
+			Assert.False(world.Dialogs.GetComponentInChildren<IAPController>(true).gameObject.activeSelf);
+			Assert.Equal((100L, 0L, 0), (Amount("regular"), Amount("premium"), boot.Player.Workers));
+			Assert.Equal((1, false), (lab.UpgradeLevel, lab.IsUpgrading()));
+			world.NoErrors();
+		}
+	}
+
+	[Fact]
+	public void AnExpansionRefusedForWantOfAWorkerOrCoinsAddsNoSlotAndRuinsArePaid()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Start(boot, p => {
+				// The lab's upgrade holds the only worker for another 600 s.
+				PBBuilding lab = Saved("Lab", BuildingType.LAB, BuildingStatus.UPGRADING, 1);
+				lab.RemainingTime = 600;
+				p.Museum.Buildings = new List<PBBuilding> { Saved("ArcticExhibit", BuildingType.EXHIBIT, BuildingStatus.EMPTY, 0), lab };
+				p.Workers = 1;
+			});
+			WorldScene world = World();
+			boot.Player.Wallet.IncEarnedAmount("regular", 50);
+			ExhibitState exhibit = Placed<ExhibitState>(world);
+
+			exhibit.OnUpgradeClicked();
+			Assert.True(world.Dialogs.GetComponentInChildren<NoWorkersController>().gameObject.activeSelf);
+			Pass(boot, world, 600);
+			exhibit.OnUpgradeClicked();
+			Assert.True(world.Dialogs.GetComponentInChildren<NotEnoughController>().gameObject.activeSelf);
+			Assert.Equal((50L, true), (Amount("regular"), exhibit.IsEmpty()));
+			PBExhibitData data = boot.Player.Museum.ExhibitsData["ArcticExhibit"];
+			Assert.Equal((0, 0), (data.CurrentLevel, data.TotalPicSlots));
+
+			// With the ruin's price, it is rebuilt, paid, with the first level's slots.
+			boot.Player.Wallet.IncEarnedAmount("regular", 50);
+			exhibit.OnUpgradeClicked();
+			Assert.Equal((0L, true), (Amount("regular"), exhibit.IsUnderConstructionOrUpgrading()));
+			Assert.Equal((1, 3), (data.CurrentLevel, data.TotalPicSlots));
+			world.NoErrors();
+		}
+	}
+
+	[Fact]
+	public void TimeAwayAdvancesACollectingExhibitsCycle()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Start(boot, p => {
+				PBBuilding arctic = Saved("ArcticExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1);
+				arctic.CollectState = PBBuilding.CollectStates.COLLECTING;
+				arctic.CollectRemainingTime = 600;
+				// Beside it an exhibit with no collect data, whose cycle never starts.
+				p.Museum.Buildings = new List<PBBuilding> { arctic, Saved("SavannaExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1) };
+			}, 300);
+			WorldScene world = World();
+			PBBuilding[] saved = boot.Player.Museum.Buildings.ToArray();
+			Assert.InRange(saved[0].CollectRemainingTime, 280, 300);
+			Assert.Equal(PBBuilding.CollectStates.EMPTY, saved[1].CollectState);
+			world.NoErrors();
+		}
+	}
+
+	[Fact]
+	public void TheHudShowsTheMuseumLevelAsSoonAsItsExhibitIsBuilt()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Start(boot, p => {
+				p.Museum.Buildings = new List<PBBuilding> { Saved(Exhibit.EXHIBIT_ID, BuildingType.EXHIBIT, BuildingStatus.EMPTY, 0) };
+				p.Museum.Islands = new Dictionary<string, PBIsland> { ["Dino"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED } };
+			});
+			WorldScene world = World();
+			foreach (string model in new[] { "Exhibit_Dino_0", "Exhibit_Dino_1" })
+				world.Prefab(model).AddComponent<BoxCollider>();
+			boot.Player.Wallet.IncEarnedAmount("regular", 100);
+			MuseumHUD hud = world.Dialogs.GetComponentInChildren<MuseumHUD>();
+			Assert.Equal("0", hud.playerLevelText.text);
+
+			ExhibitState exhibit = Placed<ExhibitState>(world);
+			exhibit.StartFixingRuins();
+			Pass(boot, world, 60);
+			exhibit.Touch();
+			Assert.Equal("1", hud.playerLevelText.text);
+			world.NoErrors();
+		}
+	}
+
+	[Fact]
 	public void ExhibitExpandsFromItsUpgradeButtonAndGainsPictureSlots()
 	{
 		using (GameBoot boot = new GameBoot()) {
@@ -346,30 +513,60 @@ public class EconomyTests
 		}
 	}
 
+	/// <summary>The placeholder and the decoration's building (each with its box and mesh), its model, and the ground its placement aims at.</summary>
+	static void DecorationScene(WorldScene world)
+	{
+		foreach (GameObject prefab in new[] { world.Prefab("Placeholder"), world.Prefab<DecorationState>(BuildingsFactory.DECORATION_PREFAB).gameObject }) {
+			prefab.AddComponent<BoxCollider>();
+			prefab.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Diffuse"));
+		}
+		world.Prefab("Deco_Bench").AddComponent<BoxCollider>();
+		GameObject ground = new GameObject("Ground") { layer = LayerMask.NameToLayer("Terrain") };
+		ground.AddComponent<BoxCollider>().size = new Vector3(500, 1, 500);
+	}
+
+	static DecorationState[] Benches(WorldScene world) => world.Placement.buildingsHolder.GetComponentsInChildren<DecorationState>();
+
 	[Fact]
-	public void MarketPurchasePaysAndPlacesTheDecoration()
+	public void TwoBenchesBoughtFromTheMarketArePaidShowTheirModelAndComeBackAtTheNextStart()
 	{
 		using (GameBoot boot = new GameBoot()) {
-			Start(boot);
-			WorldScene world = World();
-			world.Prefab("Placeholder");
-			world.MainCamera.transform.position = new Vector3(0, 50, -50);
-			world.MainCamera.transform.LookAt(Vector3.zero);
-			GameObject ground = new GameObject("Ground") { layer = LayerMask.NameToLayer("Terrain") };
-			ground.AddComponent<BoxCollider>().size = new Vector3(500, 1, 500);
+			Start(boot, p => p.Museum.Buildings = new List<PBBuilding> { Saved("ArcticExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1) });
+			WorldScene world = World(DecorationScene);
 			boot.Player.Wallet.IncEarnedAmount("regular", 100);
 			long value = boot.Player.Museum.Value;
 
+			// Each is bought where the camera looks, loaded on its placeholder, and placed with the edit HUD's OK button.
 			IMarketManager market = Game.MarketManager;
 			IShopItem bench = market.GetItemsByCategory(market.GetCategories()[0].Uid).Single();
-			world.Museum.GetComponent<MuseumManager>().Purchase(bench);
-			Assert.Equal(70L, Amount("regular"));
-			Assert.Equal(value + 5, boot.Player.Museum.Value);
+			MuseumHUD hud = world.Dialogs.GetComponentInChildren<MuseumHUD>();
+			for (int i = 1; i <= 2; i++) {
+				world.MainCamera.transform.position = new Vector3(0, 50, -50);
+				world.MainCamera.transform.LookAt(Vector3.zero);
+				world.Museum.GetComponent<MuseumManager>().Purchase(bench);
+				Assert.True(boot.RunUntil(() => Benches(world).Length == i, 5));
+				hud.OnDecoOkButtonClicked();
+			}
+			world.RunFrames(3);
+			Assert.Equal(40L, Amount("regular"));
+			Assert.Equal(value + 10, boot.Player.Museum.Value);
+			Assert.All(Benches(world), b => Assert.NotNull(b.transform.Find("Deco_Bench(Clone)")));
+			PBBuilding[] placed = boot.Player.Museum.Buildings.Where(b => b.Uid == "Bench").ToArray();
+			Assert.Equal(2, placed.Length);
+			Assert.All(placed, b => Assert.Equal(((int)BuildingType.DECORATION, 0.5f), (b.Type, b.Position[1])));
 			world.NoErrors();
-			PBBuilding placed = boot.Player.Museum.Buildings.Single(b => b.Uid == "Bench");
-			Assert.Equal((int)BuildingType.DECORATION, placed.Type);
-			Assert.Equal(0.5f, placed.Position[1], 3);
-			world.NoErrors();
+
+			// The next start places both again, and the dialog engine still hands the exhibit its captain's dialog.
+			PBPlayer saved = boot.Player.PlayerDO;
+			using (GameBoot next = new GameBoot()) {
+				WorldScene.ServerSave(next, saved);
+				Assert.True(next.Start());
+				WorldScene again = World(DecorationScene);
+				Assert.Equal(2, Benches(again).Length);
+				Assert.All(Benches(again), b => Assert.NotNull(b.transform.Find("Deco_Bench(Clone)")));
+				Assert.True(next.RunUntil(() => Placed<ExhibitState>(again).GetDialog() != null, 10));
+				again.NoErrors();
+			}
 		}
 	}
 
@@ -428,6 +625,24 @@ public class EconomyTests
 			Assert.True(playerManager.IsLevelUpModalPending());
 			Assert.Equal(needed + (next - needed) / 2, playerManager.CurrentXP);
 			Assert.Equal((30L, 1), (boot.Player.Museum.Value, valueChanges));
+		}
+	}
+
+	[Fact]
+	public void TheDebugPanelTakesALevel3PlayerDownToTheStartOfLevel2()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Start(boot);
+			WorldScene world = World();
+			IPlayerManager playerManager = Game.PlayerManager;
+			IDictionary<string, PlayerLevelConfig> levels = (IDictionary<string, PlayerLevelConfig>)Game.Config.Get<PlayerLevelConfig>();
+			playerManager.AddXPToPlayer(levels["3"].RequiredXP + 50);
+			Assert.Equal(3, boot.Player.CurrentLevel);
+
+			world.Dialogs.GetComponentInChildren<DebugController>(true).DecPlayerLevel();
+			Assert.Equal((2, levels["2"].RequiredXP), (boot.Player.CurrentLevel, playerManager.CurrentXP));
+			Assert.Equal(0f, playerManager.XPProgress());
+			world.NoErrors();
 		}
 	}
 

@@ -259,13 +259,14 @@ public class WorldTests
 				Assert.Equal(2.5f, blackboard.GetDataValue<float>("moveSpeed"));
 			}
 
-			// The dialog engine hands the finished exhibit its captain's general dialog; the captain carries it, shows
-			// a bubble (the tree's ShowBubbleSpeech action), and a tap on the bubble opens the dialog with the exhibit's name.
+			// The dialog engine hands the finished exhibit its captain's general dialog; the NPC manager's check hands it
+			// on to the captain, who shows a bubble (the tree's ShowBubbleSpeech action), and a tap on the bubble opens
+			// the dialog with the exhibit's name.
 			ExhibitState exhibit = world.Placement.buildingsHolder.GetComponentInChildren<ExhibitState>();
-			Assert.True(boot.RunUntil(() => exhibit.GetDialog() != null, 5));
 			PersonaAI captain = npcs.Single(n => n.NPCId == "Captain");
-			captain.buildingDialog = exhibit;
-			captain.dialog = exhibit.GetDialog();
+			Assert.True(boot.RunUntil(() => captain.buildingDialog != null, 15));
+			Assert.Same(exhibit, captain.buildingDialog);
+			Assert.Same(exhibit.GetDialog(), captain.dialog);
 			Execute(new EvnoMex.NodeCanvas.Actions.ShowBubbleSpeech { iconName = "Icon_Talk", time = 10 }, captain, captain.GetComponent<NodeCanvas.BehaviourTrees.BehaviourTreeOwner>().blackboard);
 			Assert.True(captain.IsShowingBubbleSpeech());
 			captain.GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke();

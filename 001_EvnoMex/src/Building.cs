@@ -108,6 +108,10 @@ public abstract class Building : IBuildingPredicates {
 				buildingState.UpdateCompleted();
 			}
 		}
+		// A collecting building's cycle counts down by museum time, the time away included.
+		if (buildingDO.CollectState == PBBuilding.CollectStates.COLLECTING) {
+			buildingDO.CollectRemainingTime = Mathf.Max(0, buildingDO.CollectRemainingTime - passTime.Time);
+		}
 	}
 
 	void LogBuildingCompleted() {
@@ -127,8 +131,8 @@ public abstract class Building : IBuildingPredicates {
 		
 		UpdatePrefab();
 		LogBuildingCompleted();
-		buildingState.TriggerOnConstructionFinished();
 		buildingManager.AddBuilding(buildingDO.Uid, this);
+		buildingState.TriggerOnConstructionFinished();
 		lockManager.OnBuildingPurchased (buildingDO.Uid);
 		OnContructionFinished();
 	}
@@ -312,12 +316,14 @@ public abstract class Building : IBuildingPredicates {
 		buildingDO.State = (int) BuildingStatus.UNDER_CONSTRUCTION;
 		buildingDO.RemainingTime = buildingConfig.ConstructionTimes[0] * 60f;
 		playerManager.TakeWorker();
+		buildingManager.BuildingWithWorkers = this;
 	}
 	
 	public void ChangeStateToUpgrading() {
 		buildingDO.State = (int) BuildingStatus.UPGRADING;
 		buildingDO.RemainingTime = UpgradeTime;
 		playerManager.TakeWorker();
+		buildingManager.BuildingWithWorkers = this;
 	}
 	
 	public long GetInstantFinishPrice () {
@@ -350,15 +356,9 @@ public abstract class Building : IBuildingPredicates {
 	public bool FastFinish () {
 		long price = 0;
 		bool isDirectConstruction = false;
-		// The state changes before pricing, so the price uses the current level's Prices and
-		// ConstructionTimes. At level 0 these are Prices[0] and ConstructionTimes[0].
-		if (IsEmpty()) {
-			ChangeStateToFixingRuins();
-			price = GetDirectInstantFinishPrice();
-			isDirectConstruction = true;
-		}
-		else if (IsFinished())  {
-			ChangeStateToUpgrading();
+		// The price uses the current level's Prices and ConstructionTimes. At level 0 these are
+		// Prices[0] and ConstructionTimes[0]. The state changes only once it is paid.
+		if (IsEmpty() || IsFinished()) {
 			price = GetDirectInstantFinishPrice();
 			isDirectConstruction = true;
 		}
@@ -366,6 +366,12 @@ public abstract class Building : IBuildingPredicates {
 			price = GetInstantFinishPrice();
 		}
 		if (playerManager.Spend("premium", price)) {
+			if (IsEmpty()) {
+				ChangeStateToFixingRuins();
+			}
+			else if (isDirectConstruction) {
+				ChangeStateToUpgrading();
+			}
 			// A zero timer lets the next Update move the building to its COMPLETE_* state.
 			buildingDO.RemainingTime = 0;
 			return true;

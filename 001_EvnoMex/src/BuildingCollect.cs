@@ -63,13 +63,10 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
     }
 
     /// <summary>
-    /// The cycle counts down by museum time while collecting; the tooltip shows once it is worth
-    /// collecting, except during the cool-down after a collect that found the bank full.
+    /// The cycle counts down in Building.Update; the tooltip shows once it is worth collecting,
+    /// except during the cool-down after a collect that found the bank full.
     /// </summary>
     void Update () {
-        if (buildingDO.CollectState == PBBuilding.CollectStates.COLLECTING && !IsReadyToCollect()) {
-            buildingDO.CollectRemainingTime = Mathf.Max(0, buildingDO.CollectRemainingTime - timeManager.GetMuseumTime().Time);
-        }
         tooltipCoolDown -= Time.deltaTime;
         bs.SetShowCollectTooltip(buildingDO.CollectState == PBBuilding.CollectStates.COLLECTING && tooltipCoolDown <= 0 && ShouldShowCollectTooltip());
     }
@@ -91,7 +88,7 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
         collectConfig = bs.BuildingConfig as ICollectConfig;
 
         if (buildingDO.State == PBBuilding.States.BUILT &&
-            buildingDO.CollectState == PBBuilding.CollectStates.EMPTY) 
+            buildingDO.CollectState == PBBuilding.CollectStates.EMPTY && HasCollectConfiguration()) 
             StartCollecting ();
     }
 

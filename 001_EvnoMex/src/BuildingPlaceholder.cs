@@ -41,6 +41,7 @@ public class BuildingPlaceholder : Placeholder
         BuildingsFactory.InjectDependencies (go);
         if(b != null){
             b.SetBuildingDO(Building);
+            b.Init();
         }
 
         // Building must be set before the asset loads, or reading Uid fails.

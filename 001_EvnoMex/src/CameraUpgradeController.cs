@@ -45,7 +45,6 @@ public class CameraUpgradeController : WindowController
 		playerManager = Singleton<GeneralManager>.Instance.GetComponent<PlayerManager> ();
 		cameraManager = playerManager.CameraManager;
 		cameraDetail.SetCameraManager (cameraManager);
-		cameraDetail.SetDialogModalManager (dialogModalManager);
 
 		localizationManager = Singleton<GeneralManager>.Instance.LocalizationManager;
 	}
@@ -66,6 +65,7 @@ public class CameraUpgradeController : WindowController
 	public override void OnShow () {
 
 		cameraDetail.Lab = Lab;
+		cameraDetail.SetDialogModalManager (dialogModalManager);
 
 		selectedCameraIslandConfig = null;
 		previousCameraRegionSelected = null;

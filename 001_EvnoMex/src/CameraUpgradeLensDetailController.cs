@@ -154,7 +154,12 @@ public class CameraUpgradeLensDetailController: MonoBehaviour
 
 	void OnWorkCompleted()
 	{
-		// The camera is fetched again so the new ZoomUpgrade level is read.
+		// The camera is fetched again so the new ZoomUpgrade level is read; a panel never shown
+		// a camera has nothing to refresh.
+		if (this.photoCamera == null)
+		{
+			return;
+		}
 		this.photoCamera = this.cameraManager.GetCamera(this.photoCamera.Uid);
 		this.RefreshScreen();
 	}

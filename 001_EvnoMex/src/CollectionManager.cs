@@ -156,9 +156,8 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 				// Completion is checked after the store. A picture that finishes the region raises
 				// the collection-completed notice instead of the slot-completed one.
 				if (collection.IsCollectionCompleted()) {
-					// This cast expects a LevelConfig under every exhibitUid that completes a
-					// collection.
-					LevelConfig levelConfig = (LevelConfig) levelConfigs[exhibitUid];
+					// The album's level: the one its row names for the slot just filled.
+					LevelConfig levelConfig = (LevelConfig) levelConfigs[config.SlotLevelUids[pb.Slot]];
 					NotificationCenter.TriggerOnCollectionCompleted(levelConfig);
 					albumRegionsCompleted++;
 			

@@ -23,6 +23,9 @@ public class DecoBuilding : Building
         if (configDict.Contains(this.uid))
         {
             this.decorationConfig = (DecorationConfig)configDict[this.uid];
+            // The base class reads an IBuildingConfig, which a decoration's config is not (the
+            // market tells the two apart by it): one holding the decoration's own fields.
+            this.buildingConfig = new ShopConfig { Uid = this.decorationConfig.Uid, Name = this.decorationConfig.Name, Type = this.decorationConfig.Type, Prefab = this.decorationConfig.Prefab };
         }
 
         return this.decorationConfig != null;

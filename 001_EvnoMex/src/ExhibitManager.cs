@@ -39,9 +39,13 @@ public class ExhibitManager : MonoBehaviour, IConfigRequired, IMuseumRequired {
   
   public void Expand() {
     if (exhibitState.IsEmpty()) {
-      exhibitState.StartConstruction();
+      exhibitState.StartFixingRuins();
     } else {
       exhibitState.Upgrade();
+    }
+    // A start refused for want of money or a worker adds nothing.
+    if (!exhibitState.IsUnderConstructionOrUpgrading()) {
+      return;
     }
     
     // PicSlots is indexed by the level before the increment, so the first expansion adds

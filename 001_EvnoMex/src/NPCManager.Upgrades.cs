@@ -6,8 +6,7 @@ public partial class NPCManager
 {
 	/// <summary>
 	/// Every CHECK_INTERVAL seconds, each NPC without a building dialog is handed the first of its
-	/// buildings that has a dialog waiting and an upgrade the player can start, so tapping the
-	/// NPC's bubble opens that dialog.
+	/// finished buildings that has a dialog waiting, so tapping the NPC's bubble opens that dialog.
 	/// </summary>
 	private IEnumerator CheckUpgrades()
 	{
@@ -23,7 +22,7 @@ public partial class NPCManager
 				}
 				foreach (IDialogRequired building in buildings)
 				{
-					if (building.GetDialog() != null && building.UpgradeAvailable && !building.UpgradeIsLocked && !building.IsUnderConstructionOrUpgrading())
+					if (building.GetDialog() != null && building.IsFinished())
 					{
 						npc.Value.buildingDialog = building;
 						npc.Value.dialog = building.GetDialog();

@@ -186,6 +186,7 @@ public class PlacementManager : MonoBehaviour, IMuseumRequired,ITimeManagerRequi
 			building.UpgradeLevel = 0;
 			building.Position = new List<float> () { closestHit.position.x, closestHit.position.y, closestHit.position.z };
 			building.Rotation = new List<float> () { 0, 0, 0 };
+			building.Scale = new List<float> () { 1, 1, 1 };
 			
 
 			// Add DO to Musem

@@ -485,11 +485,11 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 
         if (playerLevelConfig.Contains(prevLevel.ToString()))
         {
-            currentXP -= currentLevelConfig.RequiredXP;
             player.Level = prevLevel;
 
             nextLevelConfig = currentLevelConfig;
             currentLevelConfig = (PlayerLevelConfig)playerLevelConfig[player.Level.ToString()];
+            currentXP = currentLevelConfig.RequiredXP;
 
             TriggerOnPlayerXPChanged();
         }

@@ -535,7 +535,9 @@ public class UpgradeModalController : WindowController
             buildingState.Upgrade ();
         }
 
-        (buildingState as BuildingState).OnInstantFinishConfirmation();
+        if (buildingState.IsUnderConstructionOrUpgrading ()) {
+            (buildingState as BuildingState).OnInstantFinishConfirmation();
+        }
 
         Close();
     }
