@@ -380,10 +380,13 @@ public class EconomyTests
 			Assert.Equal((0L, 0L, 1), (Amount("regular"), Amount("premium"), boot.Player.Cameras["ArcticCamera"].Zoom));
 			Assert.True(lab.IsLabAvailable() && !lab.IsLabWorkComplete());
 
-			// The next level's 80 coins are missing: the window's upgrade button offers them.
+			// The next level's 80 coins are missing: the window's upgrade button offers them and spends no gem on an
+			// instant finish of a job it did not start.
+			boot.Player.Wallet.IncEarnedAmount("premium", 1);
 			world.Dialogs.ShowLabMenu(lab, null);
 			world.Dialogs.GetComponentInChildren<CameraUpgradeController>().cameraDetail.OnUpgradeClick();
 			Assert.True(world.Dialogs.GetComponentInChildren<NotEnoughController>().gameObject.activeSelf);
+			Assert.Equal((0L, 1L), (Amount("regular"), Amount("premium")));
 			Assert.False(lab.IsLabWorking());
 			world.NoErrors();
 		}

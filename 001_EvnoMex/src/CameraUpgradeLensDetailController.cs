@@ -143,9 +143,8 @@ public class CameraUpgradeLensDetailController: MonoBehaviour
 		else if(workResult == StartCameraUpgradeResult.SUCCESS)
 		{
 			this.RefreshScreen();
+			OnInstantFinishConfirmation();
 		}
-		
-		OnInstantFinishConfirmation();
 	}
 
 	private void UpdateTimers()
