@@ -201,13 +201,14 @@ sealed class WorldScene
 		return Dialogs;
 	}
 
-	/// <summary>The prefabs of the starter save's buildings (the Dino exhibit, its dock and its bridge) and their models.</summary>
+	/// <summary>The prefabs of the starter save's buildings (the Dino exhibit, its dock, its bridge and its ticket booth) and their models.</summary>
 	public void StarterPrefabs()
 	{
 		if (Resources.Load(BuildingsFactory.EXHIBIT_PREFAB) == null) Prefab<ExhibitState>(BuildingsFactory.EXHIBIT_PREFAB).gameObject.AddComponent<BoxCollider>();
 		Prefab<ParkingLotState>(BuildingsFactory.PARKING_PREFAB).gameObject.AddComponent<BoxCollider>();
 		Prefab<BridgeState>(BuildingsFactory.BRIDGE_PREFAB).gameObject.AddComponent<BoxCollider>();
-		foreach (string model in new[] { "Exhibit_Dino_1", "Dino_Parking_Boat_2_1", "Dino_Bridge_2_0" }) Prefab(model).AddComponent<BoxCollider>();
+		Prefab<TicketBoothState>(BuildingsFactory.TICKETBOOTH_PREFAB).gameObject.AddComponent<BoxCollider>();
+		foreach (string model in new[] { "Exhibit_Dino_1", "Dino_Parking_Boat_2_1", "Dino_Bridge_2_0", "Dino_Booth_Ticket_2_0" }) Prefab(model).AddComponent<BoxCollider>();
 	}
 
 	/// <summary>The prefabs of the effect a building shows when its construction or upgrade completes.</summary>

@@ -37,8 +37,7 @@ static partial class MakeData
 			Uid = "Reef_1", TourList = new Dictionary<string, TourList> { ["swim"] = new TourList { Tours = new List<int> { 1 } } },
 		};
 		// The new player's museum (the starter save): the Dino exhibit, its dock and, to build in the tutorial's first
-		// expansion, its bridge; the exhibit's tour level, the scene the tutorial's first tour waits for. The ticket
-		// booth has its row but stays out of the save: no building state of the game's builds a ticket booth.
+		// expansion, its bridge and ticket booth; the exhibit's tour level, the scene the tutorial's first tour waits for.
 		Table<ShopConfigList>("ShopConfig")["Dino_Bridge_2"] = DinoBuilding(new ShopConfig(), "Dino_Bridge_2", BuildingType.BRIDGE);
 		Table<ShopConfigList>("ShopConfig")["Dino_Booth_Ticket_2"] = DinoBuilding(new ShopConfig(), "Dino_Booth_Ticket_2", BuildingType.TICKETBOOTH);
 		ParkingLotConfig dock = DinoBuilding(new ParkingLotConfig(), "Dino_Parking_Boat_2", BuildingType.PARKING);
@@ -58,12 +57,16 @@ static partial class MakeData
 		Table<LockItemConfigList>("LockItemConfig")["dino_bridge_pics"] = new LockItemConfig {
 			Uid = "dino_bridge_pics", Type = (int)LockItemType.TotalPics, TargetType = (int)LockTargetType.Building, Target = "Dino_Bridge_2", Level = "1", Value_1 = "1",
 		};
+		// The booth waits for the bridge, as the tutorial builds them.
+		Table<LockItemConfigList>("LockItemConfig")["dino_booth_bridge"] = new LockItemConfig {
+			Uid = "dino_booth_bridge", Type = (int)LockItemType.BuildingLevel, TargetType = (int)LockTargetType.Building, Target = "Dino_Booth_Ticket_2", Level = "1", Value_1 = "Dino_Bridge_2", Value_2 = "1",
+		};
 		Player.TutorialStep = 0;
 		Player.Cameras = new Dictionary<string, PBCamera> { ["DinoCamera"] = new PBCamera() };
 		Player.Museum.Islands = new Dictionary<string, PBIsland> { ["Dino"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED } };
 		Player.Museum.Buildings = new List<PBBuilding> {
 			Placed("DinoExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1, 0), Placed("Dino_Parking_Boat_2", BuildingType.PARKING, BuildingStatus.FINISHED, 1, 20),
-			Placed("Dino_Bridge_2", BuildingType.BRIDGE, BuildingStatus.EMPTY, 0, 40),
+			Placed("Dino_Bridge_2", BuildingType.BRIDGE, BuildingStatus.EMPTY, 0, 40), Placed("Dino_Booth_Ticket_2", BuildingType.TICKETBOOTH, BuildingStatus.EMPTY, 0, 60),
 		};
 
 		// The Wilds exhibit's jungle level (the debug panel's tour choice) and album.
