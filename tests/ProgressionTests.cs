@@ -50,7 +50,7 @@ public class ProgressionTests
 			Assert.Equal(1.0, lua.Evaluate<double>("player.CurrentLevel"));
 			Assert.Equal(2.5, lua.Evaluate<double>("5 / 2"));
 			Assert.Equal("promo", lua.EvaluateFunction<string>("return 'promo'"));
-			Assert.Empty(errors);
+			Assert.True(errors.Count == 0, string.Join("\n", errors));
 		}
 	}
 
@@ -415,6 +415,7 @@ public class ProgressionTests
 		EngineLoop.AddResource("Tutorial_P", prefab.gameObject);
 		EngineLoop.AddResource("TutorialWorldNPCResources_P", WorldScene.Add<TutorialWorldNPCResources>(shelf, "NPCs", 1).gameObject);
 		EngineLoop.AddResource("TutorialWorldIntroResources_P", WorldScene.Add<TutorialWorldIntroResources>(shelf, "Intro", 1).gameObject);
+		EngineLoop.AddResource("TutorialWorldFirstExpansionResources_P", WorldScene.Add<TutorialWorldFirstExpansionResources>(shelf, "Boat", 1).gameObject);
 	}
 
 	/// <summary>Runs until the tutorial's speech box shows the line's text, then taps its continue button when told to.</summary>
@@ -517,6 +518,51 @@ public class ProgressionTests
 			loader.AddComponent<LevelLoader>().rootGameObject = root;
 			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Dino_Swamp", 20));
 			Assert.True(Tutorial.IsRunning());
+		}
+	}
+
+	[Fact]
+	public void BackFromTheFirstTourTheBeginnerTutorialBuildsTheBridgeThenTheTicketBoothAndEnds()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			TutorialPrefabs();
+			// The starter save as the first tour leaves it: its flag set and the tour's picture in the Dino album.
+			PBPlayer saved = new PBGameSerializer.PBGameSerializer().Deserialize(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(System.IO.Path.Combine(Application.streamingAssetsPath, "Game.bin"))), null, typeof(PBPlayer)) as PBPlayer;
+			saved.TutorialFlags = (int)Tutorial.Flags.FirstTourDone;
+			saved.Museum.Collections = new Dictionary<string, PBCollection> { ["DinoExhibit"] = new PBCollection { CollectionData = new Dictionary<string, PBAnimalCollection> { ["Raptor"] = new PBAnimalCollection { AnimalUid = "Raptor",
+				UsedSlots = 1, Slots = new Dictionary<int, PBCollectionSlot> { [0] = new PBCollectionSlot { State = (int)AnimalCollectionSlotState.NEW, Mastery = 1, Picture = new PBPicture() } } } } } };
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			WorldScene world = new WorldScene();
+			world.StarterPrefabs();
+			world.Prefab<ConstructionTooltip>("ConstructionTooltip_P");
+			world.Prefab<CompleteTooltip>("CompleteTooltip_P");
+			world.Prefab("SubmenuTitle_Dino_P");
+			world.UpgradeEffectPrefabs();
+			world.BuildMuseum();
+			new GameObject("TouchScript");
+			IBuildingManager buildings = boot.Game.BuildingManager;
+			List<string> errors = WorldScene.Log((text, stack, type) => type == LogType.Exception ? text + stack : null);
+
+			Line(boot, "TUT_FIRSTEXP_1");
+			Line(boot, "TUT_FIRSTEXP_2");
+			Line(boot, "TUT_FIRSTEXP_3", next: false);
+			// The picture has unlocked the bridge, built at once; the booth waits for the bridge. The tutorial waits for each
+			// one's tap, then for its completion.
+			Assert.True(buildings.GetBuildingState("Dino_Booth_Ticket_2").IsEmpty());
+			foreach (string uid in new[] { "Dino_Bridge_2", "Dino_Booth_Ticket_2" }) {
+				BuildingState building = buildings.GetBuildingState(uid) as BuildingState;
+				Assert.True(boot.RunUntil(() => building.CurrenTooltipType == TooltipType.Complete, 10));
+				world.RunFrames(1);
+				Tap(world, building);
+				Assert.True(boot.RunUntil(() => building.IsFinished(), 10));
+				if (uid == "Dino_Bridge_2") Line(boot, "TUT_FIRSTEXP_4", next: false);
+			}
+
+			Assert.True(boot.RunUntil(() => !Tutorial.IsRunning(), 10));
+			Assert.Equal(2, boot.Player.TutorialStep);
+			Assert.Equal(Tutorial.Flags.FirstTourDone | Tutorial.Flags.LouAndRoseDone, boot.Player.TutorialFlags);
+			Assert.True(errors.Count == 0, string.Join("\n", errors));
 		}
 	}
 }
