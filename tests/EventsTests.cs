@@ -385,6 +385,9 @@ public class EventsTests
 	public void PromotionsShowWhileTheirLuaConditionHoldsAndTakeThePlayerThere()
 	{
 		using (GameBoot boot = new GameBoot()) {
+			// The promotion's art is on the asset host only, not in the build's Resources.
+			EngineLoop.LeaveOutOfResources("Promo_Snap");
+			RemoteAssetsTests.Serve(boot, "assets/Promo_Snap", new Texture2D(3, 2).EncodeToPNG());
 			DialogModalManager manager = World(SnapDue(boot));
 			DailySnapController snapWindow = Window<DailySnapController>(manager);
 			MuseumHudPromotionButton Button()
@@ -399,6 +402,9 @@ public class EventsTests
 			PromotionModalController promotion = null;
 			Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
 			Assert.Equal("1", boot.Player.Flags["Promot_snap"]);
+			// Its image, downloaded to the cache, shows the served file.
+			Assert.True(boot.RunUntil(() => promotion.asyncRawImage.GetComponent<RawImage>().texture?.width == 3, 10));
+			Assert.True(System.IO.File.Exists(RemoteAssetLoader.GetCachePath("Promo_Snap")));
 			promotion.OnButtonClick();
 			Assert.True(snapWindow.gameObject.activeSelf);
 			snapWindow.Close();
@@ -406,6 +412,8 @@ public class EventsTests
 			// The HUD button's Lua predicate picks the snap button too, timed by its duration.
 			MuseumHudPromotionButton button = Button();
 			Assert.Equal("Promo snap", button.labelText.text);
+			Assert.True(boot.RunUntil(() => button.image.GetComponent<RawImage>().texture?.width == 3, 10));
+			Assert.Equal(1, RemoteAssetsTests.Requests(boot, "assets/Promo_Snap"));
 			Assert.NotEqual("", button.timerText.text);
 			button.OnClick();
 			Assert.True(snapWindow.gameObject.activeSelf);

@@ -8,14 +8,14 @@ using Xunit;
 // Remote files, asset bundles and the error-log upload, each answered by the game server stand-in.
 public class RemoteAssetsTests
 {
-	static void Serve(GameBoot boot, string path, byte[] bytes)
+	internal static void Serve(GameBoot boot, string path, byte[] bytes)
 	{
 		string file = Path.Combine(boot.Folder, "server-assets", path);
 		Directory.CreateDirectory(Path.GetDirectoryName(file));
 		File.WriteAllBytes(file, bytes);
 	}
 
-	static int Requests(GameBoot boot, string path)
+	internal static int Requests(GameBoot boot, string path)
 	{
 		lock (boot.Server.Received) return boot.Server.Received.Count(r => r == path);
 	}
@@ -86,7 +86,7 @@ public class RemoteAssetsTests
 	{
 		using (GameBoot boot = new GameBoot()) {
 			AudioClip shutter = new AudioClip { name = "Snap_Shutter" };
-			EngineLoop.AddResource("Snap_Shutter", shutter);
+			EngineLoop.AddBundleAsset("Snap_Shutter", shutter);
 			Serve(boot, "bundles/AudioBundle.unity3d", System.Text.Encoding.UTF8.GetBytes("Snap_Shutter\n"));
 			Assert.True(boot.Start());
 
@@ -98,6 +98,30 @@ public class RemoteAssetsTests
 
 			Assert.Same(shutter, played);
 			Assert.Equal(1, Requests(boot, "bundles/AudioBundle.unity3d"));
+		}
+	}
+
+	[Fact]
+	public void AnEncounterPrefabInABundleOnlyLoadsAfterTheBundleDownload()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Serve(boot, "bundles/Savanna.unity3d", System.Text.Encoding.UTF8.GetBytes("Savanna_LionPride\n"));
+			Assert.True(boot.Start());
+			GameObject lions = new GameObject("Savanna_LionPride");
+			EngineLoop.AddBundleAsset("Savanna_LionPride", lions);
+			RemoteAssetLoader ral = boot.Game.GetComponent<RemoteAssetLoader>();
+			ral.AddBundleIndex("Savanna_LionPride", "Savanna.unity3d", 1); // as the bundle index lists it
+
+			// The level loader's encounter load: not in Resources, so from the downloaded bundle.
+			Object loaded = null;
+			EncounterLazyLoading encounter = new GameObject("Lazy").AddComponent<EncounterLazyLoading>();
+			encounter.OnEncounterLoaded += (id, asset) => loaded = asset;
+			encounter.LoadScenario(ral, "Savanna_LionPride", null, 0);
+			Assert.True(boot.RunUntil(() => loaded != null));
+
+			Assert.Same(lions, loaded);
+			Assert.Null(Resources.Load("Savanna_LionPride"));
+			Assert.Equal(1, Requests(boot, "bundles/Savanna.unity3d"));
 		}
 	}
 

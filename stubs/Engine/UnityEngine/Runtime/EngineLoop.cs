@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop (Time, coroutines, yield instructions, AsyncOperation).
-// EngineLoop is the one addition beyond Unity's API: hosts and tests call RunFrame/RunUntil/Reset/AddResource.
+// EngineLoop is the one addition beyond Unity's API: hosts and tests call RunFrame/RunUntil/Reset/AddResource/AddBundleAsset/LeaveOutOfResources.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -147,6 +147,12 @@ namespace UnityEngine
 		/// <summary>Places an object (e.g. a prefab built under an inactive holder) where Resources.Load finds it by path.</summary>
 		public static void AddResource(string path, Object asset) => Resources.placed[path] = asset;
 
+		/// <summary>Places an object in the asset bundles only: a downloaded bundle whose file lists the name holds it; Resources.Load doesn't find it.</summary>
+		public static void AddBundleAsset(string name, Object asset) => Resources.bundled[name] = asset;
+
+		/// <summary>Names art that the build's Resources doesn't hold (the asset host does): Resources.Load answers null for it.</summary>
+		public static void LeaveOutOfResources(string path) => Resources.leftOut.Add(path);
+
 		public static void Reset()
 		{
 			foreach (var go in objects.ToArray())
@@ -166,6 +172,8 @@ namespace UnityEngine
 			Application.ResetState();
 			Resources.cache.Clear();
 			Resources.placed.Clear();
+			Resources.bundled.Clear();
+			Resources.leftOut.Clear();
 		}
 
 		static void RunStarts()
