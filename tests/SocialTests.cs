@@ -20,6 +20,7 @@ public class SocialTests : IDisposable
 		Time.timeScale = 1f;
 		AudioListener.volume = 1f;
 		Environment.SetEnvironmentVariable("UNITY_APP_VERSION", null);
+		Environment.SetEnvironmentVariable("UNITY_SIGN_IN_PERSON", null);
 		AppStarts();
 	}
 
@@ -54,6 +55,9 @@ public class SocialTests : IDisposable
 		if (start) Assert.True(boot.Start());
 		return boot;
 	}
+
+	/// <summary>From now on a new person (of this name) signs in to Facebook and Google Play on each device, as a host chooses.</summary>
+	static void SignInAs(string name) => Environment.SetEnvironmentVariable("UNITY_SIGN_IN_PERSON", Guid.NewGuid().ToString("N") + ":" + name);
 
 	static GenericModalController Modal() => UnityEngine.Object.FindObjectOfType<GenericModalController>();
 
@@ -309,27 +313,30 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 2: link Facebook from the account window; after a reinstall on the same device (a new game), recovering
-	// through Facebook finds the account, signs in to it and restarts the game into it.
-	[Fact]
-	public void LinkFacebookThenRecoverTheGameAfterAReinstall()
+	// Job 2: one person links Facebook (or Google Play) from the account window on one device; on a second device (a
+	// new game) linking it again is refused as already linked, and recovering through it finds the account, signs in
+	// to it and restarts the game into it.
+	[Theory]
+	[InlineData("FACEBOOK")]
+	[InlineData("GOOGLE")]
+	public void LinkThenRecoverTheGameOnAnotherDevice(string platform)
 	{
-		string first, device;
+		SignInAs("Ada Lovelace");
+		string first;
 		using (GameBoot boot = Boot()) {
 			boot.Game.WorldLoaded(); // as the World scene's MuseumInitializer does (it starts PicSync, which linking enables)
 			first = RPCService.GetUID();
-			device = Application.persistentDataPath;
 			MinoVo.Social.User user = SignIn(boot);
 			SocialLoginController window = Scene<SocialLoginController>(Labels);
-			window.OnFacebookButton();
-			Assert.True(boot.RunUntil(() => !window.facebookButton.interactable, 10));
-			Assert.Equal(FB.UserId, user.facebookId);
-			Assert.Equal("SOCIAL_LOGIN_FACEBOOK_LINKED", window.facebookButton.GetComponentInChildren<LocalizedText>().textId);
+			LocalizedText label = (platform == "FACEBOOK" ? window.facebookButton : window.googleButton).GetComponentInChildren<LocalizedText>();
+			Press(window, platform);
+			Assert.True(boot.RunUntil(() => label.textId != "SOCIAL_LOGIN_" + platform, 10));
+			Assert.Equal(platform == "FACEBOOK" ? "SOCIAL_LOGIN_FACEBOOK_LINKED" : "SOCIAL_LOGOUT_GOOGLE", label.textId);
 			MinoVo.Social.User kept = Reload(boot, user);
-			Assert.Equal(FB.UserId, kept.facebookId);
-			Assert.Equal(user.displayName, kept.displayName);
+			Assert.Equal(platform == "FACEBOOK" ? FB.UserId : GooglePlayGames.PlayGamesPlatform.Instance.GetUserId(), platform == "FACEBOOK" ? kept.facebookId : kept.googleId);
+			Assert.Equal("Ada Lovelace", user.displayName);
 		}
-		using (GameBoot boot = Boot(false, device: device)) {
+		using (GameBoot boot = Boot(false)) {
 			PBPlayer saved = new PBPlayer { Museum = GameBoot.NewMuseum(), Level = 1 };
 			saved.Wallet["regular"] = new PBWalletCurrency { Earned = 7 };
 			WorldScene.ServerSave(boot, saved, first);
@@ -337,17 +344,24 @@ public class SocialTests : IDisposable
 			boot.Game.WorldLoaded(); // as the World scene's MuseumInitializer does
 			Assert.NotEqual(first, SignIn(boot).customId);
 			SocialLoginController window = Scene<SocialLoginController>(Labels);
-			window.OnRecoverButton();
-			window.OnFacebookButton();
+			Press(window, platform);
 			Assert.True(boot.RunUntil(() => Modal() != null, 10));
-			Assert.Equal("SETTINGS_RECOVER_WARNING", Modal().title.textId);
+			Assert.Equal("SETTINGS_" + platform + "_ALREADYLINKED", Modal().message.textId);
+			Modal().SecondaryButtonPressed();
+			window.OnRecoverButton();
+			Press(window, platform);
+			Assert.True(boot.RunUntil(() => Modal()?.title.textId == "SETTINGS_RECOVER_WARNING", 10));
 			Modal().MainButtonPressed();
 			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Loading", 10));
 			Assert.True(boot.Start());
 			Assert.Equal(first, RPCService.GetUID());
 			Assert.Equal(7, boot.Player.Wallet.GetAmount("regular"));
 		}
-		System.IO.Directory.Delete(device, true);
+	}
+
+	static void Press(SocialLoginController window, string platform)
+	{
+		if (platform == "FACEBOOK") window.OnFacebookButton(); else window.OnGoogleButton();
 	}
 
 	// Job 3: the profile window saves the typed name and the chosen avatar on the sign-in service, then opens the

@@ -1,5 +1,7 @@
-// Helper shared by the sign-in stand-ins (Facebook, Google Play Games, PlayFab): stable ids for the
-// one local user, derived from the device id, and the local user's name.
+// Helper shared by the sign-in stand-ins (Facebook, Google Play Games, PlayFab): stable ids made from a seed, and
+// the person who signs in on this device. A host chooses the person as the person would type their login, with
+// the environment variable UNITY_SIGN_IN_PERSON, "id:name" (e.g. "ada:Ada Lovelace"); without it the person is
+// the device's own user (its id the device id, its name the local account's).
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -18,5 +20,12 @@ internal static class LocalIdentity
 		return Hex(kind + ":" + SystemInfo.deviceUniqueIdentifier, length);
 	}
 
-	public static string UserName { get { return Environment.UserName; } }
+	/// <summary>The person who signs in now: id and name.</summary>
+	public static string[] Person()
+	{
+		string person = Environment.GetEnvironmentVariable("UNITY_SIGN_IN_PERSON");
+		if (string.IsNullOrEmpty(person)) return new[] { SystemInfo.deviceUniqueIdentifier, Environment.UserName };
+		string[] parts = person.Split(':', 2);
+		return new[] { parts[0], parts.Length > 1 ? parts[1] : parts[0] };
+	}
 }

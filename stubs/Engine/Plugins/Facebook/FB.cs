@@ -1,12 +1,14 @@
 // Stand-in for the Facebook Unity SDK (6.x API: FB, FBResult, Facebook.*). Nothing goes over the
-// network. Login signs the device's user in (id and token derived from the device id, name from the
-// local account; each device of the run is its own user, with no friends); the Graph API answers "me"
-// with that user's id and name only and any other query with an error; an app request is sent to the
-// users the call names, else to the other users signed in during the run, and answers its request id
-// and recipients (cancelled when there is no one to send to). Login, Graph and request dialogs answer
-// on a later engine frame.
+// network. Login signs in the person the host chose for this device (LocalIdentity: UNITY_SIGN_IN_PERSON, else
+// the device's own user), on this device only: id and token are made from the person's id, so one person has the
+// same user on every device; no user has friends. The Graph API answers "me" with the user's id and name (first
+// and last, split at the first space) and "?ids=" with each named user signed in during the run; any other query
+// gets an error. An app request is sent to the users the call names, else to the other users signed in during the
+// run, and answers its request id and recipients (cancelled when there is no one to send to). Login, Graph and
+// request dialogs answer on a later engine frame.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Facebook;
 using UnityEngine;
 
@@ -53,13 +55,15 @@ public static class FB
 	}
 
 	static string loggedInDevice;
-	static readonly List<string> users = new List<string>();
+	static string[] person;
+	// Each user signed in during the run: id and name.
+	static readonly Dictionary<string, string> users = new Dictionary<string, string>();
 	static int requestsSent;
 
 	public static bool IsInitialized { get; private set; }
 	public static bool IsLoggedIn { get { return loggedInDevice == SystemInfo.deviceUniqueIdentifier; } }
-	public static string UserId { get { return IsLoggedIn ? LocalIdentity.DeviceHex("facebook", 16) : ""; } }
-	public static string AccessToken { get { return IsLoggedIn ? "local-" + LocalIdentity.DeviceHex("facebook-token", 32) : ""; } }
+	public static string UserId { get { return IsLoggedIn ? LocalIdentity.Hex("facebook:" + person[0], 16) : ""; } }
+	public static string AccessToken { get { return IsLoggedIn ? "local-" + LocalIdentity.Hex("facebook-token:" + person[0], 32) : ""; } }
 
 	public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity = null)
 	{
@@ -72,7 +76,8 @@ public static class FB
 	public static void Login(string scope = "", FacebookDelegate callback = null)
 	{
 		loggedInDevice = SystemInfo.deviceUniqueIdentifier;
-		if (!users.Contains(UserId)) users.Add(UserId);
+		person = LocalIdentity.Person();
+		users[UserId] = person[1];
 		Answer(callback, new FBResult("{}"));
 	}
 
@@ -87,15 +92,23 @@ public static class FB
 	{
 		FBResult result;
 		if (IsLoggedIn && method == HttpMethod.GET && (query == "me" || query.StartsWith("me?")))
-			result = new FBResult(Facebook.MiniJSON.Json.Serialize(new Dictionary<string, object> { { "id", UserId }, { "first_name", LocalIdentity.UserName }, { "last_name", "" } }));
+			result = new FBResult(Facebook.MiniJSON.Json.Serialize(User(UserId)));
+		else if (IsLoggedIn && method == HttpMethod.GET && query.StartsWith("?ids="))
+			result = new FBResult(Facebook.MiniJSON.Json.Serialize(query.Substring(5).Split('&')[0].Split(',').Where(users.ContainsKey).Distinct().ToDictionary(id => id, id => (object)User(id))));
 		else
 			result = new FBResult("{}", "The Graph API is not available");
 		Answer(callback, result);
 	}
 
+	static Dictionary<string, object> User(string id)
+	{
+		string[] name = users[id].Split(' ', 2);
+		return new Dictionary<string, object> { { "id", id }, { "first_name", name[0] }, { "last_name", name.Length > 1 ? name[1] : "" } };
+	}
+
 	public static void AppRequest(string message, string actionType = null, string objectId = null, string[] to = null, string data = "", string title = "", FacebookDelegate callback = null)
 	{
-		List<string> recipients = to != null ? new List<string>(to) : users.FindAll(user => user != UserId);
+		List<string> recipients = to != null ? new List<string>(to) : users.Keys.Where(user => user != UserId).ToList();
 		if (!IsLoggedIn || recipients.Count == 0) { Answer(callback, new FBResult("{\"cancelled\":true}")); return; }
 		var sent = new Dictionary<string, object> { { "request", (++requestsSent).ToString() }, { "to", recipients } };
 		Answer(callback, new FBResult(Facebook.MiniJSON.Json.Serialize(sent)));

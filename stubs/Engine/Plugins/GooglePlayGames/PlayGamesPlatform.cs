@@ -1,6 +1,6 @@
 // Stand-in for the Google Play Games plugin for Unity. Nothing goes over the network: Authenticate
-// signs in one local user (id and token derived from the device id, name from the local account)
-// with no friends. Achievements are kept in memory for the ids the host registers (RegisterAchievement, as
+// signs in the person the host chose for this device (LocalIdentity: UNITY_SIGN_IN_PERSON, else the device's own
+// user), with no friends: id and token are made from the person's id, the name is the person's. Achievements are kept in memory for the ids the host registers (RegisterAchievement, as
 // the game's Play Console entries would be): progress 0 reveals, a percentage of an incremental one sets its
 // steps (100 unlocks), 100 unlocks a standard one; each report answers on a later frame. An id not registered
 // answers null and failure. ShowAchievementsUI counts that it was asked (AchievementsUIShown) and shows nothing.
@@ -36,12 +36,14 @@ namespace GooglePlayGames
 {
 	public class PlayGamesLocalUser : ILocalUser
 	{
+		internal string[] person;
 		public bool authenticated { get; internal set; }
-		public string id { get { return authenticated ? LocalIdentity.DeviceHex("google", 20) : "0"; } }
-		public string userName { get { return authenticated ? LocalIdentity.UserName : ""; } }
+		public string id { get { return authenticated ? LocalIdentity.Hex("google:" + person[0], 20) : "0"; } }
+		public string userName { get { return authenticated ? person[1] : ""; } }
 
 		public void Authenticate(Action<bool> callback)
 		{
+			person = LocalIdentity.Person();
 			authenticated = true;
 			if (callback != null) callback(true);
 		}
@@ -64,7 +66,7 @@ namespace GooglePlayGames
 		public string GetUserId() { return user.id; }
 		public string GetUserDisplayName() { return user.userName; }
 		public string GetUserImageUrl() { return null; }
-		public string GetAccessToken() { return user.authenticated ? "local-" + LocalIdentity.DeviceHex("google-token", 32) : null; }
+		public string GetAccessToken() { return user.authenticated ? "local-" + LocalIdentity.Hex("google-token:" + user.person[0], 32) : null; }
 		public static int AchievementsUIShown { get; private set; }
 
 		/// <summary>For hosts: an achievement of the game's catalogue, hidden and locked; more than one step makes it incremental.</summary>
