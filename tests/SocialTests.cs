@@ -437,11 +437,12 @@ public class SocialTests : IDisposable
 	// Job 4, friends: a new player has no friends and an empty friends leaderboard. Its invite (the share sheet with a
 	// link, as there is no telephony), opened on another device, becomes a friend request there; accepted, the two
 	// are friends: a gift from the second reaches the first, and both see both on their friends leaderboard with the
-	// stats their scored pictures uploaded.
+	// stats their scored pictures uploaded; the first's debug friends panel (job 12) lists the second, and its gift
+	// reaches them.
 	[Fact]
 	public void InviteLinkMakesFriendsWhoSendGiftsAndShareALeaderboard()
 	{
-		string ada = Guid.NewGuid().ToString("N"), link, saved;
+		string ada = Guid.NewGuid().ToString("N"), bob = null, link, saved;
 		var scores = new List<(string, int)>();
 		using (GameBoot boot = Boot(uid: ada)) {
 			SignIn(boot);
@@ -472,6 +473,7 @@ public class SocialTests : IDisposable
 			scores.Add(("Bob", ScoresAPicture(boot, "Bob")));
 			Assert.Equal(scores.OrderBy(s => s.Item1), FriendsLeaderboard(boot).Select(s => (s.user.displayName, s.stats["AlbumScore"])).OrderBy(s => s.Item1));
 			boot.Game.SocialGiftManager.SendGift(request.fromPlayerId);
+			bob = RPCService.GetUID();
 		}
 		using (GameBoot boot = Boot(start: false, uid: ada)) {
 			System.IO.File.WriteAllText(boot.Server.SaveFile(ada), saved);
@@ -483,29 +485,45 @@ public class SocialTests : IDisposable
 			Assert.True(boot.RunUntil(() => gifts.HasNewGifts(), 10));
 			Assert.Equal("Bob", gifts.Gifts.Single().FromName);
 			Assert.Equal(scores.OrderBy(s => s.Item1), FriendsLeaderboard(boot).Select(s => (s.user.displayName, s.stats["AlbumScore"])).OrderBy(s => s.Item1));
+			SocialDebugFriendsPanelController panel = Scene<SocialDebugFriendsPanelController>(p => {
+				At<Text>(p.friendCellPrefab.transform, "Name");
+				At<Button>(p.friendCellPrefab.transform, "GiftButton");
+			});
+			Assert.True(boot.RunUntil(() => panel.scrollViewContent.transform.childCount == 1, 10));
+			panel.scrollViewContent.GetComponentInChildren<Button>().onClick.Invoke();
+		}
+		using (GameBoot boot = Boot(uid: bob)) {
+			SignIn(boot);
+			ISocialGiftManager gifts = boot.Game.SocialGiftManager;
+			gifts.Init();
+			Assert.True(boot.RunUntil(() => gifts.HasNewGifts(), 10));
+			Assert.Equal("Ada", gifts.Gifts.Single().FromName);
 		}
 	}
 
-	// Job 4, Facebook requests: a linked player's Facebook invite goes to the run's other Facebook users, and the
-	// mystery box's ask-friends window (Facebook already signed in) sends them a friendship-box request, which reaches
-	// the game server.
+	// Job 4, Facebook requests: the mystery box's ask-friends window of a player not yet on Facebook signs in to
+	// Facebook and sends the run's other Facebook users a friendship-box request, which reaches the game server with
+	// their names; the player, linked, invites them too.
 	[Fact]
 	public void FacebookInviteAndFriendshipBoxRequestReachTheOtherPlayers()
 	{
 		string other;
+		SignInAs("Ada Lovelace");
 		using (GameBoot boot = Boot()) {
 			LinkFacebook(boot);
 			other = FB.UserId;
 		}
+		SignInAs("Bob");
 		using (GameBoot boot = Boot()) {
+			Scene<AskFriendsController>().OnFacebookButtonClicked();
+			Assert.True(boot.RunUntil(() => boot.Server.FriendBoxRequests.ContainsKey(RPCService.GetUID()), 10));
+			System.Text.Json.Nodes.JsonNode request = boot.Server.FriendBoxRequests[RPCService.GetUID()].Single()[other];
+			Assert.Equal((other, "Ada Lovelace"), ((string)request["id"], (string)request["data"]["to_name"]));
+
 			System.Collections.IList invited = null;
 			LinkFacebook(boot).InviteFacebookFriends("Come and play", "Invite", (sent, to) => invited = to);
 			Assert.True(boot.RunUntil(() => invited != null, 10));
 			Assert.Contains(other, invited.Cast<string>());
-
-			Scene<AskFriendsController>().OnFacebookButtonClicked();
-			Assert.True(boot.RunUntil(() => boot.Server.FriendBoxRequests.ContainsKey(RPCService.GetUID()), 10));
-			Assert.Equal(other, (string)boot.Server.FriendBoxRequests[RPCService.GetUID()].Single()[other]["id"]);
 		}
 	}
 

@@ -69,6 +69,7 @@ public class FacebookController : MonoBehaviour, IPlayerManagerRequired, IPlayer
 
     private void Start()
     {
+        isReady = FB.IsInitialized;
         if (!FB.IsInitialized)
         {
             // Initialize the Facebook SDK

@@ -33,7 +33,9 @@ public class SocialDebugFriendsPanelController : MonoBehaviour
                 {
                     MinoVo.Social.Inbox.SendGift(toUser, MinoVo.Social.Inbox.Gift.Create(new Dictionary<string, object>
                     {
-                        {"hello", "world"}
+                        {"from_name", MinoVo.Social.localUser.displayName},
+                        {"from_thumbnail", MinoVo.Social.localUser.thumbnail},
+                        {"date", (long)Singleton<GeneralManager>.Instance.TimeManager.CurrentTimeStamp()}
                     }));
                 });
 
