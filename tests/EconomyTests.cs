@@ -300,36 +300,39 @@ public class EconomyTests
 	}
 
 	[Fact]
-	public void AnIslandUnlockRunsAllItsHandlersWhenARuinIsFinishedInPremiumAndTheLabFindsNoWorker()
+	public void AnIslandUnlockRunsAllItsHandlersAndFinishesItsOwnRuinInPremiumOnly()
 	{
 		using (GameBoot boot = new GameBoot()) {
 			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 			Start(boot, p => {
-				p.Museum.Buildings = new List<PBBuilding> { Saved("ArcticExhibit", BuildingType.EXHIBIT, BuildingStatus.EMPTY, 0), Saved("Lab", BuildingType.LAB, BuildingStatus.FINISHED, 1) };
+				// Ahead of the Arctic's ruin, one on the Reef island, still locked; the lab's island ("Main") is not unlocked either.
+				p.Museum.Buildings = new List<PBBuilding> { Saved("ReefExhibit", BuildingType.EXHIBIT, BuildingStatus.EMPTY, 0),
+					Saved("ArcticExhibit", BuildingType.EXHIBIT, BuildingStatus.EMPTY, 0), Saved("Lab", BuildingType.LAB, BuildingStatus.FINISHED, 1) };
 				p.Museum.Islands = new Dictionary<string, PBIsland> { ["Arctic"] = new PBIsland { Status = (int)IslandStatus.UNLOCKING, WorkStartTime = now - 700 } };
 			});
 			WorldScene world = World();
 			IslandState islandState = ArcticIsland(world);
 			Island island = Game.IslandManager.GetIsland("Arctic");
-			ExhibitState exhibit = Placed<ExhibitState>(world);
+			ExhibitState exhibit = world.Placement.buildingsHolder.GetComponentsInChildren<ExhibitState>().Single(e => e.GetUid() == "ArcticExhibit");
 			LabState lab = Placed<LabState>(world);
 			// Premium for the ruin's instant rebuild, nothing for the lab's upgrade.
 			boot.Player.Wallet.IncEarnedAmount("premium", exhibit.DirectFastFinishPrice);
 			bool last = false;
 			IslandManager.IslandUnlocked handler = config => last = true;
 
-			// The unlock's check: the ruin is rebuilt at once in premium and holds the worker, so the lab's upgrade finds none.
+			// The unlock's check: the Arctic's ruin is rebuilt at once in premium; the other islands' buildings are left as they were.
 			Assert.True(boot.RunUntil(() => island.GetStatus() == IslandStatus.UNLOCK_READY, 5));
 			IslandManager.OnIslandUnlocked += handler;
 			islandState.Touch();
 			Assert.True(boot.RunUntil(() => island.IsUnlocked(), 10));
 			IslandManager.OnIslandUnlocked -= handler;
 			Assert.True(last);
-			Assert.True(world.Dialogs.GetComponentInChildren<NoWorkersController>().gameObject.activeSelf);
+			Assert.False(world.Dialogs.GetComponentInChildren<NoWorkersController>(true).gameObject.activeSelf);
 			Assert.Equal(0L, Amount("premium"));
 			world.RunFrames(2);
 			Assert.True(exhibit.HasCompletedConstruction());
 			Assert.Equal((1, false), (lab.UpgradeLevel, lab.IsUpgrading()));
+			Assert.Equal(BuildingStatus.EMPTY, (BuildingStatus)boot.Player.Museum.Buildings.Single(b => b.Uid == "ReefExhibit").State);
 			world.NoErrors();
 		}
 	}

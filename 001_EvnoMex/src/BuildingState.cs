@@ -759,7 +759,9 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired, I
 
     void OnIslandUnlocked(PBConfig.IslandConfig islandConfig) {
         UpdateFootprint();
-        CheckIfCanUpgrade();
+        if (!UpgradeIsLocked) {
+            CheckIfCanUpgrade();
+        }
     }
 
     void UpdateFootprint() {
