@@ -152,6 +152,41 @@ public class EventsTests
 	}
 
 	[Fact]
+	public void EnteringTheWorldOpensTheSnapFirstEachDayAndAfterATourThatCompletesASil()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			DialogModalManager manager = World(SnapDue(boot));
+			DailySnapController window = Window<DailySnapController>(manager);
+			// The day's first entry opens the snap through the modal queue, three frames after the first lock evaluation.
+			Assert.True(boot.RunUntil(() => window.gameObject.activeSelf, 5));
+			Assert.True(boot.RunUntil(() => MinoVo.Social.localUser != null, 10));
+			// The snap's Take Me There tours the sil's level; back in the World, the window opens only when a picture took a sil.
+			DailySnapController Tour(float? score)
+			{
+				world.RunFrames(5);
+				boot.Player.Wallet.IncEarnedAmount("tickets", 1);
+				LoaderScene();
+				window.OnTakeMeThereButton();
+				Assert.True(boot.RunUntil(() => Application.loadedLevelName == "FossilValley", 20));
+				new GameObject("LevelSession").AddComponent<LevelSession>();
+				EngineLoop.RunFrame();
+				if (score != null) Picture(boot, score.Value);
+				LoaderScene();
+				boot.Game.LoadWorldmap();
+				Assert.True(boot.RunUntil(() => Application.loadedLevelName == "World", 20));
+				window = Window<DailySnapController>(manager = Scene(boot));
+				world.RunFrames(10);
+				return window;
+			}
+			Assert.False(Tour(null).gameObject.activeSelf);
+			// Opened from the HUD for the next Take Me There.
+			manager.GetWorldHUDController().OnDailySnapButton();
+			Assert.True(Tour(2f).gameObject.activeSelf);
+			Assert.Equal(1, boot.Game.DailySnapManager.numSilsWithPicture);
+		}
+	}
+
+	[Fact]
 	public void TheHudShowsTheSnapsTimeLeftWhileItRuns()
 	{
 		using (GameBoot boot = new GameBoot()) {

@@ -242,6 +242,10 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
 
         if(PromotionModalController.ShouldShow(false))
             ShowPromotionModal();
+
+        // The daily snap, first each day, after a tour that completed sils, or launched from its notification.
+        if(DailySnapController.ShouldShow())
+            Singleton<GeneralManager>.Instance.ModalQueue.Enqueue(new GenericQueuedModal(() => ShowDailySnapModal()));
     
         // Unsubscribing here makes the login check run once. OnDestroy also unsubscribes, in case
         // this coroutine never got this far.
