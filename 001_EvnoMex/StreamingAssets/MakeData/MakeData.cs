@@ -126,25 +126,39 @@ static partial class MakeData
 		["LEADERBOARD_ME_NAME"] = "{0} (you)", ["LOCKMODAL_NEEDS"] = "Needs {0}", ["UPGRADE_MODAL_DISCOVER_AT"] = "Discover at level {0}",
 		["NOTIFICATION_CONSTRUCTION"] = "<BUILDING_NAME> is built.", ["NOTIFICATION_UPGRADE"] = "<BUILDING_NAME> is upgraded.",
 		["NOTIFICATION_COLLECT"] = "<BUILDING_NAME> has coins for you.", ["NOTIFICATION_CAMERA_READY"] = "<CAMERA_NAME> is ready.",
+		["FRIENDS_CELL_NEXT_GIFT"] = "Next gift in {0}", ["DLG_SOCIAL_GIFT_GREETING"] = "Hello {0}!", ["DLG_SOCIAL_GIFT_CHEERS"] = "Cheers, {0}",
+		["WORLDHUD_CAPTAIN_PICS"] = "{0} of {1} Captain's pictures", ["WORLDHUD_PERFECT_PICS"] = "{0} of {1} perfect pictures",
+		["WORLDHUD_MASTERY_PICS"] = "{0} of {1} mastered pictures", ["WORLDHUD_EXHIBIT_INFO_DESC"] = "{0} of {1} pictures",
 	};
 
 	/// <summary>
 	/// A TextConfigEN row, made from the id's words unless given, for every text id that the code names and every one
-	/// that a row names (its names, titles, descriptions, texts and messages); rows written by hand are kept.
+	/// that a row names (its names, titles, descriptions, texts and messages) or the code builds from a row's uid;
+	/// rows written by hand are kept.
 	/// </summary>
 	static void Texts()
 	{
 		TextConfigDict texts = Table<TextConfigDict>("TextConfigEN");
-		void Text(string id)
+		void Text(string id, string given = null)
 		{
 			if (string.IsNullOrEmpty(id) || id.IndexOfAny(new[] { ' ', '.', '/', '(', '\'', ':' }) >= 0 || texts.ContainsKey(id)) return;
 			string words = System.Text.RegularExpressions.Regex.Replace(id, "([a-z])([A-Z])", "$1 $2").Replace('_', ' ').ToLowerInvariant();
-			texts[id] = new TextConfig { Uid = id, Text = FormattedTexts.TryGetValue(id, out string text) ? text : char.ToUpperInvariant(words[0]) + words.Substring(1) };
+			texts[id] = new TextConfig { Uid = id, Text = given ?? (FormattedTexts.TryGetValue(id, out string text) ? text : char.ToUpperInvariant(words[0]) + words.Substring(1)) };
 		}
 		foreach (string id in CodeTextIds.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)) Text(id);
 		foreach (LockReasonConfig reason in Table<LockReasonConfigList>("LockReasonConfig").Values) Text("LOCKREASON_" + reason.Uid + "_DESC");
 		foreach (LockItemConfig lockItem in Table<LockItemConfigList>("LockItemConfig").Values)
 			if (lockItem.Type == (int)LockItemType.Predicate) Text(lockItem.Value_2);
+			else if (lockItem.Type == (int)LockItemType.BuildingsType) Text("BUILDINGTYPE_" + lockItem.Value_1, ((BuildingType)int.Parse(lockItem.Value_1)).ToString().ToLowerInvariant());
+		// Ids the code builds from uids: the tour HUD's animal, lens and lens level ({0}: the lens), islands' and
+		// notification stacks' names.
+		foreach (string animal in Table<AnimalConfigList>("AnimalConfig").Keys) Text("ANIMAL_" + animal + "_NAME", animal);
+		foreach (CameraConfig camera in Table<CameraConfigList>("CameraConfig").Values) {
+			Text("CAMERA_" + camera.Uid + "_NAME");
+			for (int level = 0; level < camera.ZoomUpgrades.Count; level++) Text("LEVELHUD_LENS_" + level, "{0} level " + (level + 1));
+		}
+		foreach (string island in Table<IslandConfigDict>("IslandConfig").Keys) Text("ISLAND_" + island + "_NOTIFICATIONNAME", island);
+		foreach (NotificationType type in Enum.GetValues(typeof(NotificationType))) Text("NOTIFICATION_STACK_" + type);
 		System.Text.RegularExpressions.Regex named = new System.Text.RegularExpressions.Regex("^(Name|Title|Desc|CompleteDesc|Description|Text|Message)s?\\d*$|Text\\d*$|Message$|Titles$|Descriptions$");
 		foreach (object table in Tables.Values.ToList())
 			if (table is System.Collections.IDictionary rows && !(table is TextConfigDict))

@@ -35,12 +35,12 @@ static partial class MakeData
 			CollectCurrencyType = "regular", CollectTimes = new List<float> { 10, 10 }, CollectAmounts = new List<long> { 100, 150 },
 		};
 		Table<LevelConfigList>("LevelConfig").TryAdd("Arctic_1", new LevelConfig { Uid = "Arctic_1", Name = "Arctic_1", ExhibitUid = "ArcticExhibit", CameraUid = "ArcticCamera", Order = 1 });
-		Table<CollectionConfigList>("CollectionConfig")["Arctic_Bear"] = new CollectionConfig {
+		Table<CollectionConfigList>("CollectionConfig")["Arctic_Bear"] = SlotValues(new CollectionConfig {
 			Uid = "Arctic_Bear", ExhibitUid = "ArcticExhibit", AnimalUid = "Bear",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "ice" } } },
 			SlotLevelUids = new List<string> { "Arctic_1" }, SlotTitles = new List<string> { "BEAR_1" }, SlotDescriptions = new List<string> { "BEAR_1_DESC" },
 			SlotThumbnails = new List<string> { "Bear_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() }, HiddenSlots = new List<bool> { false },
-		};
+		});
 		Table<EncounterToursConfigDict>("EncounterToursConfig")["Arctic_1"] = new EncounterToursConfig {
 			Uid = "Arctic_1", TourList = new Dictionary<string, TourList> { ["ice"] = new TourList { Tours = new List<int> { 1 } } },
 		};

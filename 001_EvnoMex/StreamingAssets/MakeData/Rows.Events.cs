@@ -31,7 +31,7 @@ static partial class MakeData
 		stego.Slot_1 = EventSlot("1");
 		stego.Slot_2 = EventSlot("4");
 		stego.Slot_3 = EventSlot("7");
-		Table<CollectionConfigList>("CollectionConfig")["Fossil_Stego"] = stego;
+		Table<CollectionConfigList>("CollectionConfig")["Fossil_Stego"] = SlotValues(stego);
 		// The Stego level on the exhibit's own island, where the snap's take-me-there goes.
 		Table<IslandConfigDict>("IslandConfig")["Fossil"] = new IslandConfig { Uid = "Fossil", Name = "Fossil", ExhibitId = "FossilExhibit", Order = 5 };
 		Table<LevelConfigList>("LevelConfig")["FossilValley"] = TourLevel("FossilValley", "FossilExhibit", 1, "FossilValley_Stego");
@@ -70,7 +70,8 @@ static partial class MakeData
 		dropRewards["trash1"] = new WorldDropRewardConfig { Uid = "trash1", DropType = 1, PlayerLevel = 1, Rewards = new List<WorldDropRewardDataConfig> { new WorldDropRewardDataConfig { CurrencyType = "regular", Min = 5, Max = 5, Weight = 1 } } };
 		Table<ParkingLotConfigList>("ParkingLotConfig")["DinoParking"] = new ParkingLotConfig {
 			Uid = "DinoParking", Name = "DinoParking", ExhibitUid = "DinoExhibit", Type = (int)BuildingType.PARKING, MaxVisitors = new List<int> { 0, 5 },
-			FinishedPrefabs = new List<string> { "Parking_Dino_0", "Parking_Dino_1" },
+			FinishedPrefabs = new List<string> { "Parking_Dino_0", "Parking_Dino_1" }, ConstructionTimes = new List<float> { 1 }, Prices = new List<Price> { Cost("regular", 100) },
+			MuseumValues = new List<long> { 5 },
 			WorldDropLimits = new WorldDropLimitsConfig { Gift = 2, Trash = 2 },
 		};
 

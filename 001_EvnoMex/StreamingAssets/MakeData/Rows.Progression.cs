@@ -2,6 +2,7 @@
 // starter save), one album page of the Dino exhibit, achievements, quests, Captain dialogs and their texts. Lua
 // conditions are written for Lua 5.4.
 using System.Collections.Generic;
+using System.Linq;
 using PBConfig;
 
 static partial class MakeData
@@ -33,13 +34,13 @@ static partial class MakeData
 			reasons[type.ToString().ToUpperInvariant()] = new LockReasonConfig { Uid = type.ToString().ToUpperInvariant(), Type = (int)type };
 
 		List<SlotConfig> Slot() => new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "swamp" } } };
-		Table<CollectionConfigList>("CollectionConfig")["Dino_Raptor"] = new CollectionConfig {
+		Table<CollectionConfigList>("CollectionConfig")["Dino_Raptor"] = SlotValues(new CollectionConfig {
 			Uid = "Dino_Raptor", ExhibitUid = "DinoExhibit", AnimalUid = "Raptor", Slot_1 = Slot(), Slot_2 = Slot(), Slot_3 = Slot(),
 			SlotTitles = new List<string> { "RAPTOR_1", "RAPTOR_2", "RAPTOR_3" }, HiddenSlots = new List<bool> { false, false, false },
 			SlotDescriptions = new List<string> { "RAPTOR_1_DESC", "RAPTOR_2_DESC", "RAPTOR_3_DESC" }, SlotThumbnails = new List<string> { "Raptor_1", "Raptor_2", "Raptor_3" },
 			SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo(), new SlotIconsInfo(), new SlotIconsInfo() },
 			SlotLevelUids = new List<string> { "Dino_Swamp", "Dino_Swamp", "Dino_Swamp" },
-		};
+		});
 
 		Dictionary<string, string> Reward(string currency, string amount) => new Dictionary<string, string> { [currency] = amount };
 		AchievementConfigList achievements = Table<AchievementConfigList>("AchievementConfig");
@@ -86,5 +87,18 @@ static partial class MakeData
 			new[] { "DLG_CAPTAIN_GENERAL_TITLE", "<name>" }, new[] { "DLG_CAPTAIN_GENERAL_TEXT", "Visitors love <name>." },
 			new[] { "DLG_CAPTAIN_REWARDS_TITLE", "Captain" }, new[] { "DLG_CAPTAIN_REWARDS_TEXT", "Well done." }, new[] { "DLG_CAPTAIN_REWARDS_PRO_TEXT", "Splendid work." },
 		}) texts[text[0]] = new TextConfig { Uid = text[0], Text = text[1] };
+	}
+
+	/// <summary>The album row's per-slot lists that CollectionManager reads, one entry a slot (as its titles): sell
+	/// price, XP and museum value, and those of mastery, rising with the slot.</summary>
+	static CollectionConfig SlotValues(CollectionConfig album)
+	{
+		List<int> Each(int first) => album.SlotTitles.Select((title, slot) => first * (slot + 1)).ToList();
+		album.SlotPictureSellPrices = Each(30);
+		album.SlotXPValues = Each(10);
+		album.SlotMVValues = Each(5);
+		album.SlotMasteryXPValues = Each(30);
+		album.SlotMasteryMVValues = Each(15);
+		return album;
 	}
 }

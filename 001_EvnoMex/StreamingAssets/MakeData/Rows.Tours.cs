@@ -3,6 +3,7 @@
 // score tables, item rewards for the level, mini-roll prices and the level 1 tour bonus.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using PBConfig;
 
 static partial class MakeData
@@ -41,7 +42,10 @@ static partial class MakeData
 			ZoomUpgrades = new List<float> { 1.5f }, StabilityUpgrades = new List<float> { 50 }, CapacityUpgrades = new List<int> { 2 },
 		};
 
-		Table<AnimalConfigList>("AnimalConfig")["Lion"] = new AnimalConfig { Uid = "Lion", Name = "ANIMAL_LION", PictureSellPrice = 20, PictureXP = 5, PictureMuseumValue = 3 };
+		// The lion, and the animals that the other levels' encounters spawn (Rows.World, Rows.Events).
+		string[] animals = { "Lion", "Raptor", "Turtle", "Stego", "Monkey" };
+		foreach (string animal in animals)
+			Table<AnimalConfigList>("AnimalConfig")[animal] = new AnimalConfig { Uid = animal, Name = "ANIMAL_" + animal.ToUpperInvariant(), PictureSellPrice = 20, PictureXP = 5, PictureMuseumValue = 3 };
 		Table<CollectionConfigList>("CollectionConfig")["Savanna_Lion"] = new CollectionConfig {
 			Uid = "Savanna_Lion", ExhibitUid = "SavannaExhibit", AnimalUid = "Lion", Thumbnail = "Lion_Thumb",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "9" } },
@@ -57,11 +61,10 @@ static partial class MakeData
 			Uid = "savanna_lion_2", Type = (int)LockItemType.TotalPics, TargetType = (int)LockTargetType.AlbumSlot, Target = "Savanna_Lion", Level = "2", Value_1 = "5",
 		};
 
-		// Scores: a centred, front-facing lion filling 60% of the frame scores 10 on every award.
+		// Scores: a centred, front-facing animal filling 60% of the frame scores 10 on every award; the default is the same.
 		PictureScoreConfigList scores = Table<PictureScoreConfigList>("PictureScoreConfig");
-		scores.TryAdd("Default", new PictureScoreConfig { Uid = "Default" });
-		scores["Lion"] = new PictureScoreConfig {
-			Uid = "Lion", Size = new Dictionary<string, int> { ["60"] = 100, ["20"] = 40 }, Position = new Dictionary<string, int> { ["5"] = 100, ["50"] = 20 },
+		foreach (string uid in animals.Prepend("Default")) scores[uid] = new PictureScoreConfig {
+			Uid = uid, Size = new Dictionary<string, int> { ["60"] = 100, ["20"] = 40 }, Position = new Dictionary<string, int> { ["5"] = 100, ["50"] = 20 },
 			Facing = new Dictionary<string, int> { ["10"] = 100, ["90"] = 20 }, Pose = new Dictionary<string, List<int>> { ["roar"] = new List<int> { 0, 10, 20 } },
 			Group = new Dictionary<string, int> { ["2"] = 10 }, PositionCenter = new List<float> { 0.5f, 0.5f },
 			HeadSize = new Dictionary<string, int> { ["30"] = 100 }, HeadPosition = new Dictionary<string, int> { ["5"] = 100 }, HeadHitbox = "Head",

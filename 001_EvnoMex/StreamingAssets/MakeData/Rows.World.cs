@@ -26,12 +26,12 @@ static partial class MakeData
 			string island = name == "Dino" ? name : name + "Island";
 			islands[island] = new IslandConfig { Uid = island, Name = island, ExhibitId = name + "Exhibit", Order = order++ };
 		}
-		Table<CollectionConfigList>("CollectionConfig")["Reef_Turtle"] = new CollectionConfig {
+		Table<CollectionConfigList>("CollectionConfig")["Reef_Turtle"] = SlotValues(new CollectionConfig {
 			Uid = "Reef_Turtle", ExhibitUid = "ReefExhibit", AnimalUid = "Turtle",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "swim" } } },
 			SlotLevelUids = new List<string> { "Reef_1" }, SlotTitles = new List<string> { "TURTLE_1" }, SlotDescriptions = new List<string> { "TURTLE_1_DESC" }, SlotThumbnails = new List<string> { "Turtle_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() },
 			HiddenSlots = new List<bool> { false },
-		};
+		});
 		Table<LevelConfigList>("LevelConfig")["Reef_1"] = TourLevel("Reef_1", "ReefExhibit", 1, "Reef_1_Turtle");
 		Table<EncounterToursConfigDict>("EncounterToursConfig")["Reef_1"] = new EncounterToursConfig {
 			Uid = "Reef_1", TourList = new Dictionary<string, TourList> { ["swim"] = new TourList { Tours = new List<int> { 1 } } },
@@ -74,12 +74,12 @@ static partial class MakeData
 		Table<EncounterToursConfigDict>("EncounterToursConfig")["WildsJungle"] = new EncounterToursConfig {
 			Uid = "WildsJungle", TourList = new Dictionary<string, TourList> { ["Monkey"] = new TourList { Tours = new List<int> { 1 } } },
 		};
-		Table<CollectionConfigList>("CollectionConfig")["Wilds_Monkey"] = new CollectionConfig {
+		Table<CollectionConfigList>("CollectionConfig")["Wilds_Monkey"] = SlotValues(new CollectionConfig {
 			Uid = "Wilds_Monkey", ExhibitUid = "WildsExhibit", AnimalUid = "Monkey",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "Monkey" } } },
 			SlotLevelUids = new List<string> { "WildsJungle" }, SlotTitles = new List<string> { "MONKEY_1" }, SlotDescriptions = new List<string> { "MONKEY_1_DESC" },
 			SlotThumbnails = new List<string> { "Monkey_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() }, HiddenSlots = new List<bool> { false },
-		};
+		});
 
 		Table<VisitorConfigDict>("VisitorConfig")["Tourist"] = new VisitorConfig { Uid = "Tourist", DialogId = new List<string> { "Tourist" }, Order = 1 };
 		Table<DialogConfigList>("DialogConfig")["dlg_tourist_greeting"] = new DialogConfig {
@@ -108,14 +108,15 @@ static partial class MakeData
 		return row;
 	}
 
-	/// <summary>A tour level (its scene of the same name) with one encounter on its first tour, seen with the Dino camera.</summary>
+	/// <summary>A tour level (its scene of the same name) with one encounter on its first tour, seen with the Dino camera;
+	/// encounter weights are percentages, so the encounter's 100 spawns it on every tour.</summary>
 	static LevelConfig TourLevel(string uid, string exhibitUid, int order, string encounter)
 	{
 		return new LevelConfig {
 			Uid = uid, Name = uid, ExhibitUid = exhibitUid, Order = order, SceneName = uid, CameraUid = "DinoCamera",
 			TourEncounters = new Dictionary<string, TourEncountersConfig> {
 				["1"] = new TourEncountersConfig { Groups = new List<EncountersGroupConfig> { new EncountersGroupConfig {
-					Encounters = new List<EncounterConfig> { new EncounterConfig { Prefab = encounter, Weight = 1 } } } } },
+					Encounters = new List<EncounterConfig> { new EncounterConfig { Prefab = encounter, Weight = 100 } } } } },
 			},
 		};
 	}
