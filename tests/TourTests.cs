@@ -17,10 +17,10 @@ public class TourTests
 	const string Exhibit = "SavannaExhibit", Level = "Savanna_1", Scene = "Savanna_1_Scene";
 
 	/// <summary>A started game (offline) with the player owning the level's camera, and the scenes of a tour.</summary>
-	sealed class Tour : IDisposable
+	internal sealed class Tour : IDisposable
 	{
-		public readonly GameBoot Boot = new GameBoot(online: false);
-		public readonly List<string> Errors;
+		public readonly GameBoot Boot;
+		public List<string> Errors;
 		public LevelSelectionController Window;
 		public LevelSession Session;
 		public TakeShot Shot;
@@ -29,21 +29,35 @@ public class TourTests
 		public IPlayer Player => Boot.Player;
 		public long Coins => Player.Wallet.GetAmount("regular");
 
-		public Tour()
+		public Tour() : this(new GameBoot(online: false))
 		{
 			Assert.True(Boot.Start());
-			// Scoring's social stats update reads the social user, whom the start's login (the social issue) has not
-			// set here; that update's failure is caught and logged, and the tour goes on.
-			Errors = WorldScene.Log((message, stack, type) => type == LogType.Exception && !stack.Contains("SocialManager.UpdateUserStats") ? message + "\n" + stack : null);
+			Started("Savanna_LionPride", "Lion");
 			Player.Cameras["SavannaCamera"] = new PBCamera();
 			// The world's exhibit state has made the exhibit's album (ExhibitState) before the level window opens.
 			Game.CollectionManager.GetCollection(Exhibit);
 			Player.Wallet.IncEarnedAmount("tickets_gen", 1L);
-			// The window backdrop, and the encounter prefab the level's tour 1 draws (found in Resources first).
+			// The window backdrop.
 			EngineLoop.AddResource("ModalBackground_P", Prefab("ModalBackground_P", go => go.AddComponent<Button>()));
-			EngineLoop.AddResource("Savanna_LionPride", Prefab("Savanna_LionPride", LionEncounter));
 			// Over 2 s of game time since the start's save, so that the tour's save is not skipped as too soon.
 			Frames(90);
+		}
+
+		/// <summary>The scenes of a tour of the game, which the caller starts.</summary>
+		public Tour(GameBoot boot)
+		{
+			Boot = boot;
+		}
+
+		/// <summary>Once the game has started: the errors logged from now on (exceptions and missing texts), and the
+		/// encounter prefab that the level's tour draws (found in Resources first), holding the animal.</summary>
+		public void Started(string encounter, string animal)
+		{
+			// Scoring's social stats update reads the social user, whom the start's login (the social issue) has not
+			// set here; that update's failure is caught and logged, and the tour goes on.
+			Errors = WorldScene.Log((message, stack, type) => type == LogType.Exception && !stack.Contains("SocialManager.UpdateUserStats")
+				|| WorldScene.MissingText(message, type) ? message + "\n" + stack : null);
+			EngineLoop.AddResource(encounter, Prefab(encounter, Encounter(animal)));
 		}
 
 		public void Frames(int count) => EngineLoop.RunUntil(() => false, count);
@@ -105,7 +119,9 @@ public class TourTests
 			BuildTourScene();
 		}
 
-		public void BuildTourScene()
+		/// <summary>The scene objects, with what the scene's camera holds besides (e.g. its controller) and what the
+		/// scene holds besides (e.g. the rail).</summary>
+		public void BuildTourScene(Action<GameObject> more = null)
 		{
 			EngineLoop.AddResource("LevelPrefabs", Prefab("LevelPrefabs", p => {
 				LevelPrefabs prefabs = p.AddComponent<LevelPrefabs>();
@@ -119,6 +135,7 @@ public class TourTests
 			camera.AddComponent<Camera>();
 			camera.AddComponent<AudioSource>();
 			Shot = camera.AddComponent<TakeShot>();
+			more?.Invoke(camera);
 			scene.SetActive(true);
 			// The HUD's Start reads the session's camera: it runs after the session's Start, as the project's script
 			// execution order has it (the stand-in has no such setting, so the prefab's HUD starts disabled).
@@ -133,6 +150,12 @@ public class TourTests
 		{
 			int count = Session.captures.Count;
 			Shot.TakePicture();
+			return Taken(count);
+		}
+
+		/// <summary>The shot after count captures, once its preview is ended as its fly-out animation's events do.</summary>
+		public Capture Taken(int count)
+		{
 			Assert.True(Until(() => Session.captures.Count > count));
 			PreviewController preview = UI.picturePreview.GetComponent<PreviewController>();
 			preview.UnPause();
@@ -225,16 +248,20 @@ public class TourTests
 			Summary.galleryPicsText = Add<Text>(Summary.gameObject, "Gallery");
 			Summary.animalThumbnail = Add<Image>(Summary.gameObject, "Thumbnail");
 			Summary.replaykitButton = Child(Summary.gameObject, "ReplayKit");
+			TutorialPictureSelectionData tutorial = root.AddComponent<TutorialPictureSelectionData>();
+			tutorial.pictureSelectionController = Selection;
+			tutorial.pictureSelectionCloseButton = Add<Button>(selection, "Close");
 			root.SetActive(true);
 			Frames(1);
 		}
 
-		/// <summary>Drags the strip's picture of this capture up into a free slot.</summary>
+		/// <summary>Drags the strip's picture of this capture up into a free slot, over a few frames.</summary>
 		public void Select(Capture capture)
 		{
 			PictureController picture = Selection.picturesContainer.GetComponentsInChildren<PictureController>().First(p => p.capture == capture);
 			PointerEventData drag = new PointerEventData(null) { position = Vector2.zero };
 			picture.OnBeginDrag(drag);
+			Frames(3);
 			drag.position = new Vector2(0, 300);
 			picture.OnDrag(drag);
 			picture.OnEndDrag(drag);
@@ -279,21 +306,20 @@ public class TourTests
 		ui.miniRollsController.descriptionText = Add<Text>(ui.miniRollsController.gameObject, "Description");
 	}
 
-	/// <summary>The encounter prefab: a lion 4 m in front of the origin, facing back, with one body hitbox.</summary>
-	static void LionEncounter(GameObject encounter)
-	{
-		GameObject lion = Child(encounter, "Lion");
-		lion.tag = "Animal";
-		lion.transform.localPosition = new Vector3(0, 0, 4);
-		lion.transform.localRotation = Quaternion.Euler(0, 180, 0);
-		Animal animal = lion.AddComponent<Animal>();
-		animal.AnimalUId = "Lion";
-		GameObject hitbox = Child(lion, "Body");
+	/// <summary>An encounter prefab: the animal 4 m in front of the origin, facing back, with one body hitbox.</summary>
+	static Action<GameObject> Encounter(string uid) => encounter => {
+		GameObject body = Child(encounter, uid);
+		body.tag = "Animal";
+		body.transform.localPosition = new Vector3(0, 0, 4);
+		body.transform.localRotation = Quaternion.Euler(0, 180, 0);
+		Animal animal = body.AddComponent<Animal>();
+		animal.AnimalUId = uid;
+		GameObject hitbox = Child(body, "Body");
 		hitbox.layer = LayerMask.NameToLayer("Characters");
 		hitbox.AddComponent<BoxCollider>().size = new Vector3(2.4f, 2.4f, 0.2f);
-		hitbox.AddComponent<GetRootGameObject>().RootGO = lion;
+		hitbox.AddComponent<GetRootGameObject>().RootGO = body;
 		animal.Hitboxes = new[] { hitbox };
-	}
+	};
 
 	/// <summary>The picture score window with the cells, texts and badges that scoring writes to.</summary>
 	static PictureScoreController ScoreWindow(GameObject parent)
@@ -451,7 +477,7 @@ public class TourTests
 			Assert.Equal(1, tour.Shot.RemainingPics);
 			foreach (string file in new[] { capture.Filename, capture.ThumbnailFilename })
 				Assert.Equal(0x89, File.ReadAllBytes(MinoVo.Util.GetPicturePath(file))[0]);
-			Assert.Empty(tour.Errors);
+			Assert.True(tour.Errors.Count == 0, string.Join("\n", tour.Errors));
 		}
 	}
 
@@ -521,6 +547,39 @@ public class TourTests
 			Assert.False(File.Exists(MinoVo.Util.GetPicturePath(far.Filename)));
 			Assert.Empty(tour.Errors);
 		}
+	}
+
+	[Fact]
+	public void EveryShippedLevelsTourSpawnsItsAnimalWhosePictureIsScoredIntoItsAlbum()
+	{
+		// The host's encounter prefab for each level's first tour, holding the animal.
+		(string level, string encounter, string animal)[] levels = { ("Savanna_1", "Savanna_LionPride", "Lion"), ("Reef_1", "Reef_1_Turtle", "Turtle"),
+			("Dino_Swamp", "Dino_Swamp_Raptor", "Raptor"), ("Dino_Night", "Dino_Night_Raptor", "Raptor"), ("FossilValley", "FossilValley_Stego", "Stego"),
+			("WildsJungle", "WildsJungle_Monkey", "Monkey") };
+		foreach ((string level, string encounter, string animal) in levels)
+			using (Tour tour = new Tour(new GameBoot(online: false))) {
+				Assert.True(tour.Boot.Start());
+				tour.Started(encounter, animal);
+				Assert.Equal(levels.Select(l => l.level).OrderBy(l => l), tour.Game.Config.Get<PBConfig.LevelConfig>().Values.Cast<PBConfig.LevelConfig>()
+					.Where(l => l.TourEncounters != null).Select(l => l.Uid).OrderBy(l => l));
+				PBConfig.LevelConfig config = tour.Game.GetLevelConfig(level);
+				tour.Player.Cameras[config.CameraUid] = new PBCamera();
+				Tour.LoaderScene();
+				tour.Game.LoadLevel(config);
+				Assert.True(tour.Until(() => Application.loadedLevelName == config.SceneName));
+				tour.BuildTourScene();
+
+				Capture capture = tour.TakePicture();
+				PictureScoreController score = Scoring(capture);
+				score.SetupNextImage();
+				PictureScoredInfo info = score.GetCurrentPictureScoreInfo();
+				score.OnNextButtonClicked();
+
+				Assert.Equal(animal, capture.MainAnimalId);
+				Assert.Equal(PictureScoreState.SLOT_IN, info.state);
+				Assert.True(tour.Game.CollectionManager.IsSlotCompleted(config.ExhibitUid, animal, score.CurrentPicture.Slot + 1), level);
+				Assert.Empty(tour.Errors);
+			}
 	}
 
 	[Fact]

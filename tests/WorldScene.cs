@@ -38,6 +38,9 @@ sealed class WorldScene
 		return log;
 	}
 
+	/// <summary>A missing text, as LocalizationManager, LocalizedText and the tutorial log it.</summary>
+	public static bool MissingText(string text, LogType type) => type == LogType.Error && text.Contains("textid", StringComparison.OrdinalIgnoreCase);
+
 	/// <summary>No exception was logged.</summary>
 	public void NoErrors()
 	{
