@@ -412,6 +412,12 @@ public class ProgressionTests
 		Tutorial prefab = WorldScene.Add<Tutorial>(shelf, "Tutorial_P", 1);
 		prefab.canvas.gameObject.AddComponent<GraphicRaycaster>();
 		prefab.dialogPrefab = WorldScene.Add<TutorialMessageController>(shelf, "TutorialMessage", 1).gameObject;
+		// The first tour's stop point, which its camera (at the start, facing +z) has passed, and the raptor's spot ahead.
+		prefab.cameraStopper.transform.position = new Vector3(0, 0, -1);
+		prefab.cameraLookAtTarget.position = new Vector3(0, 0, 4);
+		// Its hands are hidden until it shows them.
+		prefab.handTapObject.SetActive(false);
+		prefab.handPanObject.SetActive(false);
 		EngineLoop.AddResource("Tutorial_P", prefab.gameObject);
 		EngineLoop.AddResource("TutorialWorldNPCResources_P", WorldScene.Add<TutorialWorldNPCResources>(shelf, "NPCs", 1).gameObject);
 		EngineLoop.AddResource("TutorialWorldIntroResources_P", WorldScene.Add<TutorialWorldIntroResources>(shelf, "Intro", 1).gameObject);
@@ -469,9 +475,10 @@ public class ProgressionTests
 	}
 
 	[Fact]
-	public void ANewPlayersBeginnerTutorialWaitsForTheExhibitTapThenStartsTheFirstTour()
+	public void ANewPlayersBeginnerTutorialRunsThroughTheFirstTourThenBuildsTheBridgeAndTicketBoothAndEnds()
 	{
-		using (GameBoot boot = new GameBoot()) {
+		using (TourTests.Tour tour = new TourTests.Tour(new GameBoot())) {
+			GameBoot boot = tour.Boot;
 			TutorialPrefabs();
 			// The starter save is a new player's: the start spawns the beginner tutorial.
 			Assert.True(boot.Start());
@@ -491,6 +498,8 @@ public class ProgressionTests
 				map.levelButtons = new[] { WorldScene.Add<LevelSelectionButtonController>(map.gameObject, "Level1", 1).gameObject.AddComponent<Button>() };
 			});
 			new GameObject("TouchScript");
+			// The first tour's encounter: a raptor in front of the tour camera.
+			tour.Started("Dino_Swamp_Raptor", "Raptor");
 
 			// The intro cutscene plays and removes itself; the Captain then speaks and points at the exhibit.
 			GameObject intro = null;
@@ -512,34 +521,52 @@ public class ProgressionTests
 			Line(boot, "TUT_INTRO_3");
 
 			// The level selection, in tutorial mode, starts the first tour: Dino_Swamp.
-			GameObject root = new GameObject("LevelLoaderRoot");
-			GameObject loader = WorldScene.Child(root, "Loader");
-			loader.SetActive(false);
-			loader.AddComponent<LevelLoader>().rootGameObject = root;
+			TourTests.Tour.LoaderScene();
 			Assert.True(boot.RunUntil(() => Application.loadedLevelName == "Dino_Swamp", 20));
-			Assert.True(Tutorial.IsRunning());
-		}
-	}
+			// Its scene: the camera with its controller, which the tutorial turns to the raptor for the first shot, and the
+			// rail. With the camera's one picture taken, the Captain ends the tour.
+			tour.BuildTourScene(camera => { camera.AddComponent<CameraController>(); tour.Ride = tour.Rail(); });
+			Line(boot, "TUT_JNG_TakePic", next: false);
+			Tutorial tutorial = UnityEngine.Object.FindObjectOfType<Tutorial>();
+			Assert.True(boot.RunUntil(() => tutorial.handTapObject.activeSelf, 5));
+			tutorial.inputBlockerButton.onClick.Invoke();
+			Capture capture = tour.Taken(0);
+			Assert.Equal("Raptor", capture.MainAnimalId);
+			Line(boot, "TUT_JNG_AimCamera", next: false);
+			Line(boot, "TUT_JNG_OutOfPictures1");
+			Line(boot, "TUT_JNG_OutOfPictures2");
+			tour.EndTour();
 
-	[Fact]
-	public void BackFromTheFirstTourTheBeginnerTutorialBuildsTheBridgeThenTheTicketBoothAndEnds()
-	{
-		using (GameBoot boot = new GameBoot()) {
-			TutorialPrefabs();
-			// The starter save as the first tour leaves it: its flag set and the tour's picture in the Dino album.
-			PBPlayer saved = new PBGameSerializer.PBGameSerializer().Deserialize(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(System.IO.Path.Combine(Application.streamingAssetsPath, "Game.bin"))), null, typeof(PBPlayer)) as PBPlayer;
-			saved.TutorialFlags = (int)Tutorial.Flags.FirstTourDone;
-			saved.Museum.Collections = new Dictionary<string, PBCollection> { ["DinoExhibit"] = new PBCollection { CollectionData = new Dictionary<string, PBAnimalCollection> { ["Raptor"] = new PBAnimalCollection { AnimalUid = "Raptor",
-				UsedSlots = 1, Slots = new Dictionary<int, PBCollectionSlot> { [0] = new PBCollectionSlot { State = (int)AnimalCollectionSlotState.NEW, Mastery = 1, Picture = new PBPicture() } } } } } };
-			WorldScene.ServerSave(boot, saved);
-			Assert.True(boot.Start());
-			WorldScene world = new WorldScene();
+			// Picture selection: the Captain has the picture dragged into a slot; it is scored into the Dino album, and the
+			// summary goes back to World.
+			tour.PostTourScene();
+			Line(boot, "TUT_PICSEL_Intro");
+			Line(boot, "TUT_PICSEL_SelectFirstPic", next: false);
+			tour.Select(capture);
+			Line(boot, "TUT_PICSEL_Done");
+			tour.Selection.RatePictures();
+			tour.Selection.OnOutroEnd();
+			tour.Frames(3);
+			tour.Score.OnNextButtonClicked();
+			Assert.True(boot.Game.CollectionManager.IsSlotCompleted("DinoExhibit", "Raptor", tour.Score.CurrentPicture.Slot + 1));
+			TourTests.Tour.LoaderScene();
+			tour.Summary.OnNextClicked();
+			Assert.True(tour.Until(() => Application.loadedLevelName == "World"));
+			Assert.True(tour.Errors.Count == 0, string.Join("\n", tour.Errors));
+
+			// Back in World, Lou and Rose arrive.
+			world = new WorldScene();
 			world.StarterPrefabs();
 			world.Prefab<ConstructionTooltip>("ConstructionTooltip_P");
 			world.Prefab<CompleteTooltip>("CompleteTooltip_P");
 			world.Prefab("SubmenuTitle_Dino_P");
 			world.UpgradeEffectPrefabs();
-			world.BuildMuseum();
+			// The HUD's achievement ribbon, with its three stars, for the objective that completes back in World.
+			world.BuildMuseum(w => {
+				AchievementHUDRibbon ribbon = w.Dialogs.worldHudPrefab.GetComponent<MuseumHUD>().achievementRibbon;
+				ribbon.fullStars = Three(ribbon.gameObject, "Full");
+				ribbon.emptyStars = Three(ribbon.gameObject, "Empty");
+			});
 			new GameObject("TouchScript");
 			IBuildingManager buildings = boot.Game.BuildingManager;
 			List<string> errors = WorldScene.Log((text, stack, type) => type == LogType.Exception ? text + stack : null);
