@@ -400,6 +400,8 @@ public class SocialTests : IDisposable
 			Scene<GiftStackTester>(tester => tester.stackController = stack, 0);
 			Assert.True(boot.RunUntil(() => stack.gameObject.activeSelf, 5));
 			SocialGiftController card = stack.front;
+			// The card's cheers line names the sender.
+			Assert.Matches("^Cheers, User [0-9]+$", card.cheersText.text);
 			SocialGiftManager gifts = (SocialGiftManager)boot.Game.SocialGiftManager;
 			long keys = boot.Player.Wallet.GetAmount("social_keys");
 
@@ -469,6 +471,16 @@ public class SocialTests : IDisposable
 			Assert.True(boot.RunUntil(() => gifts.HasNewGifts(), 10));
 			Assert.Equal("Bob", gifts.Gifts.Single().FromName);
 			Assert.Equal(scores.OrderBy(s => s.Item1), FriendsLeaderboard(boot).Select(s => (s.user.displayName, s.stats["AlbumScore"])).OrderBy(s => s.Item1));
+
+			// Ada's friends window lists Bob; her gift to him starts the cell's countdown to the next, all in shipped texts.
+			List<string> missing = WorldScene.Log((text, stack, type) => WorldScene.MissingText(text, type) ? text : null);
+			SocialFriendsController friends = Scene<SocialFriendsController>(w => w.cellPrefab = Prefab("FriendCell", typeof(FriendsListCellController)));
+			friends.Show();
+			FriendsListCellController cell = null;
+			Assert.True(boot.RunUntil(() => (cell = friends.scrollContent.GetComponentInChildren<FriendsListCellController>()) != null, 10));
+			cell.OnGiveSentClicked();
+			Assert.Matches("^Next gift in .*[0-9]", cell.nextGiftText.text);
+			Assert.Empty(missing);
 		}
 	}
 

@@ -42,7 +42,7 @@ public class StartTests
 	public void TheStartFindsEveryTextItShows()
 	{
 		using (GameBoot boot = new GameBoot()) {
-			List<string> missing = WorldScene.Log((text, stack, type) => text.StartsWith("LocalizationManager") ? text : null);
+			List<string> missing = WorldScene.Log((text, stack, type) => WorldScene.MissingText(text, type) ? text : null);
 			Assert.True(boot.Start());
 			Assert.Equal("Loading", boot.LoadingScreen.loadingText.text);
 			Assert.Empty(missing);
