@@ -41,7 +41,11 @@ public class WorldTests
 			int locksEvaluated = 0;
 			NotificationCenter.AllLocksEvaluated counted = () => locksEvaluated++;
 			NotificationCenter.OnAllLocksEvaluated += counted;
-			WorldScene world = World(boot);
+			// With the Dino exhibit's parking lot on its unlocked island.
+			WorldScene world = World(boot, save => {
+				save.Museum.Buildings.Add(Saved("DinoParking", BuildingType.PARKING, BuildingStatus.FINISHED, 1, 40));
+				save.Museum.Islands["Dino"] = new PBIsland { Status = (int)IslandStatus.UNLOCKED };
+			}, prefabs: w => { w.Prefab<ParkingLotState>(BuildingsFactory.PARKING_PREFAB); w.Prefab("Parking_Dino_1"); });
 			try {
 				Assert.True(boot.RunUntil(() => locksEvaluated > 0, 10));
 			} finally {
@@ -53,6 +57,7 @@ public class WorldTests
 			Assert.Equal(new Vector3(12, 0, 5), exhibit.transform.position);
 			Assert.Equal(1, exhibit.UpgradeLevel);
 			Assert.Same(exhibit, boot.Game.BuildingManager.GetBuildingState("ReefExhibit"));
+			Assert.IsType<ParkingLotState>(boot.Game.BuildingManager.GetBuildingState("DinoParking"));
 			// The level's model from the remote asset loader, its box grown into the building's own.
 			Assert.NotNull(exhibit.transform.Find("Exhibit_Reef_1(Clone)"));
 			Assert.Equal(new Vector3(11, 5, 11), exhibit.GetComponent<BoxCollider>().size);
