@@ -116,7 +116,7 @@ static partial class MakeData
 		WORLDHUD_CAMERAROLLS WORLDHUD_CAPTAIN_PICS WORLDHUD_EXHIBIT_INFO_DESC WORLDHUD_EXHIBIT_LEVEL WORLDHUD_GALLERYPICS
 		WORLDHUD_KEYSDESC_AMOUNT WORLDHUD_MASTERY_PICS WORLDHUD_PERFECT_PICS";
 
-	// Texts written out: those whose code fills in values, the session end and the reminders.
+	// Texts written out: those whose code fills in values (lock reasons included), the session end and the reminders.
 	static readonly Dictionary<string, string> FormattedTexts = new Dictionary<string, string> {
 		["RELOGINMODAL_TITLE"] = "Session ended", ["RELOGINMODAL_DESC"] = "Your game was opened on another device. Log in again to go on.",
 		["RELOGINMODAL_BUTTON"] = "Log in", ["NOTIFICATION_RETENTION_D3"] = "Your animals are waiting for new pictures.",
@@ -129,6 +129,12 @@ static partial class MakeData
 		["FRIENDS_CELL_NEXT_GIFT"] = "Next gift in {0}", ["DLG_SOCIAL_GIFT_GREETING"] = "Hello {0}!", ["DLG_SOCIAL_GIFT_CHEERS"] = "Cheers, {0}",
 		["WORLDHUD_CAPTAIN_PICS"] = "{0} of {1} Captain's pictures", ["WORLDHUD_PERFECT_PICS"] = "{0} of {1} perfect pictures",
 		["WORLDHUD_MASTERY_PICS"] = "{0} of {1} mastered pictures", ["WORLDHUD_EXHIBIT_INFO_DESC"] = "{0} of {1} pictures",
+		["LOCKREASON_PLAYER_DESC"] = "Reach level {0}", ["LOCKREASON_MUSEUM_DESC"] = "Reach a museum value of {0}",
+		["LOCKREASON_PICSPERREGION_DESC"] = "Take {1} pictures in {0}", ["LOCKREASON_TOTALPICS_DESC"] = "Take {0} pictures {1}",
+		["LOCKREASON_BUILDING_DESC"] = "Build {0} first", ["LOCKREASON_BUILDINGLEVEL_DESC"] = "Upgrade {0} to level {1}",
+		["LOCKREASON_BUILDINGSTYPE_DESC"] = "Build {1} buildings of type {0}", ["LOCKREASON_TOTALSCORE_DESC"] = "Score {1} in {0}",
+		["LOCKREASON_TOTALMASTERYSLOTS_DESC"] = "Master {0} album slots", ["LOCKREASON_MASTERYSLOTSEXHIBIT_DESC"] = "Master {0} album slots in {1}",
+		["LOCKREASON_TOTALMASTERYLEVEL_DESC"] = "Reach mastery level {0}", ["LOCKREASON_KEYSREQUIRED_DESC"] = "Needs {0} keys",
 	};
 
 	/// <summary>

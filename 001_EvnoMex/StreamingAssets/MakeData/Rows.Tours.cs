@@ -1,6 +1,6 @@
 // Rows the tour jobs need (issue 10): one tour level on its own exhibit and island, with a Lua-conditioned encounter
-// group, its camera, the Lion animal and album page (two slots; the second locked until 5 pictures), the picture
-// score tables, item rewards for the level, mini-roll prices and the level 1 tour bonus.
+// group, its camera, the Lion animal and album page (two slots; the second locked until 5 pictures), the other levels'
+// animals, the picture score tables, item rewards for the level, mini-roll prices and the level 1 tour bonus.
 using System;
 using System.Collections.Generic;
 using System.Linq;
