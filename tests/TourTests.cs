@@ -16,7 +16,7 @@ public class TourTests
 {
 	const string Exhibit = "SavannaExhibit", Level = "Savanna_1", Scene = "Savanna_1_Scene";
 
-	/// <summary>A started game (offline) with the player owning the level's camera, and the scenes of a tour.</summary>
+	/// <summary>A game (by default started offline, the player owning the level's camera) and the scenes of a tour.</summary>
 	internal sealed class Tour : IDisposable
 	{
 		public readonly GameBoot Boot;
