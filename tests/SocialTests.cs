@@ -414,6 +414,8 @@ public class SocialTests : IDisposable
 			Scene<GiftStackTester>(tester => tester.stackController = stack, 0);
 			Assert.True(boot.RunUntil(() => stack.gameObject.activeSelf, 5));
 			SocialGiftController card = stack.front;
+			// The card's cheers line names the sender.
+			Assert.Matches("^Cheers, User [0-9]+$", card.cheersText.text);
 			SocialGiftManager gifts = (SocialGiftManager)boot.Game.SocialGiftManager;
 			long keys = boot.Player.Wallet.GetAmount("social_keys");
 
@@ -498,6 +500,15 @@ public class SocialTests : IDisposable
 			gifts.Init();
 			Assert.True(boot.RunUntil(() => gifts.HasNewGifts(), 10));
 			Assert.Equal("Ada", gifts.Gifts.Single().FromName);
+			// Bob's friends window lists Ada; his gift to her starts the cell's countdown to the next, all in shipped texts.
+			List<string> missing = WorldScene.Log((text, stack, type) => WorldScene.MissingText(text, type) ? text : null);
+			SocialFriendsController friends = Scene<SocialFriendsController>(w => w.cellPrefab = Prefab("FriendCell", typeof(FriendsListCellController)));
+			friends.Show();
+			FriendsListCellController cell = null;
+			Assert.True(boot.RunUntil(() => (cell = friends.scrollContent.GetComponentInChildren<FriendsListCellController>()) != null, 10));
+			cell.OnGiveSentClicked();
+			Assert.Matches("^Next gift in .*[0-9]", cell.nextGiftText.text);
+			Assert.Empty(missing);
 		}
 	}
 
