@@ -555,7 +555,7 @@ public class TourTests
 		// The host's encounter prefab for each level's first tour, holding the animal.
 		(string level, string encounter, string animal)[] levels = { ("Savanna_1", "Savanna_LionPride", "Lion"), ("Reef_1", "Reef_1_Turtle", "Turtle"),
 			("Dino_Swamp", "Dino_Swamp_Raptor", "Raptor"), ("Dino_Night", "Dino_Night_Raptor", "Raptor"), ("FossilValley", "FossilValley_Stego", "Stego"),
-			("WildsJungle", "WildsJungle_Monkey", "Monkey") };
+			("WildsJungle", "WildsJungle_Monkey", "Monkey"), ("Arctic_1", "Arctic_1_Bear", "Bear") };
 		foreach ((string level, string encounter, string animal) in levels)
 			using (Tour tour = new Tour(new GameBoot(online: false))) {
 				Assert.True(tour.Boot.Start());

@@ -34,7 +34,9 @@ static partial class MakeData
 			MuseumValues = new List<long> { 10, 25 }, PicSlots = new List<int> { 3, 5 },
 			CollectCurrencyType = "regular", CollectTimes = new List<float> { 10, 10 }, CollectAmounts = new List<long> { 100, 150 },
 		};
-		Table<LevelConfigList>("LevelConfig").TryAdd("Arctic_1", new LevelConfig { Uid = "Arctic_1", Name = "Arctic_1", ExhibitUid = "ArcticExhibit", CameraUid = "ArcticCamera", Order = 1 });
+		LevelConfig arctic = TourLevel("Arctic_1", "ArcticExhibit", 1, "Arctic_1_Bear");
+		arctic.CameraUid = "ArcticCamera";
+		Table<LevelConfigList>("LevelConfig").TryAdd("Arctic_1", arctic);
 		Table<CollectionConfigList>("CollectionConfig")["Arctic_Bear"] = SlotValues(new CollectionConfig {
 			Uid = "Arctic_Bear", ExhibitUid = "ArcticExhibit", AnimalUid = "Bear",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "ice" } } },
@@ -50,7 +52,7 @@ static partial class MakeData
 			ZoomPrices = new List<Price> { Cost("regular", 50), Cost("regular", 80) }, ZoomUpgrades = new List<float> { 1, 1.2f, 1.5f },
 			ZoomUpgradeTimes = new List<float> { 2, 4 }, ZoomPlayerXP = new List<int> { 15, 25 },
 			StabilityPrices = new List<Price> { Cost("regular", 50) }, StabilityUpgrades = new List<float> { 1, 1.2f }, StabilityUpgradeTimes = new List<float> { 2 }, StabilityPlayerXP = new List<int> { 15 },
-			CapacityPrices = new List<Price> { Cost("regular", 50) }, CapacityUpgrades = new List<int> { 0, 1 }, CapacityUpgradeTimes = new List<float> { 2 }, CapacityPlayerXP = new List<int> { 15 },
+			CapacityPrices = new List<Price> { Cost("regular", 50) }, CapacityUpgrades = new List<int> { 2, 3 }, CapacityUpgradeTimes = new List<float> { 2 }, CapacityPlayerXP = new List<int> { 15 },
 		};
 		Table<LabConfigList>("LabConfig")["Lab"] = new LabConfig {
 			Uid = "Lab", Name = "Lab", Type = (int)BuildingType.LAB, NPCId = "Iris", FinishedPrefabs = new List<string> { "Lab_0", "Lab_1", "Lab_2" },

@@ -43,7 +43,7 @@ static partial class MakeData
 		};
 
 		// The lion, and the animals that the other levels' encounters spawn (Rows.World, Rows.Events).
-		string[] animals = { "Lion", "Raptor", "Turtle", "Stego", "Monkey" };
+		string[] animals = { "Lion", "Raptor", "Turtle", "Stego", "Monkey", "Bear" };
 		foreach (string animal in animals)
 			Table<AnimalConfigList>("AnimalConfig")[animal] = new AnimalConfig { Uid = animal, Name = "ANIMAL_" + animal.ToUpperInvariant(), PictureSellPrice = 20, PictureXP = 5, PictureMuseumValue = 3 };
 		Table<CollectionConfigList>("CollectionConfig")["Savanna_Lion"] = new CollectionConfig {
