@@ -120,6 +120,7 @@ public class ProgressionTests
 			Assert.True(locks.IsLocked("Aviary", 1) && locks.IsLocked("Aviary", 2) && locks.IsLocked("Aviary", 3));
 			Assert.True(locks.IsLocked("Reef", LockTargetType.Island) && locks.IsLocked("Lighthouse", LockTargetType.Island));
 			Assert.True(locks.IsMiniLevelLocked("Dino_Night") && locks.IsMiniLevelLocked("Dino_Dawn") && locks.IsLevelItemLocked("Binoculars"));
+			Assert.Equal(("Take 1 pictures in Dino exhibit", "Score 5 in Dino exhibit"), (locks.MiniLevelLockedReasonText("Dino_Night"), locks.MiniLevelLockedReasonText("Dino_Dawn")));
 			Assert.True(locks.IsAlbumSlotLocked("Dino_Raptor", 2) && locks.IsAlbumSlotLocked("Dino_Raptor", 3));
 			// A building lock leads to the prerequisite building, which has no lock of its own.
 			Assert.Equal("aviary_building", locks.LockedReason("Aviary", LockTargetType.Building, 2).Uid);

@@ -165,7 +165,7 @@ static partial class MakeData
 		}
 		foreach (string island in Table<IslandConfigDict>("IslandConfig").Keys) Text("ISLAND_" + island + "_NOTIFICATIONNAME", island);
 		foreach (NotificationType type in Enum.GetValues(typeof(NotificationType))) Text("NOTIFICATION_STACK_" + type);
-		System.Text.RegularExpressions.Regex named = new System.Text.RegularExpressions.Regex("^(Name|Title|Desc|CompleteDesc|Description|Text|Message)s?\\d*$|Text\\d*$|Message$|Titles$|Descriptions$");
+		System.Text.RegularExpressions.Regex named = new System.Text.RegularExpressions.Regex("^(Name|LevelName|Title|Desc|CompleteDesc|Description|Text|Message)s?\\d*$|Text\\d*$|Message$|Titles$|Descriptions$");
 		foreach (object table in Tables.Values.ToList())
 			if (table is System.Collections.IDictionary rows && !(table is TextConfigDict))
 				foreach (object row in rows.Values)

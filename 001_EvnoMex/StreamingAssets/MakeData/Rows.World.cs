@@ -15,7 +15,7 @@ static partial class MakeData
 		int order = 1;
 		foreach (string name in new[] { "Dino", "Reef", "Wilds" }) {
 			exhibits[name + "Exhibit"] = new ExhibitConfig {
-				Uid = name + "Exhibit", Name = name + "Exhibit", Type = (int)BuildingType.EXHIBIT,
+				Uid = name + "Exhibit", Name = name + "Exhibit", LevelName = name.ToUpperInvariant() + "_EXHIBIT", Type = (int)BuildingType.EXHIBIT,
 				FinishedPrefabs = new List<string> { "Exhibit_" + name + "_0", "Exhibit_" + name + "_1" },
 				ConstructionTimes = new List<float> { 1 },
 				Prices = new List<Price> { new Price { Currencies = new Dictionary<string, long> { ["regular"] = 100 } } },
