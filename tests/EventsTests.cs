@@ -157,8 +157,15 @@ public class EventsTests
 		using (GameBoot boot = new GameBoot()) {
 			DialogModalManager manager = World(SnapDue(boot));
 			DailySnapController window = Window<DailySnapController>(manager);
-			// The day's first entry opens the snap through the modal queue, three frames after the first lock evaluation.
-			Assert.True(boot.RunUntil(() => window.gameObject.activeSelf, 5));
+			// The day's first entry queues the snap three frames after the first lock evaluation, behind the snap promotion.
+			void ClosePromotion()
+			{
+				PromotionModalController promotion = null;
+				Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
+				promotion.Close();
+			}
+			ClosePromotion();
+			Assert.True(boot.RunUntil(() => window.gameObject.activeSelf, 2));
 			Assert.True(boot.RunUntil(() => MinoVo.Social.localUser != null, 10));
 			// The snap's Take Me There tours the sil's level; back in the World, the window opens only when a picture took a sil.
 			DailySnapController Tour(float? score)
@@ -175,7 +182,8 @@ public class EventsTests
 				boot.Game.LoadWorldmap();
 				Assert.True(boot.RunUntil(() => Application.loadedLevelName == "World", 20));
 				window = Window<DailySnapController>(manager = Scene(boot));
-				world.RunFrames(10);
+				ClosePromotion();
+				world.RunFrames(5);
 				return window;
 			}
 			Assert.False(Tour(null).gameObject.activeSelf);
@@ -458,6 +466,28 @@ public class EventsTests
 			boot.Game.DailySnapManager.CollectRewardAndComplete();
 			Assert.False(PromotionModalController.ShouldShow(false));
 			Assert.Equal("Promo feedback", Button().labelText.text);
+		}
+	}
+
+	[Fact]
+	public void AnOpenWindowHoldsTheQueuedDialogsUntilItStopsBeingShown()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			DialogModalManager manager = World(SnapDue(boot));
+			DailySnapController snapWindow = Window<DailySnapController>(manager);
+			PromotionModalController promotion = null;
+			Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
+			// The day's snap, queued at World entry too, waits behind the promotion until it closes.
+			world.RunFrames(5);
+			Assert.False(snapWindow.gameObject.activeSelf);
+			promotion.Close();
+			Assert.True(boot.RunUntil(() => snapWindow.gameObject.activeSelf, 2));
+			// Shown again from the HUD while open, it still counts once; hidden without its Close, it holds nothing.
+			manager.GetWorldHUDController().OnDailySnapButton();
+			snapWindow.gameObject.SetActive(false);
+			PlayerLevelConfig level2 = (PlayerLevelConfig)boot.Game.Config.Get<PlayerLevelConfig>()["2"];
+			boot.Game.PlayerManager.AddXPToPlayer(level2.RequiredXP);
+			Assert.True(Window<LevelUpController>(manager).gameObject.activeSelf);
 		}
 	}
 

@@ -42,7 +42,8 @@ public class AskFriendsController : WindowController {
     /// The removals must match the additions in OnEnable, or handlers pile up each time the screen
     /// is shown.
     /// </summary>
-    private void OnDisable () {
+    protected override void OnDisable () {
+        base.OnDisable();
         // Unsubscribes from the events
         facebookController.OnLoggedIn -= OnFacebookLoggedIn;
         facebookController.OnInvitesSent -= OnFacebookInvitesSent;

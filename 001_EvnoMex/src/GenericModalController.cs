@@ -109,8 +109,9 @@ public class GenericModalController : WindowController
 
     }
 
-    void OnDisable()
+    protected override void OnDisable()
     {
+        base.OnDisable();
         // Once disabled, a temporary modal is destroyed, so it can't be shown again.
         if (isTemporary && gameObject != null)
         {

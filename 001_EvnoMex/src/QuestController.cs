@@ -67,8 +67,9 @@ public class QuestController : WindowController
         }
     }
 
-    private void OnDisable()
+    protected override void OnDisable()
     {
+        base.OnDisable();
         if (questManager != null)
         {
             questManager.OnObjectiveCompleted -= ObjectiveCompleted;

@@ -143,8 +143,9 @@ public class SocialLoginController : WindowController
 		}
 	}
 
-	private void OnDisable()
+	protected override void OnDisable()
 	{
+		base.OnDisable();
 		// Each showing starts again in link mode.
 		recoverMode = false;
 	}

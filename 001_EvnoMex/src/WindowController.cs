@@ -5,7 +5,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Base of the modal windows. Show raises the static OnWindowShow, from which DialogModalManager
 /// learns the top window for the back key. The first Show puts a backdrop behind the window's
-/// content; touching it closes the window when dismissing is allowed.
+/// content; touching it closes the window when dismissing is allowed. A shown window counts itself
+/// open in GeneralManager's ModalQueue, so queued dialogs wait, until it stops being shown.
 /// </summary>
 public class WindowController : MonoBehaviour, IWindow
 {
@@ -16,6 +17,9 @@ public class WindowController : MonoBehaviour, IWindow
 	protected IDialogModalManager dialogModalManager;
 
 	private GameObject background;
+
+	// The queue this showing counted itself open in; null while not counted.
+	private IModalQueue countedIn;
 
 	public virtual void SetDialogModalManager(IDialogModalManager dialogModalManager)
 	{
@@ -29,6 +33,11 @@ public class WindowController : MonoBehaviour, IWindow
 			CreateBackground();
 		}
 		gameObject.SetActive(true);
+		if (countedIn == null && GeneralManager.IsAlive() && GeneralManager.Instance.ModalQueue != null)
+		{
+			countedIn = GeneralManager.Instance.ModalQueue;
+			countedIn.IncreaseOpenWindows();
+		}
 		// Last sibling draws on top of the other windows.
 		transform.SetAsLastSibling();
 		OnShow();
@@ -42,6 +51,18 @@ public class WindowController : MonoBehaviour, IWindow
 	{
 		OnClose();
 		gameObject.SetActive(false);
+	}
+
+	/// <summary>
+	/// Runs however the window stops being shown: closed, its parent hidden, or destroyed.
+	/// </summary>
+	protected virtual void OnDisable()
+	{
+		if (countedIn != null)
+		{
+			countedIn.DecreaseOpenWindows();
+			countedIn = null;
+		}
 	}
 
 	public virtual void OnShow()
