@@ -461,6 +461,25 @@ public class EventsTests
 		}
 	}
 
+	[Fact]
+	public void TheSnapPromotionAndThePhotographedStegosAlbumShowTheirShippedDescriptions()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			DialogModalManager manager = World(SnapDue(boot));
+			List<string> missing = WorldScene.Log((text, stack, type) => WorldScene.MissingText(text, type) ? text : null);
+			PromotionModalController promotion = null;
+			Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
+			Assert.Equal(("Promo snap desc", "Promo snap desc 2"), (promotion.descriptionText1.text, promotion.descriptionText2.text));
+			promotion.Close();
+			// The album of the Stego, photographed once, opens on its page.
+			CollectionController album = manager.transform.parent.GetComponentInChildren<CollectionController>(true);
+			album.animalsLoopScrollRect.prefabSource.prefabName = world.Prefab<CollectionAnimalCellController>("AnimalCell").name;
+			manager.ShowAlbumCollection("FossilExhibit", "Stego");
+			Assert.Equal("Album stego desc", album.descriptionText.text);
+			Assert.Empty(missing);
+		}
+	}
+
 	/// <summary>A random number service that answers the given numbers in turn.</summary>
 	class Rolls : IRandomNumberService
 	{

@@ -124,10 +124,10 @@ public class CollectionController : WindowController {
     SetAnimationPreviewLoader(null);
     ClearAnimals();
     ClearDetail();
-    PopulateAnimalCells();
 
     nameText.text = string.Empty;
     descriptionText.text = string.Empty;
+    PopulateAnimalCells();
 
     IDictionary<string, object> data = new Dictionary<string, object>();
     data["Exhibit_Uid"] = exhibitUid;

@@ -38,7 +38,7 @@ static partial class MakeData
 		arctic.CameraUid = "ArcticCamera";
 		Table<LevelConfigList>("LevelConfig").TryAdd("Arctic_1", arctic);
 		Table<CollectionConfigList>("CollectionConfig")["Arctic_Bear"] = SlotValues(new CollectionConfig {
-			Uid = "Arctic_Bear", ExhibitUid = "ArcticExhibit", AnimalUid = "Bear",
+			Uid = "Arctic_Bear", ExhibitUid = "ArcticExhibit", AnimalUid = "Bear", Description = "ALBUM_BEAR_DESC",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "ice" } } },
 			SlotLevelUids = new List<string> { "Arctic_1" }, SlotTitles = new List<string> { "BEAR_1" }, SlotDescriptions = new List<string> { "BEAR_1_DESC" },
 			SlotThumbnails = new List<string> { "Bear_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() }, HiddenSlots = new List<bool> { false },

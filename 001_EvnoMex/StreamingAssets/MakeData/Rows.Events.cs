@@ -22,7 +22,7 @@ static partial class MakeData
 		// Three album slots needing scores 1, 4 and 7, all on the FossilValley level's "walk" encounter.
 		Table<ExhibitConfigList>("ExhibitConfig")["FossilExhibit"] = new ExhibitConfig { Uid = "FossilExhibit", Name = "FossilExhibit", Type = (int)BuildingType.EXHIBIT, HideFromShop = true };
 		CollectionConfig stego = new CollectionConfig {
-			Uid = "Fossil_Stego", AnimalUid = "Stego", ExhibitUid = "FossilExhibit",
+			Uid = "Fossil_Stego", AnimalUid = "Stego", ExhibitUid = "FossilExhibit", Description = "ALBUM_STEGO_DESC",
 			SlotLevelUids = new List<string> { "FossilValley", "FossilValley", "FossilValley" },
 			SlotThumbnails = new List<string> { "Stego_1", "Stego_2", "Stego_3" }, SlotTitles = new List<string> { "STEGO_1", "STEGO_2", "STEGO_3" },
 			SlotDescriptions = new List<string> { "STEGO_1_DESC", "STEGO_2_DESC", "STEGO_3_DESC" },
@@ -79,7 +79,7 @@ static partial class MakeData
 		Table<MuseumConfigDict>("MuseumConfig")["Museum"].PromoButtonPredicate = "return dailySnap.isAvailable and 'snap' or 'feedback'";
 		Table<PromotionModalConfigDict>("PromotionModalConfig")["snap"] = new PromotionModalConfig {
 			Uid = "snap", ShowCondition = "dailySnap.isAvailable", ContentType = (int)ContentType.TEXT, TakeMeUid = "Museum", TakeMeAction = "show_dailysnap",
-			DescriptionText1 = "PROMO_SNAP_DESC", ButtonText = "PROMO_SNAP_BUTTON", Image = "Promo_Snap",
+			DescriptionText1 = "PROMO_SNAP_DESC", DescriptionText2 = "PROMO_SNAP_DESC_2", ButtonText = "PROMO_SNAP_BUTTON", Image = "Promo_Snap",
 		};
 		PromotionButtonConfigDict buttons = Table<PromotionButtonConfigDict>("PromotionButtonConfig");
 		buttons["feedback"] = new PromotionButtonConfig { Uid = "feedback", Text = "PROMO_FEEDBACK", Image = "Promo_Feedback", TakeMeUid = "Museum", TakeMeAction = "show_feedback_modal" };

@@ -35,7 +35,7 @@ static partial class MakeData
 
 		List<SlotConfig> Slot() => new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "swamp" } } };
 		Table<CollectionConfigList>("CollectionConfig")["Dino_Raptor"] = SlotValues(new CollectionConfig {
-			Uid = "Dino_Raptor", ExhibitUid = "DinoExhibit", AnimalUid = "Raptor", Slot_1 = Slot(), Slot_2 = Slot(), Slot_3 = Slot(),
+			Uid = "Dino_Raptor", ExhibitUid = "DinoExhibit", AnimalUid = "Raptor", Description = "ALBUM_RAPTOR_DESC", Slot_1 = Slot(), Slot_2 = Slot(), Slot_3 = Slot(),
 			SlotTitles = new List<string> { "RAPTOR_1", "RAPTOR_2", "RAPTOR_3" }, HiddenSlots = new List<bool> { false, false, false },
 			SlotDescriptions = new List<string> { "RAPTOR_1_DESC", "RAPTOR_2_DESC", "RAPTOR_3_DESC" }, SlotThumbnails = new List<string> { "Raptor_1", "Raptor_2", "Raptor_3" },
 			SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo(), new SlotIconsInfo(), new SlotIconsInfo() },

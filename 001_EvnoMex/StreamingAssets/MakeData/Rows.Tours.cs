@@ -47,7 +47,7 @@ static partial class MakeData
 		foreach (string animal in animals)
 			Table<AnimalConfigList>("AnimalConfig")[animal] = new AnimalConfig { Uid = animal, Name = "ANIMAL_" + animal.ToUpperInvariant(), PictureSellPrice = 20, PictureXP = 5, PictureMuseumValue = 3 };
 		Table<CollectionConfigList>("CollectionConfig")["Savanna_Lion"] = new CollectionConfig {
-			Uid = "Savanna_Lion", ExhibitUid = "SavannaExhibit", AnimalUid = "Lion", Thumbnail = "Lion_Thumb",
+			Uid = "Savanna_Lion", ExhibitUid = "SavannaExhibit", AnimalUid = "Lion", Thumbnail = "Lion_Thumb", Description = "ALBUM_LION_DESC",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "9" } },
 			Slot_2 = new List<SlotConfig> { new SlotConfig { type = "size", minsize = "10", maxsize = "100" } },
 			SlotLevelUids = new List<string> { "Savanna_1", "Savanna_1" }, SlotTitles = new List<string> { "SLOT_LION_1", "SLOT_LION_2" },

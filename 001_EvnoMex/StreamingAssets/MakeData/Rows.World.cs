@@ -27,7 +27,7 @@ static partial class MakeData
 			islands[island] = new IslandConfig { Uid = island, Name = island, ExhibitId = name + "Exhibit", Order = order++ };
 		}
 		Table<CollectionConfigList>("CollectionConfig")["Reef_Turtle"] = SlotValues(new CollectionConfig {
-			Uid = "Reef_Turtle", ExhibitUid = "ReefExhibit", AnimalUid = "Turtle",
+			Uid = "Reef_Turtle", ExhibitUid = "ReefExhibit", AnimalUid = "Turtle", Description = "ALBUM_TURTLE_DESC",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "swim" } } },
 			SlotLevelUids = new List<string> { "Reef_1" }, SlotTitles = new List<string> { "TURTLE_1" }, SlotDescriptions = new List<string> { "TURTLE_1_DESC" }, SlotThumbnails = new List<string> { "Turtle_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() },
 			HiddenSlots = new List<bool> { false },
@@ -75,7 +75,7 @@ static partial class MakeData
 			Uid = "WildsJungle", TourList = new Dictionary<string, TourList> { ["Monkey"] = new TourList { Tours = new List<int> { 1 } } },
 		};
 		Table<CollectionConfigList>("CollectionConfig")["Wilds_Monkey"] = SlotValues(new CollectionConfig {
-			Uid = "Wilds_Monkey", ExhibitUid = "WildsExhibit", AnimalUid = "Monkey",
+			Uid = "Wilds_Monkey", ExhibitUid = "WildsExhibit", AnimalUid = "Monkey", Description = "ALBUM_MONKEY_DESC",
 			Slot_1 = new List<SlotConfig> { new SlotConfig { type = "score", score = "5", encounter = new List<string> { "Monkey" } } },
 			SlotLevelUids = new List<string> { "WildsJungle" }, SlotTitles = new List<string> { "MONKEY_1" }, SlotDescriptions = new List<string> { "MONKEY_1_DESC" },
 			SlotThumbnails = new List<string> { "Monkey_1" }, SlotIcons = new List<SlotIconsInfo> { new SlotIconsInfo() }, HiddenSlots = new List<bool> { false },
