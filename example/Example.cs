@@ -1,7 +1,8 @@
 // The start, doing the host's part only: the first scene's objects as the scene holds them, the game
 // server stand-in, the server address setting, and the engine stand-in's frames until "World" is loaded.
 // Options: --offline (no server: the game is pointed at a closed 127.0.0.1 port), --server-port N (or env
-// GAME_SERVER_PORT). Persistent data goes to a fresh temp folder unless UNITY_PERSISTENT_DATA_PATH is set.
+// GAME_SERVER_PORT). Persistent data and the cache go to a fresh temp folder unless UNITY_PERSISTENT_DATA_PATH and
+// UNITY_TEMPORARY_CACHE_PATH are set.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -21,6 +22,8 @@ static class Example
 		string temp = Path.Combine(Path.GetTempPath(), "evnomex-start-" + Guid.NewGuid().ToString("N"));
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH")))
 			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(temp, "persistent"));
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH")))
+			Environment.SetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(temp, "cache"));
 
 		GameServer server = null;
 		if (offline) {
@@ -29,10 +32,11 @@ static class Example
 			RPCService.PROD_SERVER = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
 			probe.Stop();
 		} else {
-			server = new GameServer(Application.streamingAssetsPath, Path.Combine(temp, "server-saves"), port);
+			server = new GameServer(Application.streamingAssetsPath, Path.Combine(temp, "server-saves"), port, AppContext.BaseDirectory);
 			RPCService.PROD_SERVER = server.Url;
 		}
-		// The remote asset, bundle and error-log hosts are the server stand-in's too.
+		// The remote asset, bundle and error-log hosts are the server stand-in's too; the asset host serves assets/ (a blank
+		// placeholder for the promotion image that the shipped rows name).
 		RemoteAssetLoader.BASE_URL = RPCService.PROD_SERVER + "assets/";
 		RemoteAssetLoader.BUNDLE_URL = RPCService.PROD_SERVER + "bundles/";
 		GeneralManager.LOG_SERVER = RPCService.PROD_SERVER + "logs";
