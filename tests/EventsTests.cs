@@ -77,6 +77,14 @@ public class EventsTests
 
 	static T Window<T>(DialogModalManager manager) where T : Component => manager.GetComponentInChildren<T>(true);
 
+	/// <summary>The promotion window, once the login check (three frames after the first lock evaluation) has shown it.</summary>
+	static PromotionModalController ShownPromotion(GameBoot boot, DialogModalManager manager)
+	{
+		PromotionModalController promotion = null;
+		Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
+		return promotion;
+	}
+
 	/// <summary>
 	/// A returning player whose snap of yesterday has ended, with the Stego's three album slots waiting in the pool and
 	/// one Stego photographed: the start's first lock evaluation draws today's snap.
@@ -158,13 +166,7 @@ public class EventsTests
 			DialogModalManager manager = World(SnapDue(boot));
 			DailySnapController window = Window<DailySnapController>(manager);
 			// The day's first entry queues the snap three frames after the first lock evaluation, behind the snap promotion.
-			void ClosePromotion()
-			{
-				PromotionModalController promotion = null;
-				Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
-				promotion.Close();
-			}
-			ClosePromotion();
+			ShownPromotion(boot, manager).Close();
 			Assert.True(boot.RunUntil(() => window.gameObject.activeSelf, 2));
 			Assert.True(boot.RunUntil(() => MinoVo.Social.localUser != null, 10));
 			// The snap's Take Me There tours the sil's level; back in the World, the window opens only when a picture took a sil.
@@ -182,7 +184,7 @@ public class EventsTests
 				boot.Game.LoadWorldmap();
 				Assert.True(boot.RunUntil(() => Application.loadedLevelName == "World", 20));
 				window = Window<DailySnapController>(manager = Scene(boot));
-				ClosePromotion();
+				ShownPromotion(boot, manager).Close();
 				world.RunFrames(5);
 				return window;
 			}
@@ -441,9 +443,8 @@ public class EventsTests
 				return b;
 			}
 
-			// With the snap on, the login check (three frames after the first lock evaluation) shows the snap promotion.
-			PromotionModalController promotion = null;
-			Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
+			// With the snap on, the login check shows the snap promotion.
+			PromotionModalController promotion = ShownPromotion(boot, manager);
 			Assert.Equal("1", boot.Player.Flags["Promot_snap"]);
 			// Its image, downloaded to the cache, shows the served file.
 			Assert.True(boot.RunUntil(() => promotion.asyncRawImage.GetComponent<RawImage>().texture?.width == 3, 10));
@@ -475,8 +476,7 @@ public class EventsTests
 		using (GameBoot boot = new GameBoot()) {
 			DialogModalManager manager = World(SnapDue(boot));
 			DailySnapController snapWindow = Window<DailySnapController>(manager);
-			PromotionModalController promotion = null;
-			Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
+			PromotionModalController promotion = ShownPromotion(boot, manager);
 			// The day's snap, queued at World entry too, waits behind the promotion until it closes.
 			world.RunFrames(5);
 			Assert.False(snapWindow.gameObject.activeSelf);
@@ -497,8 +497,7 @@ public class EventsTests
 		using (GameBoot boot = new GameBoot()) {
 			DialogModalManager manager = World(SnapDue(boot));
 			List<string> missing = WorldScene.Log((text, stack, type) => WorldScene.MissingText(text, type) ? text : null);
-			PromotionModalController promotion = null;
-			Assert.True(boot.RunUntil(() => (promotion = Window<PromotionModalController>(manager)) != null && promotion.gameObject.activeSelf, 5));
+			PromotionModalController promotion = ShownPromotion(boot, manager);
 			Assert.Equal(("Promo snap desc", "Promo snap desc 2"), (promotion.descriptionText1.text, promotion.descriptionText2.text));
 			promotion.Close();
 			// The album of the Stego, photographed once, opens on its page.
