@@ -64,6 +64,9 @@ public class AchievementCellController : MonoBehaviour {
 		// previous achievement.
 		actionButton.interactable = true;
 		actionButton.gameObject.SetActive (false);
+		rewardIcon.enabled = true;
+		rewardAmount.enabled = true;
+		progressBar.enabled = true;
 		isDone = false;
 		currentObjUid = null;
 		progressPanel.SetActive(true);
