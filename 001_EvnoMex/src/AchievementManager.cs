@@ -331,6 +331,10 @@ public class AchievementManager : IObjectiveConfigProvider
 		if(achievementId != null && achievementsConfig.Contains(achievementId))
 		{
 			var cfg = (AchievementConfig)achievementsConfig[achievementId];
+			if(completedAchievements.Contains(achievementId))
+			{
+				return cfg.Objectives.Count;
+			}
 			// We loop thru all of them instead to get the count so far even if the achievement is not completed
 			foreach(AchievementObjectiveConfig objective in cfg.Objectives)
 			{
