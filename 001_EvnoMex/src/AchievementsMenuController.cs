@@ -107,6 +107,9 @@ public class AchievementsMenuController : WindowController{
 			if (unckecked) {
 				continue;
 			}
+			if (scrollToAchievement != null && achievementConfig.Uid.ToString() == scrollToAchievement) {
+				index = achievementCellConfigs.Count;
+			}
 			achievementCellConfigs.Add(achievementConfig);
 		}
 		
