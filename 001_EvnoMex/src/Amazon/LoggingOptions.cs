@@ -11,6 +11,6 @@ namespace Amazon
         None = 0,
         Log4Net = 1,
         SystemDiagnostics = 2,
-        UnityLogger = 3
+        UnityLogger = 4
     }
 }
