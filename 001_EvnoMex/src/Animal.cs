@@ -235,9 +235,9 @@ public partial class Animal : MonoBehaviour
 				GetRootGameObject grgo = photoCollider.GetComponent<GetRootGameObject>();
 				if(grgo != null)
 				{
-					// The hit counts only when the hit collider's root object has the same name as
-					// this animal.
-					if(grgo.RootGO.name.Equals(name))
+					// The hit counts only when the hit collider's root object is this animal's
+					// GameObject.
+					if(grgo.RootGO == gameObject)
 					{
 						Debug.DrawRay(cameraPosition, rayDirection, Color.red, 1.0f);
 						return true;
