@@ -915,4 +915,27 @@ public class TourTests
 			Assert.Empty(tour.Errors);
 		}
 	}
+
+	[Fact]
+	public void ALockedNextTourReplaysAReachedTourOfTheCurrentBucket()
+	{
+		using (Tour tour = new Tour()) {
+			// Tours 1 to 21 with tour 1's encounters; tour 20 is the highest reached and tour 21 waits for level 5.
+			PBConfig.LevelConfig level = tour.Game.GetLevelConfig(Level);
+			for (int i = 2; i <= 21; i++)
+				level.TourEncounters[i.ToString()] = new PBConfig.TourEncountersConfig { Groups = level.TourEncounters["1"].Groups, Condition = i == 21 ? "GetPlayerLevel() >= 5" : null };
+			for (int i = 0; i < 20; i++) tour.Player.Museum.IncreaseMaxTour(Exhibit, Level);
+
+			// The lowest rolls: the current bucket (size 8: tours 17 to 24), cut off at tour 20, and its top.
+			AnimalSpawner spawner = new AnimalSpawner(Level, tour.Game.Config, tour.Player, tour.Player.Museum, tour.Game.LuaManager, new LowestRolls());
+			Assert.Equal("Savanna_LionPride", Assert.Single(spawner.GetEncounters()));
+			Assert.Equal(20, spawner.GetCurrentTour());
+		}
+	}
+
+	sealed class LowestRolls : IRandomNumberService
+	{
+		public float Range(float min, float max) => min;
+		public int Range(int min, int max) => min;
+	}
 }

@@ -143,11 +143,13 @@ public class AnimalSpawner
 		}
 
 
-		int randomTour = randomService.Range(0, TourBucketSize());
+		// The current bucket is cut off at the highest tour reached.
+		int bucketTop = Mathf.Min(bucketIndex * TourBucketSize(), maxTour);
+		int randomTour = randomService.Range(0, bucketTop - ((bucketIndex - 1) * TourBucketSize()));
 
-		// Bucket b holds tours (b-1)*size+1 to b*size. Size 8, bucket 3 and randomTour 2 give tour
-		// 22.
-		return ((bucketIndex * TourBucketSize()) - randomTour);
+		// Bucket b holds tours (b-1)*size+1 to b*size. Size 8, bucket 3, max 30 and randomTour 2
+		// give tour 22. With no tour reached yet, tour 1 is used.
+		return Mathf.Max(1, bucketTop - randomTour);
 
 	}
 
