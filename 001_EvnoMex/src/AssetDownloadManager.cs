@@ -60,6 +60,7 @@ public class AssetDownloadManager : MonoBehaviour
 
 			public string url;
 			public bool isURL;
+			public bool uncounted;
 			
 			public FileInfo(string filename, int version, BundleDownloadedComplete callback)
 			{
@@ -128,7 +129,7 @@ public class AssetDownloadManager : MonoBehaviour
 
 			private void OnDownloadUrlComplete(string filename, string path)
 			{
-				urlCallback(url, this.path);
+				urlCallback(url, path);
 			}
 	    }
 
@@ -187,6 +188,7 @@ public class AssetDownloadManager : MonoBehaviour
 		/// </summary>
 		public void DownloadFile(string filename, string path, FileDownloadedComplete callback) {
 			FileInfo fileInfo = new FileInfo(filename, path, callback);
+			fileInfo.uncounted = true;
 			StartCoroutine(DownloadAssetAsync(fileInfo));
 		}
 	   
@@ -282,7 +284,7 @@ public class AssetDownloadManager : MonoBehaviour
 			{
 				currentHighPriorityDownloads--;
 			} 
-			else 
+			else if (!fileInfo.uncounted)
 			{
 				currentDownloads--;
 			}
