@@ -142,7 +142,7 @@ public class BankManager : IBankPredicates
     
     public long ClampRegularCurrencyByCapacity(long amount)
     {
-		return amount - bankConfig.RegularCapacity[GetRegularCapacityConfigIndex()];
+		return Math.Min(amount, (long)bankConfig.RegularCapacity[GetRegularCapacityConfigIndex()]);
 	}
 	
 	int GetRegularCapacityConfigIndex()
