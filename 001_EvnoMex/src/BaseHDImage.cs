@@ -38,6 +38,8 @@ public abstract class BaseHDImage<T> : MonoBehaviour where T : Object {
 		if (bundleIndexConfig != null) {
 			bundleFilename = bundleIndexConfig.bundlename;
 			bundleVersion = bundleIndexConfig.version;
+			imagesBundleFilename = bundleFilename;
+			imagesBundleVersion = bundleVersion;
 		}
 
 		bundleInit = true;
@@ -75,7 +77,7 @@ public abstract class BaseHDImage<T> : MonoBehaviour where T : Object {
 		}
 
 		RemoteAssetLoader ral = GetRal();
-		ral.AddBundleIndex (loadImageName, "HDImages/HDImages_i.unity3d", 0);
+		ral.AddBundleIndex (loadImageName, imagesBundleFilename ?? "HDImages/HDImages_i.unity3d", imagesBundleVersion);
 		imageRequest = ral.LoadImageAsync<T>(loadImageName, OnImageLoaded, AssetDownloadManager.Priority.HIGHEST, null);
 	}
 
