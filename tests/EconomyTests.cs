@@ -577,6 +577,30 @@ public class EconomyTests
 	}
 
 	[Fact]
+	public void ACanceledBenchStaysGoneWhenTheNextOneIsPlaced()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Start(boot, p => p.Museum.Buildings = new List<PBBuilding> { Saved("ArcticExhibit", BuildingType.EXHIBIT, BuildingStatus.FINISHED, 1) });
+			WorldScene world = World(DecorationScene);
+			MuseumHUD hud = world.Dialogs.GetComponentInChildren<MuseumHUD>();
+			boot.Player.Wallet.IncEarnedAmount("regular", 100);
+			IShopItem bench = Game.MarketManager.GetItemsByCategory(Game.MarketManager.GetCategories()[0].Uid).Single();
+			// Canceling the first bench destroys its placeholder; ending the second placement must not reach it.
+			foreach (Action placementEnd in new Action[] { hud.OnDecoCancelButtonClicked, hud.OnDecoOkButtonClicked }) {
+				world.MainCamera.transform.position = new Vector3(0, 50, -50);
+				world.MainCamera.transform.LookAt(Vector3.zero);
+				world.Museum.GetComponent<MuseumManager>().Purchase(bench);
+				Assert.True(boot.RunUntil(() => Benches(world).Length == 1, 5));
+				placementEnd();
+				world.RunFrames(2);
+			}
+			DecorationState placed = Assert.Single(Benches(world));
+			Assert.Null(placed.GetComponentInParent<BuildingPlaceholder>());
+			world.NoErrors();
+		}
+	}
+
+	[Fact]
 	public void PremiumBuysTheMissingCoinsAndRollsFromTheNotEnoughWindows()
 	{
 		using (GameBoot boot = new GameBoot()) {

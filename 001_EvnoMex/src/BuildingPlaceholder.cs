@@ -67,8 +67,9 @@ public class BuildingPlaceholder : Placeholder
             targetGo.transform.position = base.transform.position;
             targetGo.transform.rotation = base.transform.rotation;
 
-            // The canceled handler stays subscribed after a commit.
+            // Both placement handlers are removed after a commit.
             NotificationCenter.OnPlacementMode -= OnPlacementMode;
+            NotificationCenter.OnPlacementModeCanceled -= OnPlacementModeCanceled;
             Destroy(gameObject);
         }
     }
@@ -79,5 +80,6 @@ public class BuildingPlaceholder : Placeholder
     private void OnPlacementModeCanceled(){
         Destroy(gameObject);
         NotificationCenter.OnPlacementModeCanceled -= OnPlacementModeCanceled;
+        NotificationCenter.OnPlacementMode -= OnPlacementMode;
     }
 }
