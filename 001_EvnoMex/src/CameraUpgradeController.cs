@@ -106,6 +106,7 @@ public class CameraUpgradeController : WindowController
 
 		CameraUpgradeVerticalCell selectedVerticalCell = null;
 		CameraIslandConfig selectedVerticalConfig = null;
+		CameraConfig regionCamera = (defaultCameraUid != null ? cameraConfigs [defaultCameraUid] as CameraConfig : null) ?? cameraBeingUpgraded;
 
 		List<CameraIslandConfig> cameraGroups = cameraManager.GetCameraIslands ();
 		
@@ -118,13 +119,13 @@ public class CameraUpgradeController : WindowController
 			controller.SetName (cameraIslandConfig.Name);
 			controller.OnSelect += OnSelectRegion;
 
-			// With no lab camera, the first region is selected. Otherwise the region that owns the
-			// lab camera is selected.
-			if (cameraBeingUpgraded == null) {
+			// With no default or lab camera, the first region is selected. Otherwise the region that
+			// owns the default camera, or else the lab camera, is selected.
+			if (regionCamera == null) {
 
 				selectedVerticalConfig = selectedVerticalConfig == null ? cameraIslandConfig : selectedVerticalConfig;
 				selectedVerticalCell = selectedVerticalCell == null ? controller : selectedVerticalCell;
-			} else if (cameraBeingUpgraded.IslandUid.Equals (cameraIslandConfig.Uid)) {
+			} else if (regionCamera.IslandUid.Equals (cameraIslandConfig.Uid)) {
 
 				selectedVerticalConfig = cameraIslandConfig;
 				selectedVerticalCell = controller;
