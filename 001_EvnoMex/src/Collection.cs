@@ -120,6 +120,10 @@ public class Collection
 			animalCollection.UsedSlots ++;
 			usedSlots ++;
 		}
+		if (slot.Picture != null)
+		{
+			pbCollection.TotalScore -= slot.Picture.AverageScore;
+		}
 		pbCollection.TotalScore += picture.AverageScore;
 		slot.Picture = picture;
 		// Storing resets the slot's mastery to level 0 or 1 regardless of its earlier level.
@@ -268,7 +272,10 @@ public class Collection
 		if (pbCollection.CollectionData != null && pbCollection.CollectionData.ContainsKey(animalUid))
 		{
 			PBCollectionSlot slot = null;
-			pbCollection.CollectionData[animalUid].Slots.TryGetValue(slotIdx, out slot);
+			if (pbCollection.CollectionData[animalUid].Slots != null)
+			{
+				pbCollection.CollectionData[animalUid].Slots.TryGetValue(slotIdx, out slot);
+			}
 			return !(slot != null && slot.Picture != null);
 		}
 		return true;
@@ -337,6 +344,10 @@ public class Collection
 		List<PBPicture> pictures = new List<PBPicture>();
 		foreach (PBAnimalCollection animalCollection in pbCollection.CollectionData.Values)
 		{
+			if (animalCollection.Slots == null)
+			{
+				continue;
+			}
 			foreach (PBCollectionSlot slot in animalCollection.Slots.Values)
 			{
 				pictures.Add(slot.Picture);
