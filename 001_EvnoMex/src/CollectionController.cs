@@ -274,6 +274,9 @@ public class CollectionController : WindowController {
     if (unlocked) {
       LoadAnimationPreview(collectionConfig.Preview);
     }
+    else {
+      SetAnimationPreviewLoader(null);
+    }
   }
 
   /// <summary>
