@@ -84,4 +84,16 @@ public class AlbumTests
 			Assert.Equal(value + 50, boot.Player.Museum.Value);
 		}
 	}
+
+	[Fact]
+	public void APageWhoseOnlyUnlockedSlotIsHiddenShowsItsLockedSlots()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Assert.True(boot.Start());
+			// The lion's first slot is hidden until it holds a picture; its second is locked (five pictures).
+			((PBConfig.CollectionConfig)boot.Game.Config.Get<PBConfig.CollectionConfig>()["Savanna_Lion"]).HiddenSlots[0] = true;
+			boot.Game.CollectionManager.GetCollection("SavannaExhibit");
+			Assert.Equal(new[] { 1 }, boot.Game.CollectionManager.GetVisibleSlots("SavannaExhibit", "Lion"));
+		}
+	}
 }

@@ -244,8 +244,8 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 				Singleton<GeneralManager>.Instance.PicSync.UploadPicture(pb);
 		}
 
-		NotificationCenter.TriggerOnPictureScored (psd, info);
 		info.state = state;
+		NotificationCenter.TriggerOnPictureScored (psd, info);
 		return info;
 	}
 	
@@ -566,7 +566,7 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 
 				bool validSlot = true;
 
-				bool isSlotEmpty = collection.IsSlotEmpty(data.animalUid, data.slotIdx); 
+				bool isSlotEmpty = collection == null || collection.IsSlotEmpty(data.animalUid, data.slotIdx); 
 
 				bool isHiddenSlot = false;
 
@@ -993,7 +993,7 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 
 			bool validSlot = true;
 
-			bool isSlotEmpty = collection.IsSlotEmpty(animalUid, slotIdx); 
+			bool isSlotEmpty = collection == null || collection.IsSlotEmpty(animalUid, slotIdx); 
 
 			bool isHiddenSlot = false;
 
@@ -1020,7 +1020,7 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 		
 		// With nothing visible, up to MIN_NUMBER_OF_SLOTS locked slots are shown instead.
 		if(visibleSlots.Count == 0) {
-			numHiddenSlots = Mathf.Min(MIN_NUMBER_OF_SLOTS, slots.Count);
+			numHiddenSlots = Mathf.Min(MIN_NUMBER_OF_SLOTS, hiddenSlots.Count);
 		}
 
 		// A hidden animal stays out of the album until one of its slots is filled.
