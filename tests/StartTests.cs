@@ -65,6 +65,22 @@ public class StartTests
 	}
 
 	[Fact]
+	public void AnOfflineStartWithADamagedCachedRequiredFilesListThatIsNotBundledStillLoads()
+	{
+		using (GameBoot boot = new GameBoot(online: false)) {
+			// This device cached a newer required-files list from the server, then the file was damaged.
+			PBConfigMetadataDict cached = PBConfigSerializerWrapper.DeserializeConfigMetadata(Path.Combine(Application.streamingAssetsPath, "Configs", "ConfigMeta.bin"));
+			cached["RequiredFilesConfig"] = new PBConfigMetadata { Hash = "0123" };
+			Directory.CreateDirectory(Application.persistentDataPath);
+			PBConfigSerializerWrapper.SerializeConfigMetadata(cached, Path.Combine(Application.persistentDataPath, "ConfigMeta.bin"));
+			File.WriteAllText(Path.Combine(Application.persistentDataPath, "RequiredFilesConfig-0123.bin"), "damaged");
+
+			Assert.True(boot.Start());
+			AssertInitBuiltManagers(boot.Game);
+		}
+	}
+
+	[Fact]
 	public void AnOfflineRestartOnTheSameDayRunsTheClockFromTheDevicesUtcTimeAndFiresNoDayEvent()
 	{
 		using (GameBoot first = new GameBoot()) {

@@ -376,7 +376,7 @@ public class Config : IConfig {
             }
             configMetadataDict[configName].Hash = configHash;
         }
-        else {
+        else if(configMetadataDict.ContainsKey(configName)) {
             string hash = configMetadataDict[configName].Hash;
             string bundleConfigFile = string.Format("{0}/{1}-{2}.bin", bundleDataPath, configName, hash);
             string persistentConfigFile = string.Format("{0}/{1}-{2}.bin", persistentDataPath, configName, hash);
