@@ -197,6 +197,24 @@ public class EventsTests
 	}
 
 	[Fact]
+	public void ASnapWhoseTimeRunsOutEndsAtTheNextCheck()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			World(SnapDue(boot));
+			DailySnapManager snap = boot.Game.DailySnapManager;
+			Assert.True(snap.isAvailable);
+			int ended = 0;
+			NotificationCenter.OnDailySnapEnded += () => ended++;
+			// A second left: the time runs out, and the check every 10 s of museum time ends the snap (then, a day
+			// after its start, draws the next one).
+			boot.Player.DailySnap.EndTime = boot.Game.TimeManager.CurrentTimeStamp() + 1;
+			// Each frame's museum time, handed on as MuseumManager does.
+			for (int frame = 0; frame < 30 * 15 && ended == 0; frame++) { EngineLoop.RunFrame(); snap.Update(new PassTime(1f / 30)); }
+			Assert.Equal(1, ended);
+		}
+	}
+
+	[Fact]
 	public void TheHudShowsTheSnapsTimeLeftWhileItRuns()
 	{
 		using (GameBoot boot = new GameBoot()) {

@@ -186,7 +186,7 @@ public class DailySnapManager : IDailySnapManager, IDailySnapManagerPredicates
 			}
 		}
 
-		_wasAvailable = isAvailable;
+		_wasAvailable = isAvailable || (_wasAvailable && !dailySnap.Ended);
 	}
 
 	public void ResetDailySnap() {
@@ -356,7 +356,7 @@ public class DailySnapManager : IDailySnapManager, IDailySnapManagerPredicates
 							bool filled = !collection.IsSlotEmpty(config.AnimalUid, i);
 
 							// works same way than My Album (VeilsRow.cs)
-							int option = Mathf.Clamp(i, 0, config.HiddenSlots.Count);
+							int option = Mathf.Clamp(i, 0, config.HiddenSlots.Count - 1);
 
 							// A slot is usable when it is not hidden, or when it is hidden but
 							// already holds an animal.
@@ -692,6 +692,7 @@ public class DailySnapManager : IDailySnapManager, IDailySnapManagerPredicates
 	private void EndDailySnap()
 	{
 		dailySnap.Ended = true;
+		_wasAvailable = false;
 
 		foreach(PBDailySnapSil sil in dailySnap.CurrentSils)
 		{
