@@ -96,6 +96,7 @@ public class DialogEngine : MonoBehaviour, IPlayerRequired
                 if (dialog != null)
                 {
                     building.SetDialog(dialog);
+                    this.StartDialogCooldown(npcId, true);
                 }
 
                 yield return new WaitForSeconds(0.5f);
