@@ -71,9 +71,9 @@ namespace EvnoMex.NodeCanvas.Actions{
 			    // of the gap per frame, so the turn slows as it nears the target.
 			    agentTransform.rotation = Quaternion.Slerp(agentTransform.rotation, Quaternion.Euler(targetRotation), Time.deltaTime * speed.value);
 
-			    // Compares raw yaw values, so angles on either side of 0/360 can differ by nearly
-			    // 360 and not end the action.
-			    if (Mathf.Abs(agentTransform.rotation.eulerAngles.y - targetRotation.y) < angleError.value){
+			    // Compares the shortest yaw difference, so angles on either side of 0/360 count as
+			    // close.
+			    if (Mathf.Abs(Mathf.DeltaAngle(agentTransform.rotation.eulerAngles.y, targetRotation.y)) < angleError.value){
 				    EndAction(true);
 			    }
 
