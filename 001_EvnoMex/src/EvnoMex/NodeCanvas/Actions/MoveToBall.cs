@@ -48,6 +48,10 @@ namespace EvnoMex.NodeCanvas.Actions
         protected override void OnExecute()
         {
             Init();
+            if (!navAgent.enabled)
+            {
+                return;
+            }
 
             if (Target.value != null)
             { 

@@ -57,6 +57,10 @@ namespace EvnoMex.NodeCanvas.Actions
             }
 
             Init();
+            if (!navAgent.enabled)
+            {
+                return;
+            }
 
             Go();
         }
