@@ -30,8 +30,8 @@ namespace EvnoMex.NodeCanvas.Actions
         {
             bool visibility;
 
-            // Toggle inverts the GameObject's activeSelf, not the renderers' current enabled
-            // state.
+            // Toggle inverts each renderer's current enabled state; this value is only used by
+            // the other modes.
             if (SetTo == SetMode.Toggle)
                 visibility = !agent.gameObject.activeSelf;
             else
@@ -42,7 +42,7 @@ namespace EvnoMex.NodeCanvas.Actions
 
             foreach (Renderer renderer in renderers)
             {
-                renderer.enabled = visibility;
+                renderer.enabled = SetTo == SetMode.Toggle ? !renderer.enabled : visibility;
             }
             EndAction();
         }
