@@ -172,9 +172,10 @@ public class ExplorerBuilding: Building, IExplorerPredicates {
 			IDictionary<string,object> data = result as IDictionary<string,object>;
 			AddGifts(data);
 		}	
-		// State moves to GENERATING_GIFTS with a fresh cooldown time here, after the gifts arrive.
-		buildingDO.State = (int)ExplorerBuildingStatus.GENERATING_GIFTS;
+		// State moves to COOLDOWN with a fresh cooldown time here, after the gifts arrive.
+		buildingDO.State = (int)ExplorerBuildingStatus.COOLDOWN;
 		buildingDO.RemainingTime = explorerConfig.CooldownTime;
+		this.waitingForGifts = false;
 		if (this.explorerDO.VisitsAccumated == null){
 			this.explorerDO.VisitsAccumated = new List<long>();
 		}
@@ -280,7 +281,7 @@ public class ExplorerBuilding: Building, IExplorerPredicates {
 		// least a day old.
 		long mostRecentTime = this.explorerDO.VisitsAccumated[this.explorerDO.VisitsAccumated.Count - 2];
 		if (mostRecentTime <= yesterdayTime){
-			for (int i = this.explorerDO.VisitsAccumated.Count - 2; i > 0; i -= 2){
+			for (int i = this.explorerDO.VisitsAccumated.Count - 2; i >= 0; i -= 2){
 				long val = this.explorerDO.VisitsAccumated[i];
 				if (val < yesterdayTime){
 					this.explorerDO.VisitsAccumated.RemoveAt(i);
