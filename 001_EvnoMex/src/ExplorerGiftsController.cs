@@ -128,8 +128,8 @@ public class ExplorerGiftsController : WindowController {
 			if(!assigned) {
 				if(selectedReward <= levelConfig.ResourceWeight) {
 					int resourceAmount = UnityEngine.Random.Range((int)levelConfig.ResourceAmount[0], (int)levelConfig.ResourceAmount[1]);
-					// The resource reward is only shown as text; nothing here adds it to the
-					// player.
+					// The resource reward is collected as a currency (vault or wallet) and shown as text.
+					Singleton<GeneralManager>.Instance.PlayerManager.Collect(levelConfig.ResourceUid, resourceAmount);
 					gift.Reward = "Reward: " + resourceAmount + "(" + levelConfig.ResourceUid + ")";
 					assigned = true;
 				} else {
