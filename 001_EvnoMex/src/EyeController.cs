@@ -139,9 +139,9 @@ public class EyeController : MonoBehaviour
 
 		//de-scale integer conversion, assumes that joint values are not between -1 and 1 or else they would round wrong.
 		int factor = SCALE_FACTOR;
-		// Joints below 1 on both axes are taken as scaled down and multiplied by 100; 0.03 becomes
-		// 3. Values of 1 or more are used as given.
-		if (x >= 1 || y >= 1)
+		// Joints below 1 in size on both axes are taken as scaled down and multiplied by 100; 0.03 becomes
+		// 3. Values of size 1 or more are used as given.
+		if (Mathf.Abs(x) >= 1 || Mathf.Abs(y) >= 1)
 		{
 			factor = 1;
 		}
