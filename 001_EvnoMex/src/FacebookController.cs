@@ -340,9 +340,8 @@ public class FacebookController : MonoBehaviour, IPlayerManagerRequired, IPlayer
                 if (((Dictionary<string, object>)paging).TryGetValue("next", out next))
                 {
                     string url = (string) next;
-                    FB.API(url, Facebook.HttpMethod.GET, AppRequestCallback);
                     string path = url.Substring(url.IndexOf("apprequests"));
-                    FB.API("me/" + path, Facebook.HttpMethod.GET, FriendsCallback);
+                    FB.API("me/" + path, Facebook.HttpMethod.GET, AppRequestCallback);
                 }
             }
         }
@@ -355,7 +354,7 @@ public class FacebookController : MonoBehaviour, IPlayerManagerRequired, IPlayer
 
         } else {
             Dictionary<string, object> dict = Facebook.MiniJSON.Json.Deserialize(result.Text) as Dictionary<string, object>;
-            ReadApprequests(dict);
+            ReadApprequests(new Dictionary<string, object> { { "apprequests", dict } });
         }
     }
 
@@ -400,7 +399,7 @@ public class FacebookController : MonoBehaviour, IPlayerManagerRequired, IPlayer
             Debug.LogError("Error getting friends info: " + result.Error);
         } else {
             Dictionary<string, object> dict = Facebook.MiniJSON.Json.Deserialize(result.Text) as Dictionary<string, object>;
-            ReadFriendsInfo(dict);
+            ReadFriendsInfo(new Dictionary<string, object> { { "friends", dict } });
         }
     }
 
