@@ -28,6 +28,12 @@ public class FinalScoreTicker : MonoBehaviour {
         currentAmountLabel.text = "0.0";
     }
 
+    void OnDisable() {
+        // Deactivation stops the coroutine before it clears the flag, so Update can restart
+        // counting once the ticker is enabled again.
+        updating = false;
+    }
+
     void Update() {
         // The updating flag keeps Update from starting a second coroutine while one is running.
         if(startCounting && !updating) {
