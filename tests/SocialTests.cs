@@ -471,6 +471,12 @@ public class SocialTests : IDisposable
 			SocialManager social = (SocialManager)boot.Game.SocialManager;
 			Assert.True(boot.RunUntil(() => social.HasFriendRequest(), 10));
 			MinoVo.Social.Inbox.FriendRequest request = social.FriendRequests.Single();
+			// The request's row, as the friends window makes it, ignores an accept tapped before the sender has loaded.
+			FriendsListCellController row = ((GameObject)UnityEngine.Object.Instantiate(Prefab("FriendCell", typeof(FriendsListCellController)))).GetComponent<FriendsListCellController>();
+			row.Init(boot.Game.SocialGiftManager, boot.Game.LocalizationManager, social);
+			row.SetFriendRequest(request);
+			row.OnAcceptClicked();
+			Assert.True(social.HasFriendRequest());
 			social.AcceptFriendRequest(request);
 			scores.Add(("Bob", ScoresAPicture(boot, "Bob")));
 			Assert.Equal(scores.OrderBy(s => s.Item1), FriendsLeaderboard(boot).Select(s => (s.user.displayName, s.stats["AlbumScore"])).OrderBy(s => s.Item1));

@@ -92,6 +92,8 @@ public class FriendsListCellController : MonoBehaviour
 	public void OnAcceptClicked()
 	{
 		// friendToBe is null until the sender's info has loaded.
+		if(friendToBe == null)
+			return;
 		socialManager.AcceptFriendRequest(friendRequest);
 		friend = friendToBe;
 		friendRequest = null;
