@@ -38,7 +38,7 @@ public class HorizontalScrollViewSnap : MonoBehaviour,IEventSystemHandler,IBegin
 				// While centering, the position is left to the lerp in LateUpdate. For index 2 of
 				// 5 children it is 2 / 4 = 0.5.
 				if(!_centerOnItem)
-					_scrollRect.horizontalNormalizedPosition = (float) _selectedItemIndex / (float)(_scrollRect.content.childCount-1);
+					_scrollRect.horizontalNormalizedPosition = (float) _selectedItemIndex / (float)Mathf.Max(1, _scrollRect.content.childCount-1);
 				
 				if(OnSelectionChanged != null) {
 					OnSelectionChanged(prevIndex, prevObj, selectedItemIndex, selectedItem);	
@@ -57,7 +57,7 @@ public class HorizontalScrollViewSnap : MonoBehaviour,IEventSystemHandler,IBegin
 	public void CenterOnItemIndex(int index) {
 		// Keeps the index within 0..childCount-1.
 		index = Mathf.Clamp(index,0,Mathf.Max(0, _scrollRect.content.transform.childCount - 1));
-		_targetHorizontalNormalizedPosition = (float)index/(float)(_scrollRect.content.childCount-1);
+		_targetHorizontalNormalizedPosition = (float)index/(float)Mathf.Max(1, _scrollRect.content.childCount-1);
 		_centerOnItem = true;
 		// The ScrollRect is disabled so its own inertia does not fight the lerp; LateUpdate
 		// enables it again once the target is reached.
