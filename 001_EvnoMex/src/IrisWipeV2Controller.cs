@@ -120,9 +120,10 @@ public class IrisWipeV2Controller : MonoBehaviour {
 					this.gameObject.SetActive(false);
 
 				if (animCallback != null) {
-					// Cleared after the call so it fires only once per Animate.
-					animCallback();
+					// Cleared before the call so it fires only once per Animate.
+					System.Action callback = animCallback;
 					animCallback = null;
+					callback();
 				}
 
 			}
