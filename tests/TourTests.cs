@@ -828,6 +828,17 @@ public class TourTests
 	[Fact]
 	public void TheItemRewardsDrawnFromTheLevelsPoolsPayTheirCurrencyXPAndMuseumValue()
 	{
+		TheItemRewardsPay(false);
+	}
+
+	[Fact]
+	public void ClosingTheItemRewardsWithCellsUnpickedPaysThemAll()
+	{
+		TheItemRewardsPay(true);
+	}
+
+	static void TheItemRewardsPay(bool close)
+	{
 		using (Tour tour = new Tour()) {
 			tour.TourScene();
 			GameObject screen = Inactive("ItemRewards");
@@ -852,7 +863,13 @@ public class TourTests
 			ItemRewardCellController[] cells = screen.GetComponentsInChildren<ItemRewardCellController>();
 			Assert.InRange(cells.Length, 3, 5);
 
-			foreach (ItemRewardCellController cell in cells) cell.SelectItem();
+			if (close) {
+				// The first pick by hand; closing picks the rest.
+				cells[0].SelectItem();
+				rewards.Close();
+			} else {
+				foreach (ItemRewardCellController cell in cells) cell.SelectItem();
+			}
 
 			// Each item pays 10 coins or gems, 1 XP and 2 museum value; an artifact's found event grants its XP and value
 			// again, and a gift shop item's its value.
@@ -861,7 +878,7 @@ public class TourTests
 			Assert.Equal(xp + cells.Length + artifacts, tour.Game.PlayerManager.CurrentXP);
 			Assert.Equal(value + 2 * (cells.Length + artifacts + giftShop), tour.Player.Museum.Value);
 			Assert.Equal(artifacts > 0, tour.Player.Museum.ExhibitsData[Exhibit].Artifacts.Contains("Savanna_Artifact"));
-			Assert.True(tour.Until(() => rewards.archipelagoButton.activeSelf));
+			Assert.True(close || tour.Until(() => rewards.archipelagoButton.activeSelf));
 			Assert.Empty(tour.Errors);
 		}
 	}

@@ -192,6 +192,8 @@ public class ItemRewardController : MonoBehaviour {
 
 		if (remainingItems > 0) {
 			SelectAllItems ();
+			playerManager.AddXPToPlayer(playerXPEarned);
+			NotificationCenter.TriggerOnMuseumValueIncreased(museumValueEarned);
 		}
 
 		GeneralManager.Instance.LoadWorldmap();
