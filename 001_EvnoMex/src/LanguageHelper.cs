@@ -15,7 +15,7 @@ public class LanguageHelper
         string isoCode = "EN";
         SystemLanguage lang = Application.systemLanguage;
 
-        if (lang != SystemLanguage.Chinese)
+        if (lang != SystemLanguage.Chinese && lang != SystemLanguage.ChineseSimplified && lang != SystemLanguage.ChineseTraditional)
         {
             string newIsoCode = GetISOCodeFromSystemLanguage();
             // An empty code means an unmapped language, so the "EN" default is kept.
@@ -24,7 +24,7 @@ public class LanguageHelper
                 isoCode = newIsoCode;
             }
         }
-        else if (PlatformUtil.GetChineseLocalizationLang() == LocalizationLang.ChineseSimplified)
+        else if (lang == SystemLanguage.ChineseSimplified || (lang == SystemLanguage.Chinese && PlatformUtil.GetChineseLocalizationLang() == LocalizationLang.ChineseSimplified))
         {
             isoCode = "ZHS";
         }
@@ -42,8 +42,8 @@ public class LanguageHelper
     }
 
     /// <summary>
-    /// Returns an empty string for any language not listed, never null. Chinese maps to the generic
-    /// "ZH" here.
+    /// Returns an empty string for any language not listed, never null. Chinese, also simplified or
+    /// traditional, maps to the generic "ZH" here.
     /// </summary>
     public static string GetISOCodeFromSystemLanguage(SystemLanguage lang)
     {
@@ -51,6 +51,8 @@ public class LanguageHelper
         switch (lang)
         {
             case SystemLanguage.Chinese:
+            case SystemLanguage.ChineseSimplified:
+            case SystemLanguage.ChineseTraditional:
                 isoCode = "ZH";
                 break;
             case SystemLanguage.English:
