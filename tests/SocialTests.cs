@@ -219,7 +219,7 @@ public class SocialTests : IDisposable
 			Assert.Contains(log, line => line.StartsWith("Error") && line.Contains("\"NO_SUCH_TEXT\" not found"));
 
 			Assert.Equal("Update", Scene<LocalizedText>(label => label.textId = "GENERIC_UPDATE_BUTTON").text);
-			Assert.Equal("Banner_EN.png", Scene<LocalizedImage>(image => image.localizedImage = "Banner.png").sprite.name);
+			Assert.Equal("Banner_EN", Scene<LocalizedImage>(image => image.localizedImage = "Banner.png").sprite.name);
 			Assert.DoesNotContain(log, line => line.StartsWith("Exception"));
 		}
 	}

@@ -45,7 +45,7 @@ public class LocalizedImage : Image
                 }
                 else
                 {
-                    Sprite result = Resources.Load<Sprite>(__filename);
+                    Sprite result = Resources.Load<Sprite>(System.IO.Path.ChangeExtension(__filename, null));
 
                     if (result != null)
                     {
