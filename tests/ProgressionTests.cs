@@ -109,6 +109,26 @@ public class ProgressionTests
 	}
 
 	[Fact]
+	public void ABuildingLockWithABlankLevelUnlocksTheBuildingAtLevelZero()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Assert.True(boot.Start());
+			LockManager locks = boot.Game.LockManager;
+			// A row with no level, which the lock keys file under level 0, passed by the player's level 1.
+			((IDictionary<string, PBConfig.LockItemConfig>)boot.Game.Config.Get<PBConfig.LockItemConfig>())["aviary_blank"] = new PBConfig.LockItemConfig {
+				Uid = "aviary_blank", Type = (int)LockItemType.Player, TargetType = (int)LockTargetType.Building, Target = "Aviary", Level = "", Value_1 = "1" };
+			locks.Init();
+			List<string> unlocked = new List<string>();
+			locks.OnBuildingUnlocked += (uid, level) => unlocked.Add(uid + level);
+
+			locks.EvaluateAllLocks();
+
+			Assert.Contains("Aviary0", unlocked);
+			Assert.False(locks.IsLocked("Aviary", 0));
+		}
+	}
+
+	[Fact]
 	public void LocksHoldWhileTheirConditionsFail()
 	{
 		using (GameBoot boot = new GameBoot()) {

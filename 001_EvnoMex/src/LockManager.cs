@@ -600,8 +600,9 @@ public class LockManager :
 
 					if (type == LockTargetType.Building && OnBuildingUnlocked != null)
 					{
-						// Level must parse as an int for Building and AlbumSlot targets.
-						OnBuildingUnlocked(lItem.Target, int.Parse(lItem.Level));
+						// A blank Level counts as 0 for Building targets; otherwise Level must parse
+						// as an int for Building and AlbumSlot targets.
+						OnBuildingUnlocked(lItem.Target, string.IsNullOrEmpty(lItem.Level) ? 0 : int.Parse(lItem.Level));
 					}
 
 					if (type == LockTargetType.MiniLevel)
@@ -668,7 +669,7 @@ public class LockManager :
 
 				if (lockConfig.TargetType == (int)LockTargetType.Building && OnBuildingUnlocked != null)
 				{
-					OnBuildingUnlocked( lockConfig.Target, int.Parse(lockConfig.Level) );
+					OnBuildingUnlocked( lockConfig.Target, string.IsNullOrEmpty(lockConfig.Level) ? 0 : int.Parse(lockConfig.Level) );
 				}
 
 				if (lockConfig.TargetType == (int)LockTargetType.MiniLevel)
