@@ -117,6 +117,9 @@ public class LoginManager : MonoBehaviour {
 		} else {
 			
 			Debug.LogError("Error making initial server call");
+			if (OnLoginFailed != null) {
+				OnLoginFailed();
+			}
 		}
 	}
 
@@ -125,6 +128,15 @@ public class LoginManager : MonoBehaviour {
 		config.OnConfigLoaded -= this.OnConfigLoaded;
 
 		LoadLocalSavedGame();
+
+		if (this.player == null)
+		{
+			if (OnLoginFailed != null)
+			{
+				OnLoginFailed();
+			}
+			return;
+		}
 
 		Singleton<GeneralManager>.Instance.InitLocalizationManager();
 		
@@ -225,6 +237,13 @@ public class LoginManager : MonoBehaviour {
 		bool usedLocalSave = false;
 		PBPlayer localPlayer = null;
 		localPlayer = LocalGameSave.Load(-1);
+
+		if (localPlayer == null)
+		{
+			Debug.LogError("No local game save available");
+			this.player = null;
+			return;
+		}
 
 		LogGameLoad(usedLocalSave, localPlayer.SaveNumber);
 
