@@ -38,6 +38,7 @@ public class MarketController : WindowController, IMarketManagerRequired
             mcbc.gameObject.SetActive(true);
             mcbc.SetCategory(c);
             mcbc.RefreshScreen();
+            mcbc.OnSelect -= OnSelectCategory;
             mcbc.OnSelect += OnSelectCategory;
         }
     }
