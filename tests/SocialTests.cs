@@ -102,10 +102,10 @@ public class SocialTests : IDisposable
 		return user.GetStatValue("AlbumScore");
 	}
 
-	static List<MinoVo.Social.LeaderboardPlayerStats> FriendsLeaderboard(GameBoot boot)
+	static List<MinoVo.Social.LeaderboardPlayerStats> FriendsLeaderboard(GameBoot boot, int start = 0)
 	{
 		List<MinoVo.Social.LeaderboardPlayerStats> board = null;
-		MinoVo.Social.Leaderboard.GetLeaderboard(MinoVo.Social.LeaderboardType.Friends, "AlbumScore", loaded => board = loaded);
+		MinoVo.Social.Leaderboard.GetLeaderboard(MinoVo.Social.LeaderboardType.Friends, "AlbumScore", start, 100, loaded => board = loaded);
 		Assert.True(boot.RunUntil(() => board != null, 10));
 		return board;
 	}
@@ -493,6 +493,7 @@ public class SocialTests : IDisposable
 			Assert.True(boot.RunUntil(() => gifts.HasNewGifts(), 10));
 			Assert.Equal("Bob", gifts.Gifts.Single().FromName);
 			Assert.Equal(scores.OrderBy(s => s.Item1), FriendsLeaderboard(boot).Select(s => (s.user.displayName, s.stats["AlbumScore"])).OrderBy(s => s.Item1));
+			Assert.Equal(2, FriendsLeaderboard(boot, 1).Single().position); // a later page keeps its ranks
 			SocialDebugFriendsPanelController panel = Scene<SocialDebugFriendsPanelController>(p => {
 				At<Text>(p.friendCellPrefab.transform, "Name");
 				At<Button>(p.friendCellPrefab.transform, "GiftButton");

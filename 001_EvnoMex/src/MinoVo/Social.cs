@@ -96,6 +96,12 @@ namespace MinoVo
                     
                     UnityEngine.Events.UnityAction<User> onCreationComplete = delegate(User user) 
                     {
+                        if(user == null)
+                        {
+                            if(onFailed != null) onFailed(new Error());
+                            return;
+                        }
+
                         Social.localUser = user;
                         
                         if(onSuccess != null) onSuccess(Social.localUser);
@@ -130,7 +136,7 @@ namespace MinoVo
                 PlayFabClientAPI.LoginWithPlayFab(request,
                     (LoginResult result) => 
                 {
-                    Debug.Log("[MinoVo.Social.Authorizer::LoginWithUser] user \"" + username + "\" logged in successfully" + "\nPlayFabId: " + result.PlayFabId + ", Session Ticket: " + result.SessionTicket);
+                    Debug.Log("[MinoVo.Social.Authorizer::LoginWithUser] user \"" + username + "\" logged in successfully" + "\nPlayFabId: " + result.PlayFabId + ", Session Ticket: " + (string.IsNullOrEmpty(result.SessionTicket) ? "none" : "present"));
 
                     User.LoadUserFromPlayFabId(result.PlayFabId, (User user) => 
                     {
@@ -171,7 +177,7 @@ namespace MinoVo
                 Debug.Log(string.Format("FB login: {0} fbUid:{1} token:{2} user:{3}", 
                                         FB.IsLoggedIn, 
                                         FB.UserId, 
-                                        FB.AccessToken, 
+                                        string.IsNullOrEmpty(FB.AccessToken) ? "none" : "present", 
                                         localUser.playFabId));
                 
                 if(FB.IsLoggedIn && localUser.facebookId.Equals(FB.UserId))
@@ -186,7 +192,7 @@ namespace MinoVo
                     PlayFabClientAPI.LoginWithFacebook(request, 
                         (LoginResult response) =>
                     {                                    
-                        Debug.Log("[MinoVo.Social.Authorizer::SoftLoginWithFacebook] facebook user" + FB.UserId + " logged in successfully" + "\nPlayFabId: " + response.PlayFabId + ", Session Ticket: " + response.SessionTicket);
+                        Debug.Log("[MinoVo.Social.Authorizer::SoftLoginWithFacebook] facebook user" + FB.UserId + " logged in successfully" + "\nPlayFabId: " + response.PlayFabId + ", Session Ticket: " + (string.IsNullOrEmpty(response.SessionTicket) ? "none" : "present"));
                         if(response.PlayFabId.Equals(localUser))
                         {
                             FB.API("me?fields=id,first_name,last_name,picture.redirect(false).type(square).width(100).height(100)", HttpMethod.GET, (FBResult result) =>
@@ -219,7 +225,7 @@ namespace MinoVo
                     Debug.Log (string.Format ("GooglePlay login: {0} gplayUid:{1} token:{2} user:{3}", 
                                               platform.IsAuthenticated (), 
                                               platform.GetUserId (), 
-                                              platform.GetAccessToken (), 
+                                              string.IsNullOrEmpty(platform.GetAccessToken ()) ? "none" : "present", 
                                               localUser.playFabId));
 
                     // Get the server auth token from Google Play and pass that to the Playfab function
@@ -234,7 +240,7 @@ namespace MinoVo
                         PlayFabClientAPI.LoginWithGoogleAccount(request,
                             (LoginResult response) =>
                             {                                
-                            Debug.Log ("[MinoVo.Social.Authorizer::SoftLoginWithGoogle] google user" + platform.GetUserId () + " logged in successfully" + "\nPlayFabId: " + response.PlayFabId + ", Session Ticket: " + response.SessionTicket);
+                            Debug.Log ("[MinoVo.Social.Authorizer::SoftLoginWithGoogle] google user" + platform.GetUserId () + " logged in successfully" + "\nPlayFabId: " + response.PlayFabId + ", Session Ticket: " + (string.IsNullOrEmpty(response.SessionTicket) ? "none" : "present"));
                             
                             if(onSuccess != null) onSuccess();
                         }, 
@@ -280,7 +286,7 @@ namespace MinoVo
                     PlayFabClientAPI.LoginWithFacebook(request, 
                         (LoginResult response) => 
                     {
-                        Debug.Log("[MinoVo.Social.Authorizer::LoginWithFacebook] facebook user" + FB.UserId + " logged in successfully" + "\nPlayFabId: " + response.PlayFabId + ", Session Ticket: " + response.SessionTicket);
+                        Debug.Log("[MinoVo.Social.Authorizer::LoginWithFacebook] facebook user" + FB.UserId + " logged in successfully" + "\nPlayFabId: " + response.PlayFabId + ", Session Ticket: " + (string.IsNullOrEmpty(response.SessionTicket) ? "none" : "present"));
 
                         User.LoadUserFromPlayFabId(response.PlayFabId, (User user) => 
                         {
@@ -345,7 +351,7 @@ namespace MinoVo
                 {
                     User.LoadUserFromPlayFabId(loginResponse.PlayFabId, (User user) => 
                     {
-                        Debug.Log("[MinoVo.Social.Authorizer::LoginWithCustomID] user " + customId +  " logged in successfully" + "\nPlayFabId: " + loginResponse.PlayFabId + ", Session Ticket: " + loginResponse.SessionTicket);
+                        Debug.Log("[MinoVo.Social.Authorizer::LoginWithCustomID] user " + customId +  " logged in successfully" + "\nPlayFabId: " + loginResponse.PlayFabId + ", Session Ticket: " + (string.IsNullOrEmpty(loginResponse.SessionTicket) ? "none" : "present"));
                     
                         TryLogin(user, 
                             onLoginSuccess: () => 
@@ -762,8 +768,9 @@ namespace MinoVo
                                             {
                                             });
                                         
-                                        if(onSuccess != null) onSuccess(inboxItems);
                                     }
+
+                                    if(onSuccess != null) onSuccess(inboxItems);
                                 }, 
                                 (PlayFabError error) => 
                                 {
@@ -1234,7 +1241,7 @@ namespace MinoVo
                             var leaderboardPlayerStats = new LeaderboardPlayerStats
                             {
                                 stats = leaderboardPlayerStatsList[leaderboardItem.PlayFabId],
-                                position = leaderboardPlayersStats.Count + 1,
+                                position = leaderboardItem.Position + 1,
                             }; 
 
                             User.LoadUserFromPlayFabId(leaderboardItem.PlayFabId, 
@@ -1248,6 +1255,11 @@ namespace MinoVo
                             onFailed: (Error error) => 
                             {
                                 leaderboardPlayerStats.user = null;
+                                // Listeners read each entry's user, so an entry whose user failed to load is left out.
+                                leaderboardPlayersStats.Remove(leaderboardPlayerStats);
+
+                                --numLeaderboardStatsToProcess;
+                                if(numLeaderboardStatsToProcess <= 0 && onComplete != null) onComplete(leaderboardPlayersStats);
                             });
 
                             leaderboardPlayersStats.Add(leaderboardPlayerStats);
@@ -1256,6 +1268,7 @@ namespace MinoVo
                     (PlayFabError error) =>
                     {
                         Debug.LogError("Failed to get players stats. Error: " + error.ErrorMessage);
+                        if(onComplete != null) onComplete(null);
                     });                
             }
         }
