@@ -52,8 +52,8 @@ public class MoveTowardsGO : MonoBehaviour
                 if (useSpeed)
                 {
                     // The lerp uses speed as a fixed fraction between the two points, measured
-                    // from start_pos each step.
-                    transform.position = Vector3.Lerp(start_pos, end_pos, speed);
+                    // from the current position each step.
+                    transform.position = Vector3.Lerp(transform.position, end_pos, speed);
                 }
                 else
                 {
