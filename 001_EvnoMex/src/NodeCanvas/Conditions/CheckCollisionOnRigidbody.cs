@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 using NodeCanvas;
 using NodeCanvas.Variables;
@@ -25,6 +26,7 @@ namespace NodeCanvas.Conditions {
         public bool hitSpecificCollider;
 
         private string[] namesArray;
+        private HashSet<Collider> matchedColliders = new HashSet<Collider>();
 
         [TagField]
         public string objectTag = "Untagged";
@@ -63,6 +65,15 @@ namespace NodeCanvas.Conditions {
             // Set before the collider-name filter, so Stay turns true even when
             // hitSpecificCollider rejects the contact.
             stay = true;
+
+            if (checkType == CheckTypes.CollisionExit && hitSpecificCollider){
+                foreach (ContactPoint c in info.contacts){
+                    if (System.Array.IndexOf(namesArray, c.thisCollider.name) >= 0){
+                        matchedColliders.Add(info.collider);
+                        break;
+                    }
+                }
+            }
 
             //YieldReturn here so that we get a frames buffer in between true and false returns. Otherwise this conditon is VERY tricky to use
             if (checkType == CheckTypes.CollisionEnter || checkType == CheckTypes.CollisionStay){
@@ -111,6 +122,10 @@ namespace NodeCanvas.Conditions {
                             hitCollider = true;
                             break;
                         }
+                    }
+                    if (matchedColliders.Remove(info.collider))
+                    {
+                        hitCollider = true;
                     }
                 }
 
