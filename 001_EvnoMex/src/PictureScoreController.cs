@@ -532,7 +532,7 @@ public class PictureScoreController : WindowController {
 					SetSilhoutteThumbnail(info.SlotThumbnails[picInfo.slot]);				
 				}
 				shotTypeText.text = localizationManager.getLocalizedText("PICSCORE_CAPTAINSPIC") + GetPicExtraInfoText();
-				animalNameText.text = string.Format("{0} - {1}", 
+				animalNameText.text = info == null ? localizationManager.getLocalizedText(animalConfig.Name) : string.Format("{0} - {1}", 
 						                          	localizationManager.getLocalizedText(animalConfig.Name), 
 						                          	localizationManager.getLocalizedText(info.SlotTitles[picInfo.slot]));
 			} else {
