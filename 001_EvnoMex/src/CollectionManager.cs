@@ -289,7 +289,7 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 		foreach (SlotConfig slotRequirement in slot) {
 			switch (slotRequirement.type) {
 				case REQUIREMENT_TYPE_SCORE :
-					requirement &= totalScore >= Convert.ToSingle(slotRequirement.score);
+					requirement &= totalScore >= Convert.ToSingle(slotRequirement.score, System.Globalization.CultureInfo.InvariantCulture);
 					break;
 				case REQUIREMENT_TYPE_POSE :
 					requirement &= PictureMatchesPoseRequirement(slotRequirement, capture);
@@ -339,8 +339,8 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 	}
 	
 	private bool PictureMatchesFacingRequirement(SlotConfig slot, Capture capture) {
-		float minFacing = Convert.ToSingle(slot.minfacingangle);
-		float maxFacing = Convert.ToSingle(slot.maxfacingangle);
+		float minFacing = Convert.ToSingle(slot.minfacingangle, System.Globalization.CultureInfo.InvariantCulture);
+		float maxFacing = Convert.ToSingle(slot.maxfacingangle, System.Globalization.CultureInfo.InvariantCulture);
 		if (capture.Facing >= minFacing && capture.Facing <= maxFacing) {
 			return true;
 		}

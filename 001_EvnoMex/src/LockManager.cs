@@ -560,7 +560,7 @@ public class LockManager :
 					break;
 					case LockItemType.TotalScore:
 					// locked region : > (score)
-					unlockStatus[lItem] = currentUnlockStatus = (collectionManager.GetTotalScoreByRegion(lItem.Value_1) >= float.Parse(lItem.Value_2));
+					unlockStatus[lItem] = currentUnlockStatus = (collectionManager.GetTotalScoreByRegion(lItem.Value_1) >= float.Parse(lItem.Value_2, System.Globalization.CultureInfo.InvariantCulture));
 					break;
 					case LockItemType.Predicate:
 					unlockStatus[lItem] = currentUnlockStatus = luaManager.CachedEvaluateExpression(lItem.Value_1);

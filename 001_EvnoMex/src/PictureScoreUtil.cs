@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -300,12 +301,12 @@ class PictureScoreUtil
     {
         var scoreConfig = GetConfigForAnimal(animalCapture.AnimalUid, animalCapture.encounterId);
         // This uses the same rule as position, but with float keys. float.Parse reads them with
-        // the current culture's decimal separator.
-        var orderedKeys = scoreConfig.Facing.Keys.OrderBy(k => float.Parse(k)).ToList();
+        // the invariant culture's decimal separator.
+        var orderedKeys = scoreConfig.Facing.Keys.OrderBy(k => float.Parse(k, CultureInfo.InvariantCulture)).ToList();
 
         for (var i = 0; i < orderedKeys.Count(); i++)
         {
-            var currentKey = float.Parse(orderedKeys[i]);
+            var currentKey = float.Parse(orderedKeys[i], CultureInfo.InvariantCulture);
             if (angleDistance <= currentKey)
             {
                 if (i == 0)
@@ -314,7 +315,7 @@ class PictureScoreUtil
                 }
                 else
                 {
-                    var previousKey = float.Parse(orderedKeys[i - 1]);
+                    var previousKey = float.Parse(orderedKeys[i - 1], CultureInfo.InvariantCulture);
                     var currentScore = scoreConfig.Facing[orderedKeys[i]];
                     var previousScore = scoreConfig.Facing[orderedKeys[i - 1]];
                     return InterpolateScoreFloat(angleDistance, previousKey, previousScore, currentKey, currentScore);
