@@ -273,7 +273,11 @@ public class PlayerObjectivesManager
 		{
 			objectivesByMessage[objConfig.Message] = new List<IPlayerObjectiveConfig>();
 		}
-		objectivesByMessage[objConfig.Message].Add(objConfig);
+		List<IPlayerObjectiveConfig> cachedConfigs = objectivesByMessage[objConfig.Message];
+		if (!cachedConfigs.Exists(c => c.ParentUid == objConfig.ParentUid && c.Uid == objConfig.Uid))
+		{
+			cachedConfigs.Add(objConfig);
+		}
 
 	}
 
