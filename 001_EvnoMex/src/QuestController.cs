@@ -301,11 +301,16 @@ public class QuestController : WindowController
     }
 
     /// <summary>
-    /// This reacts to every objective completion without checking which one. If a follow-up
+    /// This reacts only to the completion of the shown objective. If a follow-up
     /// objective exists, the window switches to it.
     /// </summary>
     private void ObjectiveCompleted(QuestObjectiveConfig objective, QuestObjectiveConfig nextObjective)
     {
+        if (!objectiveConfig.Uid.Equals(objective.Uid) || !objectiveConfig.QuestId.Equals(objective.QuestId))
+        {
+            return;
+        }
+
         if (nextObjective != null)
         {
             this.SetQuestConfig(this.questConfig, nextObjective);
