@@ -301,6 +301,22 @@ public class ProgressionTests
 		}
 	}
 
+	[Fact]
+	public void ADoneQuestObjectiveNoLongerInTheConfigPaysNothing()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			PBPlayer saved = NewSave();
+			saved.ObjectivesInProgress = new Dictionary<string, PBObjectiveProgress> { ["q_raptorq_raptor_0"] = new PBObjectiveProgress { Uid = "q_raptor_0", ParentUid = "q_raptor",
+				Type = (int)PlayerObjectiveType.QUEST, State = (int)ObjectiveState.DONE } };
+			WorldScene.ServerSave(boot, saved);
+			Assert.True(boot.Start());
+			long coins = boot.Player.Wallet.GetAmount("regular");
+			boot.Game.QuestManager.ClaimReward("q_raptor", "q_raptor_0");
+			boot.Game.QuestManager.ClaimReward("q_raptor", "q_raptor_0");
+			Assert.Equal(coins, boot.Player.Wallet.GetAmount("regular"));
+		}
+	}
+
 	static PBBuilding Exhibit(int level)
 	{
 		return new PBBuilding { Uid = "DinoExhibit", Type = (int)BuildingType.EXHIBIT, State = (int)BuildingStatus.FINISHED, UpgradeLevel = level,

@@ -228,6 +228,7 @@ public class QuestManager : IObjectiveConfigProvider
             {
                 Debug.LogError("Trying to claim reward from un-existing objective "
                                + ("Quest:" + questId) + " obj:" + objId);
+                return;
             }
 
             if (questConfig.Reward != null)
@@ -295,8 +296,11 @@ public class QuestManager : IObjectiveConfigProvider
                 StartQuest(quest);
                 activated++;
             }
+            else
+            {
+                ++i;
+            }
 
-            ++i;
             yield return null;
         }
     }
