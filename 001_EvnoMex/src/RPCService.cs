@@ -151,6 +151,13 @@ public class RPCService : MonoBehaviour, IRPCService {
 			}
 		} else {
 			IsConnected = false;
+			if(callback != null) {
+				try {
+					callback(false);
+				} catch(Exception ex) {
+					Debug.LogError(ex);
+				}
+			}
 			yield return null;
 		}
     }
