@@ -126,6 +126,29 @@ public class RemoteAssetsTests
 	}
 
 	[Fact]
+	public void APrefabAskedForWhileItsBundlesCallbacksRunStillArrives()
+	{
+		using (GameBoot boot = new GameBoot()) {
+			Serve(boot, "bundles/Savanna.unity3d", System.Text.Encoding.UTF8.GetBytes("Savanna_LionPride\nSavanna_Zebras\n"));
+			Assert.True(boot.Start());
+			GameObject lions = new GameObject("Savanna_LionPride"), zebras = new GameObject("Savanna_Zebras");
+			EngineLoop.AddBundleAsset("Savanna_LionPride", lions);
+			EngineLoop.AddBundleAsset("Savanna_Zebras", zebras);
+			RemoteAssetLoader ral = boot.Game.GetComponent<RemoteAssetLoader>();
+			ral.AddBundleIndex("Savanna_LionPride", "Savanna.unity3d", 1);
+			ral.AddBundleIndex("Savanna_Zebras", "Savanna.unity3d", 1);
+
+			// As a building's prefab load does; the first prefab's arrival asks for a second one from its bundle.
+			Object second = null;
+			ral.LoadAssetOrAsyncDownload<Object>("Savanna_LionPride", first => ral.LoadAssetOrAsyncDownload<Object>("Savanna_Zebras", asset => second = asset));
+			Assert.True(boot.RunUntil(() => second != null, 10));
+
+			Assert.Same(zebras, second);
+			Assert.Equal(1, Requests(boot, "bundles/Savanna.unity3d"));
+		}
+	}
+
+	[Fact]
 	public void AnErrorLoggedInTheGameReachesTheServerWithItsUidAndVersion()
 	{
 		using (GameBoot boot = new GameBoot()) {

@@ -177,6 +177,8 @@ public class RemoteAssetLoader : MonoBehaviour
 		AssetBundle ab = GetLoadedAssetBundle(bundlename, version);
 		if (ab == null) {
 			StartAssetsDownload(bundlename, version, null, null, callback, AssetDownloadManager.Priority.NORMAL, progressCallback);
+		} else if (callback != null) {
+			callback(ab);
 		}
 	}
 
@@ -429,12 +431,15 @@ public class RemoteAssetLoader : MonoBehaviour
 
 	void ExecuteCallbacks(string bundlename, int version, AssetBundle bundle) {
 		if (bundleCallbacks.ContainsKey(bundlename)) {
-			foreach (var cbData in bundleCallbacks[bundlename]) {
+			List<CallbackData> callbacks = bundleCallbacks[bundlename];
+			CacheBundle(bundlename, version, bundle);
+			bundleCallbacks.Remove(bundlename);
+			foreach (var cbData in callbacks) {
 				try {
-					if (cbData.callback != null && cbData.filename != null) {
+					if (cbData.callback != null) {
 						Object asset = null;
 						if (bundle != null) {
-							asset = bundle.Load(cbData.filename, cbData.type);
+							asset = cbData.filename != null ? bundle.Load(cbData.filename, cbData.type) : bundle;
 						}
 						cbData.callback(asset);
 					} else if (cbData.bundleCallback != null) {
@@ -445,8 +450,6 @@ public class RemoteAssetLoader : MonoBehaviour
 					Debug.LogException(e);
 				}
 			}
-			CacheBundle(bundlename, version, bundle);
-			bundleCallbacks.Remove(bundlename);
 		} else if (bundle != null) {
 			bundle.Unload(true);
 		}
