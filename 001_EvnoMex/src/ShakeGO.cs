@@ -32,6 +32,7 @@ public class ShakeGO : MonoBehaviour
             transform.position = orig + Random.insideUnitSphere * amount;
             yield return new WaitForSeconds(delay_between_shakes);
         }
+        transform.position = orig;
     }
 
 }
