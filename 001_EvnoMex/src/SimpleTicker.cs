@@ -20,6 +20,7 @@ public class SimpleTicker : MonoBehaviour {
 	
 	// Use this for initialization
 	void OnEnable () {
+		updating = false;
 		currentAmountLabel.text = baseAmount.ToString();
 	}
 	
