@@ -244,6 +244,7 @@ public class SocialGiftController : WindowController
 		acceptAllButton.gameObject.SetActive(true);
 		acceptButton.gameObject.SetActive(false);
 		thankyouButton.gameObject.SetActive(false);
+		thankyouAllButton.gameObject.SetActive(false);
 		
 		thankyouButton.interactable = true;
 		
