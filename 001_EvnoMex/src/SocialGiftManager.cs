@@ -145,6 +145,9 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
         
         // One entry per gift drop, so a friend who sent several gifts appears several times. Each
         // drop must have a "from" entry.
+        if (museum.WorldDrops == null || museum.WorldDrops.Drops == null)
+            return gifts;
+
         foreach( PBWorldDrop drop in museum.WorldDrops.Drops )
         {
             if (drop.Type != (int)PBWorldDrop.DropType.Gift)
@@ -225,6 +228,9 @@ public class SocialGiftManager : ISocialGiftManager, ISocialGiftManagerPredicate
     public Dictionary<string, int> AcceptAllRewards()
     {
         Dictionary<string, int> rewards = new Dictionary<string, int>();
+
+        if (museum.WorldDrops == null || museum.WorldDrops.Drops == null)
+            return rewards;
 
         foreach (PBWorldDrop drop in museum.WorldDrops.Drops)
         {
