@@ -401,6 +401,10 @@ public class SocialManager : IPlayerRequired, ISocialManager, ISocialManagerPred
 
 	private void OnPictureScored(PictureScoreData psd, PictureScoredInfo info)
 	{
+		if (MinoVo.Social.localUser == null)
+		{
+			return;
+		}
 		UpdateUserStats();
 	}
 
