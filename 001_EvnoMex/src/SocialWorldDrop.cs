@@ -45,6 +45,7 @@ public class SocialWorldDrop : WorldDrop
 	private void OnDestroy()
 	{
 		NotificationCenter.OnAcceptGift -= OnAcceptGift;
+		NotificationCenter.OnSocialUserLoaded -= OnSocialUserLoaded;
 	}
 
 	public override void Touch()
