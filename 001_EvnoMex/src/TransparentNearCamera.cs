@@ -112,6 +112,10 @@ public class TransparentNearCamera : MonoBehaviour
     {
         renderer.material = normalMaterial;
         isTransparent = false;
+        if (isDisabled)
+        {
+            SetRendererStatus(true);
+        }
     }
 
     // Fades out the object when getting closer to camera
