@@ -13,6 +13,8 @@ public class TransportFollowPath : FollowPath
     private float spawnPathTime;
     private bool reachDestination;
     private bool isPathForward;
+    private string builtPathName;
+    private IParkingLotState builtParking;
     
     /// <summary>
     /// Empty overrides skip the base Awake and Start; the tween is built lazily in SetupGoKit on
@@ -67,11 +69,12 @@ public class TransportFollowPath : FollowPath
     }
 
     private void SetupGoKit(IParkingLotState parking) {
-        // Built once; later calls keep the first parking's endpoints even if another parking is
-        // passed.
-        if (tweenPath != null) {
+        // Built once per path name and parking; later calls with the same pair reuse it.
+        if (tweenPath != null && pathName == builtPathName && parking == builtParking) {
             return;
         }
+        builtPathName = pathName;
+        builtParking = parking;
         // Build a Path & Tween
         tweenPath = new GoSpline(pathName, false);
         tweenPath.buildPath();
