@@ -186,6 +186,7 @@ public class Tutorial : MonoBehaviour
 		// Destroy only takes effect at the end of the frame, so the lines below still run.
 		if (skipTutorial == 1)
 		{
+			GeneralManager.Instance.ModalQueue.TutorialUnlock();
 			Destroy(gameObject);
 			GeneralManager.Instance.Player.TutorialStep = 2; //TutorialComplete
 			GeneralManager.Instance.IslandManager.GetIsland("Dino").Unlock();
