@@ -55,6 +55,8 @@ public class WindowsTests
 			bank.SetBuildingDO(new PBGame.PBBuilding { Uid = "Bank", Type = (int)BuildingType.BANK, State = (int)BuildingStatus.FINISHED });
 			long price = bank.UpgradePrice.Currencies["regular"];
 			Wallet(boot, "regular", price);
+			// A level 0 building whose config has completion texts.
+			bank.BuildingConfig.CompleteFlavorText = new List<string> { "BANK_COMPLETE_1" };
 
 			manager.ShowUpgradeModal(bank);
 			UpgradeModalController window = Window<UpgradeModalController>(manager);

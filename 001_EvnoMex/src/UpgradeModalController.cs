@@ -591,7 +591,7 @@ public class UpgradeModalController : WindowController
         {
             // The index is the level minus one, clamped to the last entry. With three texts, level
             // 1 uses index 0 and level 5 uses index 2.
-            int flavorIndex = Mathf.Min(this.buildingConfig.CompleteFlavorText.Count - 1, GetCompleteFlavorTextConfigIndex());
+            int flavorIndex = Mathf.Max(0, Mathf.Min(this.buildingConfig.CompleteFlavorText.Count - 1, GetCompleteFlavorTextConfigIndex()));
             completeFlavorText.text = this.buildingConfig.CompleteFlavorText[flavorIndex];
         }
     }
