@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using IntList = System.Collections.Generic.List<int>;
 #pragma warning disable 1591, 0612, 3021
 public sealed partial class PBConfigSerializer  : TypeModel {
 	static void Write(PBConfig.BankConfigList obj, ProtoWriter writer) {
@@ -298,7 +297,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 				// existing PBGroup therefore merges with its contents rather than replacing them.
 				var waypointsLeft = obj.WaypointsLeft;
 				var list1 = waypointsLeft;
-				if(null == waypointsLeft) waypointsLeft = new IntList();
+				if(null == waypointsLeft) waypointsLeft = new List<int>();
 				// Repeated ints may arrive one value per field header (unpacked) or as a single
 				// length-delimited block (packed). Both forms are accepted here, although Write
 				// always emits the unpacked form.
@@ -323,7 +322,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 				if(null == obj) { var _tmp3 = new PBAnimalLevelConfig.PBGroup(); ProtoReader.NoteObject(_tmp3, reader); obj = _tmp3; }
 				var spawnpointsLeft = obj.SpawnpointsLeft;
 				var list4 = spawnpointsLeft;
-				if(null == spawnpointsLeft) spawnpointsLeft = new IntList();
+				if(null == spawnpointsLeft) spawnpointsLeft = new List<int>();
 				if(reader.WireType != ProtoBuf.WireType.String) {
 					int field5 = reader.FieldNumber;
 					do { spawnpointsLeft.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(field5));
@@ -339,7 +338,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 				if(null == obj) { var _tmp6 = new PBAnimalLevelConfig.PBGroup(); ProtoReader.NoteObject(_tmp6, reader); obj = _tmp6; }
 				var idlepoints = obj.Idlepoints;
 				var list7 = idlepoints;
-				if(null == idlepoints) idlepoints = new IntList();
+				if(null == idlepoints) idlepoints = new List<int>();
 				if(reader.WireType != ProtoBuf.WireType.String) {
 					int field8 = reader.FieldNumber;
 					do { idlepoints.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(field8));
@@ -355,7 +354,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 				if(null == obj) { var _tmp9 = new PBAnimalLevelConfig.PBGroup(); ProtoReader.NoteObject(_tmp9, reader); obj = _tmp9; }
 				var waypointsRight = obj.WaypointsRight;
 				var list10 = waypointsRight;
-				if(null == waypointsRight) waypointsRight = new IntList();
+				if(null == waypointsRight) waypointsRight = new List<int>();
 				if(reader.WireType != ProtoBuf.WireType.String) {
 					int field11 = reader.FieldNumber;
 					do { waypointsRight.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(field11));
@@ -371,7 +370,7 @@ public sealed partial class PBConfigSerializer  : TypeModel {
 				if(null == obj) { var _tmp12 = new PBAnimalLevelConfig.PBGroup(); ProtoReader.NoteObject(_tmp12, reader); obj = _tmp12; }
 				var spawnpointsRight = obj.SpawnpointsRight;
 				var list13 = spawnpointsRight;
-				if(null == spawnpointsRight) spawnpointsRight = new IntList();
+				if(null == spawnpointsRight) spawnpointsRight = new List<int>();
 				if(reader.WireType != ProtoBuf.WireType.String) {
 					int field14 = reader.FieldNumber;
 					do { spawnpointsRight.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(field14));
