@@ -485,59 +485,59 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel {
          // Keys 168 to 194 hand value over uncast. Any type check or null handling for these keys
          // belongs to the named methods, not to this switch.
          case 168:
-            return _168(value, source);
+            return ReadMarketConfigDictEntry(value, source);
          case 169:
-            return _169(value, source);
+            return ReadMarketCategoryConfigDictEntry(value, source);
          case 170:
-            return _170(value, source);
+            return ReadGiftRewardConfigDictEntry(value, source);
          case 171:
-            return _171(value, source);
+            return ReadIAPConfigDictEntry(value, source);
          case 172:
-            return _172(value, source);
+            return ReadSocialGiftRewardConfigDictEntry(value, source);
          case 173:
-            return _173(value, source);
+            return ReadLocalNotificationConfigDictEntry(value, source);
          case 174:
-            return _174(value, source);
+            return ReadLevelUnlockedItemsConfigDictEntry(value, source);
          case 175:
-            return _175(value, source);
+            return ReadBuildingUnlockedItemsConfigDictEntry(value, source);
          case 176:
-            return _176(value, source);
+            return ReadMusicConfigDictEntry(value, source);
          case 177:
-            return _177(value, source);
+            return ReadVisitorConfigDictEntry(value, source);
          case 178:
-            return _178(value, source);
+            return ReadCameraIslandConfigDictEntry(value, source);
          case 179:
-            return _179(value, source);
+            return ReadGameUpdateConfigDictEntry(value, source);
          case 180:
-            return _180(value, source);
+            return ReadQuestConfigDictEntry(value, source);
          case 181:
-            return _181(value, source);
+            return ReadQuestCategoryConfigDictEntry(value, source);
          case 182:
-            return _182(value, source);
+            return ReadWorldDropRewardConfigDictEntry(value, source);
          case 183:
-            return _183(value, source);
+            return ReadWorldDropsConfigDictEntry(value, source);
          case 184:
-            return _184(value, source);
+            return ReadPromotionButtonConfigDictEntry(value, source);
          case 185:
-            return _185(value, source);
+            return ReadPromotionModalConfigDictEntry(value, source);
          case 186:
-            return _186(value, source);
+            return ReadIAPCategoryConfigDictEntry(value, source);
          case 187:
-            return _187(value, source);
+            return ReadSocialConfigDictEntry(value, source);
          case 188:
-            return _188(value, source);
+            return ReadDailySnapConfigDictEntry(value, source);
          case 189:
-            return _189(value, source);
+            return ReadDailySnapWeightsConfigDictEntry(value, source);
          case 190:
-            return _190(value, source);
+            return ReadEncounterTourListEntry(value, source);
          case 191:
-            return _191(value, source);
+            return ReadEncounterToursConfigDictEntry(value, source);
          case 192:
-            return _192(value, source);
+            return ReadDailySnapCategoryConfigDictEntry(value, source);
          case 193:
-            return _193(value, source);
+            return ReadDailySnapPrizeConfigDictEntry(value, source);
          case 194:
-            return _194(value, source);
+            return ReadPriceCurrencyEntry(value, source);
          // Keys 195 and 196 come after the block of named methods and use the same direct cast as
          // keys 0 to 128. A new type needs a number that is not already taken anywhere in this
          // switch.

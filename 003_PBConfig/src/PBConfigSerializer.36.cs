@@ -232,12 +232,13 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 	}
 
 	/// <summary>
-	/// The number in each _N name equals the key its pair type receives in the static constructor.
-	/// Here that is 168 for KeyValuePair&lt;string, MarketConfig&gt;, running through 194 for
-	/// KeyValuePair&lt;string, long&gt;. When a type is renumbered, keep the method name and the
-	/// table entry in step.
+	/// Each of these methods reads one entry of the dictionary its name gives. Deserialize calls
+	/// them for the keys their pair types receive in the static constructor: 168 for
+	/// KeyValuePair&lt;string, MarketConfig&gt;, running through 194 for KeyValuePair&lt;string,
+	/// long&gt; (Price's currencies). When a type is renumbered, keep its case in Deserialize and
+	/// the table entry in step.
 	/// </summary>
-	internal static object _168(object value, ProtoReader reader)
+	internal static object ReadMarketConfigDictEntry(object value, ProtoReader reader)
 	{
 		// KeyValuePair is a struct, so a non-null value arrives boxed and the cast unboxes it.
 		// Unboxing a null reference would throw NullReferenceException, which is why null is
@@ -247,11 +248,11 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 			return Read((KeyValuePair<string, MarketConfig>)value, reader);
 		}
 		// With no existing entry, the read starts from default(KeyValuePair<string,
-		// MarketConfig>), whose Key is null and whose Value is default(MarketConfig). Every _N
-		// method below follows this same two-branch pattern for its own pair type.
+		// MarketConfig>), whose Key is null and whose Value is default(MarketConfig). Every entry
+		// reader below follows this same two-branch pattern for its own pair type.
 		return Read(default(KeyValuePair<string, MarketConfig>), reader);
 	}
-	internal static object _169(object value, ProtoReader reader)
+	internal static object ReadMarketCategoryConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -259,7 +260,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, MarketCategoryConfig>), reader);
 	}
-	internal static object _170(object value, ProtoReader reader)
+	internal static object ReadGiftRewardConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -267,7 +268,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, GiftRewardConfig>), reader);
 	}
-	internal static object _171(object value, ProtoReader reader)
+	internal static object ReadIAPConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -275,7 +276,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, IAPConfig>), reader);
 	}
-	internal static object _172(object value, ProtoReader reader)
+	internal static object ReadSocialGiftRewardConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -283,7 +284,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, SocialGiftRewardConfig>), reader);
 	}
-	internal static object _173(object value, ProtoReader reader)
+	internal static object ReadLocalNotificationConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -291,7 +292,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, LocalNotificationConfig>), reader);
 	}
-	internal static object _174(object value, ProtoReader reader)
+	internal static object ReadLevelUnlockedItemsConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -299,7 +300,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, LevelUnlockedItemsConfig>), reader);
 	}
-	internal static object _175(object value, ProtoReader reader)
+	internal static object ReadBuildingUnlockedItemsConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -307,7 +308,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, BuildingUnlockedItemsConfig>), reader);
 	}
-	internal static object _176(object value, ProtoReader reader)
+	internal static object ReadMusicConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -315,7 +316,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, MusicConfig>), reader);
 	}
-	internal static object _177(object value, ProtoReader reader)
+	internal static object ReadVisitorConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -323,7 +324,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, VisitorConfig>), reader);
 	}
-	internal static object _178(object value, ProtoReader reader)
+	internal static object ReadCameraIslandConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -331,7 +332,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, CameraIslandConfig>), reader);
 	}
-	internal static object _179(object value, ProtoReader reader)
+	internal static object ReadGameUpdateConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -339,7 +340,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, GameUpdateConfig>), reader);
 	}
-	internal static object _180(object value, ProtoReader reader)
+	internal static object ReadQuestConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -347,7 +348,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, QuestConfig>), reader);
 	}
-	internal static object _181(object value, ProtoReader reader)
+	internal static object ReadQuestCategoryConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -355,7 +356,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, QuestCategoryConfig>), reader);
 	}
-	internal static object _182(object value, ProtoReader reader)
+	internal static object ReadWorldDropRewardConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -363,7 +364,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, WorldDropRewardConfig>), reader);
 	}
-	internal static object _183(object value, ProtoReader reader)
+	internal static object ReadWorldDropsConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -371,7 +372,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, WorldDropsConfig>), reader);
 	}
-	internal static object _184(object value, ProtoReader reader)
+	internal static object ReadPromotionButtonConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -379,7 +380,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, PromotionButtonConfig>), reader);
 	}
-	internal static object _185(object value, ProtoReader reader)
+	internal static object ReadPromotionModalConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -387,7 +388,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, PromotionModalConfig>), reader);
 	}
-	internal static object _186(object value, ProtoReader reader)
+	internal static object ReadIAPCategoryConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -395,7 +396,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, IAPCategoryConfig>), reader);
 	}
-	internal static object _187(object value, ProtoReader reader)
+	internal static object ReadSocialConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -403,7 +404,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, SocialConfig>), reader);
 	}
-	internal static object _188(object value, ProtoReader reader)
+	internal static object ReadDailySnapConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -411,7 +412,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, DailySnapConfig>), reader);
 	}
-	internal static object _189(object value, ProtoReader reader)
+	internal static object ReadDailySnapWeightsConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -419,7 +420,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, DailySnapWeightsConfig>), reader);
 	}
-	internal static object _190(object value, ProtoReader reader)
+	internal static object ReadEncounterTourListEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -427,7 +428,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, TourList>), reader);
 	}
-	internal static object _191(object value, ProtoReader reader)
+	internal static object ReadEncounterToursConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -435,7 +436,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, EncounterToursConfig>), reader);
 	}
-	internal static object _192(object value, ProtoReader reader)
+	internal static object ReadDailySnapCategoryConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -443,7 +444,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, DailySnapCategoryConfig>), reader);
 	}
-	internal static object _193(object value, ProtoReader reader)
+	internal static object ReadDailySnapPrizeConfigDictEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
@@ -451,7 +452,7 @@ public sealed partial class PBConfigSerializer : ProtoBuf.Meta.TypeModel
 		}
 		return Read(default(KeyValuePair<string, DailySnapPrizeConfig>), reader);
 	}
-	internal static object _194(object value, ProtoReader reader)
+	internal static object ReadPriceCurrencyEntry(object value, ProtoReader reader)
 	{
 		if (value != null)
 		{
