@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The album job (issue 10, job 6): the exhibit's new-picture tooltip opens its album (CollectionController) on the shipped
+// The album: the exhibit's new-picture tooltip opens its album (CollectionController) on the shipped
 // config's Reef_Turtle page, the World save's exhibit; its scroll rects make the cells from the prefabs the scene names.
 public class AlbumTests
 {

@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The economy jobs (issue 9): each from its entry point through the game's own classes, on the shipped config
+// The economy: each part from its entry point through the game's own classes, on the shipped config
 // (MakeData/Rows.Economy.cs), in the World scene that WorldScene (WorldScene.cs) builds.
 public class EconomyTests
 {

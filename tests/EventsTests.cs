@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The event jobs (issue 12): daily snap, ferris wheel, world drops, promotions and item rewards, on the shipped config.
+// The events: daily snap, ferris wheel, world drops, promotions and item rewards, on the shipped config.
 public class EventsTests
 {
 	static WorldScene world;

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine.Cloud.Analytics;
 using Xunit;
 
-// Issue 19: the plug-in services that are not rebuilt (push, analytics) answer the game from their stand-ins' state.
+// The plug-in services that are not rebuilt (push, analytics) answer the game from their stand-ins' state.
 public class PluginTests
 {
 	[Fact]

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 11: Lua conditions, locks, objectives, achievements, quests, tutorials, end of game, NPC dialogs, on the
+// Progression: Lua conditions, locks, objectives, achievements, quests, tutorials, end of game, NPC dialogs, on the
 // shipped config (MakeData/Rows.Progression.cs).
 public class ProgressionTests
 {
@@ -323,7 +323,7 @@ public class ProgressionTests
 			Position = new List<float> { 12, 0, 5 }, Rotation = new List<float> { 0, 90, 0 }, Scale = new List<float> { 1, 1, 1 } };
 	}
 
-	/// <summary>The World scene around a saved DinoExhibit (the World jobs' builder), for this game's managers.</summary>
+	/// <summary>The World scene around a saved DinoExhibit (as the World tests build it), for this game's managers.</summary>
 	static WorldScene BuildWorld()
 	{
 		WorldScene world = new WorldScene();

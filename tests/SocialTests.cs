@@ -9,12 +9,12 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Social, platform and support jobs (issue 13), each from the call its button or the engine makes.
+// Social, platform and support features, each from the call its button or the engine makes.
 public class SocialTests : IDisposable
 {
 	static WorldScene world;
 
-	// The statics the jobs change, put back for the tests that follow.
+	// The statics these tests change, put back for the tests that follow.
 	public void Dispose()
 	{
 		Time.timeScale = 1f;
@@ -110,7 +110,7 @@ public class SocialTests : IDisposable
 		return board;
 	}
 
-	/// <summary>The World scene's DialogModalManager as far as the job's windows reach it.</summary>
+	/// <summary>The World scene's DialogModalManager as far as these tests' windows reach it.</summary>
 	static void Windows(params WindowController[] windows)
 	{
 		GameObject go = new GameObject("DialogModalManager");
@@ -138,7 +138,7 @@ public class SocialTests : IDisposable
 	/// <summary>A new run of the app: PlatformUtil asks the platform for its facts again.</summary>
 	static void AppStarts() => typeof(PlatformUtil).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 
-	// Job 11: the version check for the platform's GameUpdateConfig row.
+	// The version check for the platform's GameUpdateConfig row.
 	[Theory]
 	[InlineData("0.8", false)]
 	[InlineData("0.9", true)]
@@ -157,7 +157,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 10: the game server ends the session; the relogin modal restarts the game into a new login.
+	// The game server ends the session; the relogin modal restarts the game into a new login.
 	[Fact]
 	public void SessionEndRestartsIntoANewLogin()
 	{
@@ -178,7 +178,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 5: pausing schedules the reminders (only the retention ones reach the device), resuming cancels them;
+	// Pausing schedules the reminders (only the retention ones reach the device), resuming cancels them;
 	// push registration fails here, so no token goes to the game server.
 	[Fact]
 	public void PauseSchedulesNotificationsAndResumeCancelsThem()
@@ -205,7 +205,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 6: texts come from the system language's table; a missing id answers itself (and logs an error).
+	// Texts come from the system language's table; a missing id answers itself (and logs an error).
 	[Fact]
 	public void TextsComeFromTheSystemLanguagesTable()
 	{
@@ -224,7 +224,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 7: the settings window keeps its toggles in PlayerPrefs; the world's music plays its config's clip and
+	// The settings window keeps its toggles in PlayerPrefs; the world's music plays its config's clip and
 	// follows the music toggle.
 	[Fact]
 	public void SettingsAreKeptAndMusicFollowsThem()
@@ -254,7 +254,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 8: a file in the cache or in StreamingAssets loads at once; downloads from the asset hosts fail.
+	// A file in the cache or in StreamingAssets loads at once; downloads from the asset hosts fail.
 	[Fact]
 	public void AssetsLoadFromCacheOrStreamingAssetsAndDownloadsFail()
 	{
@@ -280,7 +280,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 9: an error log starts GeneralManager's upload, whose host is out of reach here; analytics calls go nowhere.
+	// An error log starts GeneralManager's upload, whose host is out of reach here; analytics calls go nowhere.
 	[Fact]
 	public void ErrorLogUploadAndAnalyticsStayOnThisMachine()
 	{
@@ -296,7 +296,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 1: Loading signs in with the device's custom id (the account is made), the login cloud script runs, and the
+	// Loading signs in with the device's custom id (the account is made), the login cloud script runs, and the
 	// social user is loaded, online or offline: the event reaches SocialManager, which loads the friend requests.
 	[Theory]
 	[InlineData(true)]
@@ -313,7 +313,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 2: one person links Facebook (or Google Play) from the account window on one device; on a second device (a
+	// One person links Facebook (or Google Play) from the account window on one device; on a second device (a
 	// new game) linking it again is refused as already linked, and recovering through it finds the account, signs in
 	// to it and restarts the game into it.
 	[Theory]
@@ -364,7 +364,7 @@ public class SocialTests : IDisposable
 		if (platform == "FACEBOOK") window.OnFacebookButton(); else window.OnGoogleButton();
 	}
 
-	// Job 3: the profile window saves the typed name and the chosen avatar on the sign-in service, then opens the
+	// The profile window saves the typed name and the chosen avatar on the sign-in service, then opens the
 	// invite window.
 	[Fact]
 	public void ProfileSetupSavesTheNameAndAvatar()
@@ -394,7 +394,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 4, gifts (and job 12's GiftStackTester, which lays out four friends' gifts): the stack opens the last one;
+	// Gifts (and the GiftStackTester harness, which lays out four friends' gifts): the stack opens the last one;
 	// its social keys go to the wallet and count toward the day's limit; past the limit a gift falls back to the
 	// empty default; a thank-you starts that friend's cooldown (user_3 is no player of the sign-in service: not delivered).
 	[Fact]
@@ -436,10 +436,10 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 4, friends: a new player has no friends and an empty friends leaderboard. Its invite (the share sheet with a
+	// Friends: a new player has no friends and an empty friends leaderboard. Its invite (the share sheet with a
 	// link, as there is no telephony), opened on another device, becomes a friend request there; accepted, the two
 	// are friends: a gift from the second reaches the first, and both see both on their friends leaderboard with the
-	// stats their scored pictures uploaded; the first's debug friends panel (job 12) lists the second, and its gift
+	// stats their scored pictures uploaded; the first's debug friends panel lists the second, and its gift
 	// reaches them.
 	[Fact]
 	public void InviteLinkMakesFriendsWhoSendGiftsAndShareALeaderboard()
@@ -519,7 +519,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 4, Facebook requests: the mystery box's ask-friends window of a player not yet on Facebook signs in to
+	// Facebook requests: the mystery box's ask-friends window of a player not yet on Facebook signs in to
 	// Facebook and sends the run's other Facebook users a friendship-box request, which reaches the game server with
 	// their names; the player, linked, invites them too.
 	[Fact]
@@ -545,7 +545,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 12: the debug window's cheats act on the running game.
+	// The debug window's cheats act on the running game.
 	[Fact]
 	public void DebugCheatsChangeTheGame()
 	{
@@ -597,7 +597,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 12: the social debug panel shows the signed-in user; its logins end in its notification panel (no account
+	// The social debug panel shows the signed-in user; its logins end in its notification panel (no account
 	// has this Google id); the user panel shows the local user and links Google.
 	[Fact]
 	public void SocialDebugPanelsSignInAndLink()
@@ -633,7 +633,7 @@ public class SocialTests : IDisposable
 		}
 	}
 
-	// Job 12: the visitor look tester picks the atlas tile and a valid accessory every frame.
+	// The visitor look tester picks the atlas tile and a valid accessory every frame.
 	[Fact]
 	public void VisitorVariantDebugShowsTheTileAndAccessory()
 	{

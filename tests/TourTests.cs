@@ -10,8 +10,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Tour jobs (issue 10) on the shipped config's Savanna_1 level: each test builds the objects its scenes would hold,
-// as few as the code looks up, and runs the game's own classes from the job's entry point.
+// Tours on the shipped config's Savanna_1 level: each test builds the objects its scenes would hold,
+// as few as the code looks up, and runs the game's own classes from the tour's entry point.
 public class TourTests
 {
 	const string Exhibit = "SavannaExhibit", Level = "Savanna_1", Scene = "Savanna_1_Scene";
@@ -53,7 +53,7 @@ public class TourTests
 		/// encounter prefab that the level's tour draws (found in Resources first), holding the animal.</summary>
 		public void Started(string encounter, string animal)
 		{
-			// Scoring's social stats update reads the social user, whom the start's login (the social issue) has not
+			// Scoring's social stats update reads the social user, whom the start's login has not
 			// set here; that update's failure is caught and logged, and the tour goes on.
 			Errors = WorldScene.Log((message, stack, type) => type == LogType.Exception && !stack.Contains("SocialManager.UpdateUserStats")
 				|| WorldScene.MissingText(message, type) ? message + "\n" + stack : null);

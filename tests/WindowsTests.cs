@@ -5,7 +5,7 @@ using PBConfig;
 using UnityEngine;
 using Xunit;
 
-// The windows that DialogModalManager opens (issue 14): each from the call that opens it to what its controller does.
+// The windows that DialogModalManager opens: each from the call that opens it to what its controller does.
 public class WindowsTests
 {
 	/// <summary>The started game with the World scene's DialogModalManager, its window prefabs and the HUD layers it moves.</summary>

@@ -13,7 +13,7 @@ using Xunit;
 /// field still empty, a child holding what the field names (a GameObject, a component, three for an array of
 /// components, an empty list, the fields of a serializable struct of the game's), a few levels deep. Prefabs sit
 /// under an inactive shelf (placed for Resources.Load by path when named), scene objects are built inactive and then
-/// activated, as Unity loads a scene. Shared by the tests of every job whose objects live in that scene.
+/// activated, as Unity loads a scene. Shared by every test whose objects live in that scene.
 /// </summary>
 sealed class WorldScene
 {

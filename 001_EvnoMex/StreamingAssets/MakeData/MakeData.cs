@@ -1,6 +1,6 @@
 // Writes the data the start reads from StreamingAssets: the starter save Game.bin (a PBPlayer, protobuf) and
 // Configs/ (each table as base64 protobuf in <Name>-<hash>.bin, hash = SHA-1 of the file's text, listed in
-// ConfigMeta.bin). Rows here are those the start needs; each job area adds its own in Rows.<Area>.cs (a static
+// ConfigMeta.bin). Rows here are those the start needs; each tested area adds its own in Rows.<Area>.cs (a static
 // method named Rows<Area> in this partial class, run in name order before the tables are written) and reruns.
 // Run: dotnet run --project 001_EvnoMex/StreamingAssets/MakeData
 using System;

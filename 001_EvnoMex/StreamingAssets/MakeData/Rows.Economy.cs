@@ -1,4 +1,4 @@
-// Rows the economy jobs need (issue 9): workers, instant-finish prices, tickets and exchange rates on the museum and
+// Rows the economy tests need: workers, instant-finish prices, tickets and exchange rates on the museum and
 // player levels; one island with its exhibit, tour level and camera; the lab, the bank (and the starter save's bank
 // record), and one decoration in one market category.
 using System.Collections.Generic;

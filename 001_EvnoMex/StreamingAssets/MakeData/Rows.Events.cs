@@ -1,4 +1,4 @@
-// Rows the event jobs need (issue 12): the daily snap and its album (a Stego page in FossilExhibit, an exhibit kept
+// Rows the event tests need: the daily snap and its album (a Stego page in FossilExhibit, an exhibit kept
 // out of the shop), the ferris wheel, world drops, promotions and item rewards.
 using System.Collections.Generic;
 using PBConfig;

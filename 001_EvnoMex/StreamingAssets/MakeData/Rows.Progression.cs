@@ -1,4 +1,4 @@
-// Rows the progression jobs need (issue 11): locks of every type the lock manager evaluates (none passes for the
+// Rows the progression tests need: locks of every type the lock manager evaluates (none passes for the
 // starter save), one album page of the Dino exhibit, achievements, quests, Captain dialogs and their texts. Lua
 // conditions are written for Lua 5.4.
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Rows the social and platform jobs need (issue 13): the version check for Android, the social gift rules, the
-// notification buckets, the sound bundle's index entry, the world's music, and the texts those jobs show.
+// Rows the social and platform tests need: the version check for Android, the social gift rules, the
+// notification buckets, the sound bundle's index entry, the world's music, and the texts those tests show.
 using System.Collections.Generic;
 using PBConfig;
 

@@ -1,4 +1,4 @@
-// Rows the tour jobs need (issue 10): one tour level on its own exhibit and island, with a Lua-conditioned encounter
+// Rows the tour tests need: one tour level on its own exhibit and island, with a Lua-conditioned encounter
 // group, its camera, the Lion animal and album page (two slots; the second locked until 5 pictures), the other levels'
 // animals, the picture score tables, item rewards for the level, mini-roll prices and the level 1 tour bonus.
 using System;

@@ -1,4 +1,4 @@
-// Rows the window jobs need (issue 14): the rewards that the level-up window shows and grants on levels 2 and 3.
+// Rows the window tests need: the rewards that the level-up window shows and grants on levels 2 and 3.
 using System.Collections.Generic;
 using PBConfig;
 

@@ -1,4 +1,4 @@
-// Rows the World jobs need (issue 15): the museum's own exhibit (DinoExhibit, whose level the HUD shows as the
+// Rows the World tests need: the museum's own exhibit (DinoExhibit, whose level the HUD shows as the
 // museum's) on its island, and the exhibit that a saved museum places on the map, on its island, with its album
 // (one slot on the exhibit's tour encounter, as the daily snap reads a built exhibit's albums); one visitor type
 // and its greeting; the exhibit's parking lot with its transport.
