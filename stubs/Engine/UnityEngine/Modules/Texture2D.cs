@@ -8,16 +8,16 @@ namespace UnityEngine
 {
 	public class Texture2D : Texture
 	{
-		Color32[] px;
+		Color32[] pixels;
 		public TextureFormat format { get; private set; }
 		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.format = format; Size(width, height); }
-		void Size(int w, int h) { m_width = w; m_height = h; px = new Color32[w * h]; }
+		void Size(int w, int h) { m_width = w; m_height = h; pixels = new Color32[w * h]; }
 
-		public Color GetPixel(int x, int y) => px.Length == 0 ? default(Color) : px[Mathf.Clamp(y, 0, m_height - 1) * m_width + Mathf.Clamp(x, 0, m_width - 1)];
-		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < m_width && y < m_height) px[y * m_width + x] = c; }
-		public Color[] GetPixels() => Array.ConvertAll(px, c => (Color)c);
-		public void SetPixels(Color[] colors) { for (int i = 0; i < px.Length && i < colors.Length; i++) px[i] = colors[i]; }
+		public Color GetPixel(int x, int y) => pixels.Length == 0 ? default(Color) : pixels[Mathf.Clamp(y, 0, m_height - 1) * m_width + Mathf.Clamp(x, 0, m_width - 1)];
+		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < m_width && y < m_height) pixels[y * m_width + x] = c; }
+		public Color[] GetPixels() => Array.ConvertAll(pixels, c => (Color)c);
+		public void SetPixels(Color[] colors) { for (int i = 0; i < pixels.Length && i < colors.Length; i++) pixels[i] = colors[i]; }
 		public void Apply(bool updateMipmaps = true, bool makeNoLongerReadable = false) { }
 		public bool Resize(int width, int height) { Size(width, height); return true; }
 		public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) { this.format = format; return Resize(width, height); }
@@ -30,7 +30,7 @@ namespace UnityEngine
 			for (int y = m_height - 1; y >= 0; y--)
 			{
 				raw.WriteByte(0);
-				for (int x = 0; x < m_width; x++) { Color32 c = px[y * m_width + x]; raw.WriteByte(c.r); raw.WriteByte(c.g); raw.WriteByte(c.b); raw.WriteByte(c.a); }
+				for (int x = 0; x < m_width; x++) { Color32 c = pixels[y * m_width + x]; raw.WriteByte(c.r); raw.WriteByte(c.g); raw.WriteByte(c.b); raw.WriteByte(c.a); }
 			}
 			var z = new MemoryStream();
 			using (var zs = new ZLibStream(z, CompressionLevel.Optimal, true)) raw.WriteTo(zs);
@@ -86,7 +86,7 @@ namespace UnityEngine
 					}
 					var s = prev; prev = cur; cur = s;
 				}
-				m_width = w; m_height = h; px = res;
+				m_width = w; m_height = h; pixels = res;
 				return true;
 			}
 			catch (Exception) { return false; }

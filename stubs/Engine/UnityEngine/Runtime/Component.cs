@@ -9,22 +9,22 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		internal GameObject _go;
-		public GameObject gameObject => _go;
-		public Transform transform => _go?._transform;
-		public string tag { get => _go.tag; set => _go.tag = value; }
-		public bool CompareTag(string tag) => _go.CompareTag(tag);
+		internal GameObject _gameObject;
+		public GameObject gameObject => _gameObject;
+		public Transform transform => _gameObject?._transform;
+		public string tag { get => _gameObject.tag; set => _gameObject.tag = value; }
+		public bool CompareTag(string tag) => _gameObject.CompareTag(tag);
 
-		public T GetComponent<T>() => _go.GetComponent<T>();
-		public Component GetComponent(Type type) => _go.GetComponent(type);
-		public Component GetComponent(string type) => _go.GetComponent(type);
-		public T[] GetComponents<T>() => _go.GetComponents<T>();
-		public T GetComponentInChildren<T>(bool includeInactive = false) => _go.GetComponentInChildren<T>(includeInactive);
-		public Component GetComponentInChildren(Type type, bool includeInactive = false) => _go.GetComponentInChildren(type, includeInactive);
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _go.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => _go.GetComponentInParent<T>();
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => _go.SendMessageUpwards(methodName, value, options);
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) => _go.SendMessageUpwards(methodName, null, options);
+		public T GetComponent<T>() => _gameObject.GetComponent<T>();
+		public Component GetComponent(Type type) => _gameObject.GetComponent(type);
+		public Component GetComponent(string type) => _gameObject.GetComponent(type);
+		public T[] GetComponents<T>() => _gameObject.GetComponents<T>();
+		public T GetComponentInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentInChildren<T>(includeInactive);
+		public Component GetComponentInChildren(Type type, bool includeInactive = false) => _gameObject.GetComponentInChildren(type, includeInactive);
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentsInChildren<T>(includeInactive);
+		public T GetComponentInParent<T>() => _gameObject.GetComponentInParent<T>();
+		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => _gameObject.SendMessageUpwards(methodName, value, options);
+		public void SendMessageUpwards(string methodName, SendMessageOptions options) => _gameObject.SendMessageUpwards(methodName, null, options);
 
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Camera camera => GetComponent<Camera>();
@@ -46,7 +46,7 @@ namespace UnityEngine
 			{
 				if (_enabled == value) return;
 				_enabled = value;
-				if (this is MonoBehaviour mb && _go != null && _go.activeInHierarchy && mb._awoken)
+				if (this is MonoBehaviour mb && _gameObject != null && _gameObject.activeInHierarchy && mb._awoken)
 				{
 					if (value) mb.Enable(); else mb.Disable();
 				}
@@ -62,7 +62,7 @@ namespace UnityEngine
 		{
 			if (_destroyed) return;
 			if (!_awoken) { _awoken = true; EngineLoop.Life(this, EngineLoop.Awake); }
-			if (_enabled && !_destroyed && _go.activeInHierarchy) Enable();
+			if (_enabled && !_destroyed && _gameObject.activeInHierarchy) Enable();
 		}
 		internal override void Deactivate()
 		{

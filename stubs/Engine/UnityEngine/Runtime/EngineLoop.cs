@@ -117,7 +117,7 @@ namespace UnityEngine
 				if (!invokes.Contains(p) || p.time > Time._time) continue;
 				if (p.owner._destroyed) { invokes.Remove(p); continue; }
 				if (p.rate > 0) p.time += p.rate; else invokes.Remove(p);
-				if (p.owner._go.activeInHierarchy && Find(p.owner.GetType(), p.name, 0) is MethodInfo m) Call(p.owner, m, null);
+				if (p.owner._gameObject.activeInHierarchy && Find(p.owner.GetType(), p.name, 0) is MethodInfo m) Call(p.owner, m, null);
 			}
 			objects.RemoveAll(o => o._destroyed);
 			behaviours.RemoveAll(b => b._destroyed);
@@ -253,7 +253,7 @@ namespace UnityEngine
 				if (active) c.Activate(); else c.Deactivate();
 			}
 			foreach (var ch in go._transform._children.ToArray())
-				if (ch._go._activeSelf) Propagate(ch._go, active);
+				if (ch._gameObject._activeSelf) Propagate(ch._gameObject, active);
 		}
 
 		internal static IEnumerable<Object> Live(Type type)
@@ -273,7 +273,7 @@ namespace UnityEngine
 			if (obj is GameObject go)
 			{
 				foreach (var c in go._components.ToArray()) DestroyComponent(c);
-				foreach (var ch in go._transform._children.ToArray()) DestroyNow(ch._go);
+				foreach (var ch in go._transform._children.ToArray()) DestroyNow(ch._gameObject);
 				go._transform._parent?._children.Remove(go._transform);
 				go._destroyed = true;
 			}
@@ -281,7 +281,7 @@ namespace UnityEngine
 			else if (obj is Component c)
 			{
 				DestroyComponent(c);
-				c._go._components.Remove(c);
+				c._gameObject._components.Remove(c);
 			}
 			else obj._destroyed = true;
 		}
@@ -302,7 +302,7 @@ namespace UnityEngine
 		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string method)
 		{
 			if (routine == null) return null;
-			if (owner._destroyed || !owner._go.activeInHierarchy)
+			if (owner._destroyed || !owner._gameObject.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
@@ -390,7 +390,7 @@ namespace UnityEngine
 					if (!levels.Contains(op._level)) levels.Add(op._level);
 					Time._levelTime = Time._time;
 					foreach (var b in behaviours.ToArray())
-						if (!b._destroyed && b._go.activeInHierarchy) Life(b, OnLevelWasLoaded, levels.IndexOf(op._level));
+						if (!b._destroyed && b._gameObject.activeInHierarchy) Life(b, OnLevelWasLoaded, levels.IndexOf(op._level));
 				}
 				op._done = true;
 			}
@@ -399,13 +399,13 @@ namespace UnityEngine
 		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
 			if ((object)original == null || original._destroyed) throw new ArgumentException("The Object you want to instantiate is null.");
-			var src = original as GameObject ?? (original as Component)?._go;
+			var src = original as GameObject ?? (original as Component)?._gameObject;
 			if (src == null) return original.CloneShallow();
 			var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			var root = CloneTree(src, null, map);
 			root._name = src._name + "(Clone)";
-			root._transform._lp = position ?? src._transform.position;
-			root._transform._lr = rotation ?? src._transform.rotation;
+			root._transform._localPosition = position ?? src._transform.position;
+			root._transform._localRotation = rotation ?? src._transform.rotation;
 			foreach (var pair in map)
 				if (pair.Key is Component sc && !(sc is Transform)) CopyFields(sc, pair.Value, map);
 			foreach (var o in map.Values)
@@ -427,19 +427,19 @@ namespace UnityEngine
 				if (sc is Transform st)
 				{
 					var t = st is RectTransform sr ? new RectTransform { anchorMin = sr.anchorMin, anchorMax = sr.anchorMax, pivot = sr.pivot, sizeDelta = sr.sizeDelta } : new Transform();
-					t._lp = st._lp; t._lr = st._lr; t._ls = st._ls; t._parent = parent;
+					t._localPosition = st._localPosition; t._localRotation = st._localRotation; t._localScale = st._localScale; t._parent = parent;
 					parent?._children.Add(t);
 					go._transform = t;
 					c = t;
 				}
 				else c = (Component)Activator.CreateInstance(sc.GetType(), true);
 				if (c is Behaviour b) b._enabled = ((Behaviour)sc)._enabled;
-				c._go = go;
+				c._gameObject = go;
 				c.hideFlags = sc.hideFlags;
 				go._components.Add(c);
 				map[sc] = c;
 			}
-			foreach (var ch in src._transform._children) CloneTree(ch._go, go._transform, map);
+			foreach (var ch in src._transform._children) CloneTree(ch._gameObject, go._transform, map);
 			return go;
 		}
 

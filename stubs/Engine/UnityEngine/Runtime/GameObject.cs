@@ -17,7 +17,7 @@ namespace UnityEngine
 		public GameObject(string name)
 		{
 			_name = name;
-			_transform = new Transform { _go = this };
+			_transform = new Transform { _gameObject = this };
 			_components.Add(_transform);
 			EngineLoop.objects.Add(this);
 		}
@@ -33,7 +33,7 @@ namespace UnityEngine
 		public int layer { get; set; }
 		public bool CompareTag(string tag) => _tag == tag;
 		public bool activeSelf => _activeSelf;
-		public bool activeInHierarchy => _activeSelf && (_transform._parent == null || _transform._parent._go.activeInHierarchy);
+		public bool activeInHierarchy => _activeSelf && (_transform._parent == null || _transform._parent._gameObject.activeInHierarchy);
 
 		public void SetActive(bool value)
 		{
@@ -52,7 +52,7 @@ namespace UnityEngine
 				foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
 					if (t != null && !t.IsAbstract && GetComponent(t) == null) AddComponent(t);
 			var c = (Component)Activator.CreateInstance(componentType, true);
-			c._go = this;
+			c._gameObject = this;
 			_components.Add(c);
 			if (c is MonoBehaviour mb) EngineLoop.behaviours.Add(mb);
 			if (activeInHierarchy) c.Activate();
@@ -63,7 +63,7 @@ namespace UnityEngine
 		{
 			if (_transform is RectTransform rt) return rt;
 			var old = _transform;
-			var r = new RectTransform { _go = this, _lp = old._lp, _lr = old._lr, _ls = old._ls, _parent = old._parent };
+			var r = new RectTransform { _gameObject = this, _localPosition = old._localPosition, _localRotation = old._localRotation, _localScale = old._localScale, _parent = old._parent };
 			r._children.AddRange(old._children);
 			foreach (var ch in r._children) ch._parent = r;
 			if (old._parent != null) old._parent._children[old._parent._children.IndexOf(old)] = r;
@@ -87,7 +87,7 @@ namespace UnityEngine
 			foreach (var ch in _transform._children)
 			{
 				if (first && into.Count > 0) return;
-				ch._go.Collect(type, includeInactive, into, first);
+				ch._gameObject.Collect(type, includeInactive, into, first);
 			}
 		}
 		public Component GetComponentInChildren(Type type, bool includeInactive = false)
@@ -106,7 +106,7 @@ namespace UnityEngine
 		public T GetComponentInParent<T>()
 		{
 			for (var t = _transform; t != null; t = t._parent)
-				if (t._go.activeInHierarchy && t._go.GetComponent(typeof(T)) is Component c) return (T)(object)c;
+				if (t._gameObject.activeInHierarchy && t._gameObject.GetComponent(typeof(T)) is Component c) return (T)(object)c;
 			return default(T);
 		}
 
@@ -119,7 +119,7 @@ namespace UnityEngine
 				if (go._destroyed || go._name != parts[0] || !go.activeInHierarchy || (rooted && go._transform._parent != null)) continue;
 				if (parts.Length == 1) return go;
 				var t = go._transform.Find(parts[1]);
-				if (t != null && t._go.activeInHierarchy) return t._go;
+				if (t != null && t._gameObject.activeInHierarchy) return t._gameObject;
 			}
 			return null;
 		}
@@ -132,14 +132,14 @@ namespace UnityEngine
 		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			var l = new List<GameObject>();
-			for (var t = _transform; t != null; t = t._parent) l.Add(t._go);
+			for (var t = _transform; t != null; t = t._parent) l.Add(t._gameObject);
 			Send(l, methodName, value, options);
 		}
 		public void SendMessageUpwards(string methodName, SendMessageOptions options) => SendMessageUpwards(methodName, null, options);
 		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			var l = new List<GameObject>();
-			foreach (var c in GetComponentsInChildren<Transform>()) l.Add(c._go);
+			foreach (var c in GetComponentsInChildren<Transform>()) l.Add(c._gameObject);
 			Send(l, methodName, value, options);
 		}
 		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);

@@ -23,8 +23,8 @@ namespace UnityEngine
 
 		public string name
 		{
-			get { return this is Component c && c._go != null ? c._go._name : _name; }
-			set { if (this is Component c && c._go != null) c._go._name = value; else _name = value; }
+			get { return this is Component c && c._gameObject != null ? c._gameObject._name : _name; }
+			set { if (this is Component c && c._gameObject != null) c._gameObject._name = value; else _name = value; }
 		}
 		public HideFlags hideFlags { get; set; }
 		public int GetInstanceID() => _id;
@@ -69,9 +69,9 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			var go = target as GameObject ?? (target as Component)?._go;
+			var go = target as GameObject ?? (target as Component)?._gameObject;
 			// The object keeps the mark when it is later made a root (as Unity 5.0 did), and its root survives.
-			if (go != null) go._dontDestroy = go.transform.root._go._dontDestroy = true;
+			if (go != null) go._dontDestroy = go.transform.root._gameObject._dontDestroy = true;
 		}
 	}
 }

@@ -8,46 +8,46 @@ namespace UnityEngine
 
 	public class Transform : Component, IEnumerable
 	{
-		internal Vector3 _lp, _ls = Vector3.one;
-		internal Quaternion _lr = Quaternion.identity;
+		internal Vector3 _localPosition, _localScale = Vector3.one;
+		internal Quaternion _localRotation = Quaternion.identity;
 		internal Transform _parent;
 		internal readonly List<Transform> _children = new List<Transform>();
 
 		internal Transform() { }
 
-		public Vector3 localPosition { get => _lp; set => _lp = value; }
-		public Quaternion localRotation { get => _lr; set => _lr = value; }
-		public Vector3 localScale { get => _ls; set => _ls = value; }
+		public Vector3 localPosition { get => _localPosition; set => _localPosition = value; }
+		public Quaternion localRotation { get => _localRotation; set => _localRotation = value; }
+		public Vector3 localScale { get => _localScale; set => _localScale = value; }
 		public Vector3 position
 		{
-			get => _parent == null ? _lp : _parent.TransformPoint(_lp);
-			set => _lp = _parent == null ? value : _parent.InverseTransformPoint(value);
+			get => _parent == null ? _localPosition : _parent.TransformPoint(_localPosition);
+			set => _localPosition = _parent == null ? value : _parent.InverseTransformPoint(value);
 		}
 		public Quaternion rotation
 		{
-			get => _parent == null ? _lr : _parent.rotation * _lr;
-			set => _lr = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
+			get => _parent == null ? _localRotation : _parent.rotation * _localRotation;
+			set => _localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
 		}
-		public Vector3 lossyScale => _parent == null ? _ls : Mul(_parent.lossyScale, _ls);
+		public Vector3 lossyScale => _parent == null ? _localScale : Mul(_parent.lossyScale, _localScale);
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => _lr.eulerAngles; set => _lr = Quaternion.Euler(value); }
+		public Vector3 localEulerAngles { get => _localRotation.eulerAngles; set => _localRotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 right => rotation * Vector3.right;
 		public Vector3 up => rotation * Vector3.up;
-		public Matrix4x4 localToWorldMatrix => _parent == null ? Matrix4x4.TRS(_lp, _lr, _ls) : _parent.localToWorldMatrix * Matrix4x4.TRS(_lp, _lr, _ls);
+		public Matrix4x4 localToWorldMatrix => _parent == null ? Matrix4x4.TRS(_localPosition, _localRotation, _localScale) : _parent.localToWorldMatrix * Matrix4x4.TRS(_localPosition, _localRotation, _localScale);
 
 		static Vector3 Mul(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		static float Div(float a, float b) => b == 0 ? 0 : a / b;
 		public Vector3 TransformPoint(Vector3 p)
 		{
-			var r = _lr * Mul(_ls, p) + _lp;
+			var r = _localRotation * Mul(_localScale, p) + _localPosition;
 			return _parent == null ? r : _parent.TransformPoint(r);
 		}
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
 			if (_parent != null) p = _parent.InverseTransformPoint(p);
-			var r = Quaternion.Inverse(_lr) * (p - _lp);
-			return new Vector3(Div(r.x, _ls.x), Div(r.y, _ls.y), Div(r.z, _ls.z));
+			var r = Quaternion.Inverse(_localRotation) * (p - _localPosition);
+			return new Vector3(Div(r.x, _localScale.x), Div(r.y, _localScale.y), Div(r.z, _localScale.z));
 		}
 
 		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
@@ -61,7 +61,7 @@ namespace UnityEngine
 		public void Rotate(Vector3 eulerAngles, Space relativeTo = Space.Self)
 		{
 			var q = Quaternion.Euler(eulerAngles);
-			if (relativeTo == Space.Self) _lr = _lr * q; else rotation = q * rotation;
+			if (relativeTo == Space.Self) _localRotation = _localRotation * q; else rotation = q * rotation;
 		}
 		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self) => Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
@@ -83,7 +83,7 @@ namespace UnityEngine
 			for (var t = p; t != null; t = t._parent) if (ReferenceEquals(t, this)) return;
 			Vector3 wp = position, ws = lossyScale;
 			Quaternion wr = rotation;
-			bool was = _go.activeInHierarchy;
+			bool was = _gameObject.activeInHierarchy;
 			_parent?._children.Remove(this);
 			_parent = p;
 			p?._children.Add(this);
@@ -92,16 +92,16 @@ namespace UnityEngine
 				position = wp;
 				rotation = wr;
 				var ps = p == null ? Vector3.one : p.lossyScale;
-				_ls = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+				_localScale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
 			}
-			if (was != _go.activeInHierarchy) EngineLoop.Propagate(_go, !was);
+			if (was != _gameObject.activeInHierarchy) EngineLoop.Propagate(_gameObject, !was);
 		}
 
 		public Transform Find(string name)
 		{
 			var t = this;
 			foreach (var part in name.Split('/'))
-				if ((t = t._children.Find(c => c._go._name == part)) == null) return null;
+				if ((t = t._children.Find(c => c._gameObject._name == part)) == null) return null;
 			return t;
 		}
 		public Transform FindChild(string name) => Find(name);
@@ -134,8 +134,8 @@ namespace UnityEngine
 		}
 		public Vector2 anchoredPosition
 		{
-			get => (Vector2)_lp - AnchorRef();
-			set { var a = AnchorRef(); _lp = new Vector3(value.x + a.x, value.y + a.y, _lp.z); }
+			get => (Vector2)_localPosition - AnchorRef();
+			set { var a = AnchorRef(); _localPosition = new Vector3(value.x + a.x, value.y + a.y, _localPosition.z); }
 		}
 		public Rect rect
 		{
