@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using ProtoBuf;
-using Debug = UnityEngine.Debug;
 
 public class DebugUtils
 {

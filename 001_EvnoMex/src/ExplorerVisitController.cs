@@ -4,7 +4,6 @@ using MinoVo;
 
 using PBGame;
 using UnityEngine.UI;
-using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// Shows an explorer building's visit count, journey start, upgrade cost and time, and the reward

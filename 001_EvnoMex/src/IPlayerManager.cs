@@ -1,6 +1,4 @@
 using UnityEngine;
-using PBGameState = PBGameSerializer.PBGameSerializer;
-using PBConfigState = PBConfigSerializer;
 using PBGame;
 
 public interface IPlayerManager {

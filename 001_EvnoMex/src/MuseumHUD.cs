@@ -6,9 +6,6 @@ using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
 using TouchScript.Gestures;
-using Lock = PBGame.Lock;
-using Building = PBGame.Building;
-using Character = PBGame.Character;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 

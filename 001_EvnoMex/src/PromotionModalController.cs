@@ -7,7 +7,6 @@ using PBGame;
 
 using UnityEngine;
 
-using SystemConstants = PBConfig.Constants;
 using Text = UnityEngine.UI.Text;
 
 public class PromotionModalController : WindowController

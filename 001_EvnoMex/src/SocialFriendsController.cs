@@ -5,7 +5,6 @@ using System.Collections;
 using UnityEngine.Events;
 
 
-using Convert = System.Convert;
 
 using Social = MinoVo.Social;
 

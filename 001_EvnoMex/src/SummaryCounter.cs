@@ -1,5 +1,4 @@
 using UnityEngine;
-using TransactionResult = PBShopping.GiftTransactionResult;
 
 public class SummaryCounter : MonoBehaviour 
 {
