@@ -68,8 +68,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		static int s;
-		public static int seed { get { return s; } set { s = value; rng = new System.Random(value); } }
+		static int seedValue;
+		public static int seed { get { return seedValue; } set { seedValue = value; rng = new System.Random(value); } }
 		public static float value => rng.Next(0, int.MaxValue) / (float)(int.MaxValue - 1);
 		public static float Range(float min, float max) => min + (max - min) * value;
 		public static int Range(int min, int max) => min < max ? rng.Next(min, max) : min > max ? rng.Next(max, min) + 1 : min;

@@ -26,9 +26,9 @@ namespace UnityEngine
 		public static string LayerToName(int layer) { lock (names) return layer >= 0 && layer < names.Count ? names[layer] : ""; }
 		public static int GetMask(params string[] layerNames)
 		{
-			int m = 0;
-			foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
-			return m;
+			int mask = 0;
+			foreach (string name in layerNames) { int layer = NameToLayer(name); if (layer >= 0) mask |= 1 << layer; }
+			return mask;
 		}
 	}
 

@@ -32,13 +32,13 @@ namespace UnityEngine
 				raw.WriteByte(0);
 				for (int x = 0; x < m_width; x++) { Color32 c = pixels[y * m_width + x]; raw.WriteByte(c.r); raw.WriteByte(c.g); raw.WriteByte(c.b); raw.WriteByte(c.a); }
 			}
-			var z = new MemoryStream();
-			using (var zs = new ZLibStream(z, CompressionLevel.Optimal, true)) raw.WriteTo(zs);
+			var compressed = new MemoryStream();
+			using (var zs = new ZLibStream(compressed, CompressionLevel.Optimal, true)) raw.WriteTo(zs);
 			var png = new MemoryStream();
 			png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
 			var ihdr = new byte[13];
 			BE(ihdr, 0, m_width); BE(ihdr, 4, m_height); ihdr[8] = 8; ihdr[9] = 6;
-			Chunk(png, "IHDR", ihdr); Chunk(png, "IDAT", z.ToArray()); Chunk(png, "IEND", new byte[0]);
+			Chunk(png, "IHDR", ihdr); Chunk(png, "IDAT", compressed.ToArray()); Chunk(png, "IEND", new byte[0]);
 			return png.ToArray();
 		}
 		public byte[] EncodeToJPG() => EncodeToPNG();
@@ -51,42 +51,42 @@ namespace UnityEngine
 			{
 				if (data == null || data.Length < 33 || data[0] != 137 || data[1] != 80) return false;
 				int w = RBE(data, 16), h = RBE(data, 20), type = data[25];
-				int ch = type == 0 ? 1 : type == 4 ? 2 : type == 2 ? 3 : type == 6 ? 4 : 0;
-				if (data[24] != 8 || ch == 0 || data[28] != 0) return false;
+				int channels = type == 0 ? 1 : type == 4 ? 2 : type == 2 ? 3 : type == 6 ? 4 : 0;
+				if (data[24] != 8 || channels == 0 || data[28] != 0) return false;
 				var idat = new MemoryStream();
 				for (int p = 8; p + 8 <= data.Length;)
 				{
-					int len = RBE(data, p); string t = System.Text.Encoding.ASCII.GetString(data, p + 4, 4);
-					if (t == "IDAT") idat.Write(data, p + 8, len);
+					int len = RBE(data, p); string chunkType = System.Text.Encoding.ASCII.GetString(data, p + 4, 4);
+					if (chunkType == "IDAT") idat.Write(data, p + 8, len);
 					p += 12 + len;
 				}
 				idat.Position = 0;
 				var raw = new MemoryStream();
 				using (var zs = new ZLibStream(idat, CompressionMode.Decompress)) zs.CopyTo(raw);
-				byte[] b = raw.ToArray();
-				int stride = w * ch;
+				byte[] filtered = raw.ToArray();
+				int stride = w * channels;
 				var prev = new byte[stride];
 				var cur = new byte[stride];
-				var res = new Color32[w * h];
+				var decoded = new Color32[w * h];
 				for (int y = 0; y < h; y++)
 				{
-					int f = b[y * (stride + 1)];
-					Array.Copy(b, y * (stride + 1) + 1, cur, 0, stride);
+					int filter = filtered[y * (stride + 1)];
+					Array.Copy(filtered, y * (stride + 1) + 1, cur, 0, stride);
 					for (int i = 0; i < stride; i++)
 					{
-						int a = i >= ch ? cur[i - ch] : 0, up = prev[i], c = i >= ch ? prev[i - ch] : 0;
-						int pr = f == 1 ? a : f == 2 ? up : f == 3 ? (a + up) / 2 : f == 4 ? Paeth(a, up, c) : 0;
-						cur[i] = (byte)(cur[i] + pr);
+						int a = i >= channels ? cur[i - channels] : 0, up = prev[i], c = i >= channels ? prev[i - channels] : 0;
+						int predictor = filter == 1 ? a : filter == 2 ? up : filter == 3 ? (a + up) / 2 : filter == 4 ? Paeth(a, up, c) : 0;
+						cur[i] = (byte)(cur[i] + predictor);
 					}
 					for (int x = 0; x < w; x++)
 					{
-						int o = x * ch;
-						res[(h - 1 - y) * w + x] = ch >= 3 ? new Color32(cur[o], cur[o + 1], cur[o + 2], ch == 4 ? cur[o + 3] : (byte)255)
-							: new Color32(cur[o], cur[o], cur[o], ch == 2 ? cur[o + 1] : (byte)255);
+						int o = x * channels;
+						decoded[(h - 1 - y) * w + x] = channels >= 3 ? new Color32(cur[o], cur[o + 1], cur[o + 2], channels == 4 ? cur[o + 3] : (byte)255)
+							: new Color32(cur[o], cur[o], cur[o], channels == 2 ? cur[o + 1] : (byte)255);
 					}
 					var s = prev; prev = cur; cur = s;
 				}
-				m_width = w; m_height = h; pixels = res;
+				m_width = w; m_height = h; pixels = decoded;
 				return true;
 			}
 			catch (Exception) { return false; }

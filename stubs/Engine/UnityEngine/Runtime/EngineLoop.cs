@@ -223,10 +223,10 @@ namespace UnityEngine
 		{
 			try
 			{
-				var ps = m.GetParameters();
-				if (ps.Length == 0) return m.Invoke(b, null);
-				var pt = ps[0].ParameterType;
-				return m.Invoke(b, new[] { arg ?? (pt.IsValueType ? Activator.CreateInstance(pt) : null) });
+				var parameters = m.GetParameters();
+				if (parameters.Length == 0) return m.Invoke(b, null);
+				var parameterType = parameters[0].ParameterType;
+				return m.Invoke(b, new[] { arg ?? (parameterType.IsValueType ? Activator.CreateInstance(parameterType) : null) });
 			}
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 			catch (ArgumentException e) { Debug.LogException(e); }
@@ -236,13 +236,13 @@ namespace UnityEngine
 		internal static void Life(MonoBehaviour b, int which, object arg = null)
 		{
 			var type = b.GetType();
-			if (!lifeCache.TryGetValue(type, out var ms))
+			if (!lifeCache.TryGetValue(type, out var methods))
 			{
-				ms = new MethodInfo[lifeNames.Length];
-				for (int i = 0; i < ms.Length; i++) ms[i] = Find(type, lifeNames[i], i == OnLevelWasLoaded ? 1 : 0);
-				lifeCache[type] = ms;
+				methods = new MethodInfo[lifeNames.Length];
+				for (int i = 0; i < methods.Length; i++) methods[i] = Find(type, lifeNames[i], i == OnLevelWasLoaded ? 1 : 0);
+				lifeCache[type] = methods;
 			}
-			if (ms[which] != null && Call(b, ms[which], arg) is IEnumerator e && which == Start) b.StartCoroutine(e);
+			if (methods[which] != null && Call(b, methods[which], arg) is IEnumerator e && which == Start) b.StartCoroutine(e);
 		}
 
 		internal static void Propagate(GameObject go, bool active)
@@ -459,31 +459,31 @@ namespace UnityEngine
 			}
 		}
 
-		static bool TryCopy(object v, Dictionary<Object, Object> map, int depth, out object r)
+		static bool TryCopy(object value, Dictionary<Object, Object> map, int depth, out object copy)
 		{
-			r = v;
-			if (v == null || v is string || v.GetType().IsValueType) return true;
-			if (v is Object o) { if (map.TryGetValue(o, out var m)) r = m; return true; }
-			var vt = v.GetType();
-			if (v is Array a && vt.GetArrayRank() == 1)
+			copy = value;
+			if (value == null || value is string || value.GetType().IsValueType) return true;
+			if (value is Object o) { if (map.TryGetValue(o, out var m)) copy = m; return true; }
+			var type = value.GetType();
+			if (value is Array a && type.GetArrayRank() == 1)
 			{
-				var na = Array.CreateInstance(vt.GetElementType(), a.Length);
-				for (int i = 0; i < a.Length; i++) { TryCopy(a.GetValue(i), map, depth, out var e); na.SetValue(e, i); }
-				r = na;
+				var arrayCopy = Array.CreateInstance(type.GetElementType(), a.Length);
+				for (int i = 0; i < a.Length; i++) { TryCopy(a.GetValue(i), map, depth, out var e); arrayCopy.SetValue(e, i); }
+				copy = arrayCopy;
 				return true;
 			}
-			if (vt.IsGenericType && vt.GetGenericTypeDefinition() == typeof(List<>))
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 			{
-				var nl = (IList)Activator.CreateInstance(vt);
-				foreach (var x in (IList)v) { TryCopy(x, map, depth, out var e); nl.Add(e); }
-				r = nl;
+				var listCopy = (IList)Activator.CreateInstance(type);
+				foreach (var x in (IList)value) { TryCopy(x, map, depth, out var e); listCopy.Add(e); }
+				copy = listCopy;
 				return true;
 			}
-			if (depth < 7 && vt.IsSerializable && vt.Assembly != typeof(object).Assembly && !(v is Delegate))
+			if (depth < 7 && type.IsSerializable && type.Assembly != typeof(object).Assembly && !(value is Delegate))
 			{
-				try { r = Activator.CreateInstance(vt, true); }
-				catch (MissingMethodException) { r = RuntimeHelpers.GetUninitializedObject(vt); }
-				CopyFields(v, r, map, depth + 1);
+				try { copy = Activator.CreateInstance(type, true); }
+				catch (MissingMethodException) { copy = RuntimeHelpers.GetUninitializedObject(type); }
+				CopyFields(value, copy, map, depth + 1);
 				return true;
 			}
 			return false;
