@@ -2,7 +2,6 @@ using UnityEngine;
 using MinoVo;
 using PBGame;
 using PBConfig;
-using Debug = UnityEngine.Debug;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine.UI;

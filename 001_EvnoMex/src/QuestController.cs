@@ -10,7 +10,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 
-using SystemConstants = PBConfig.Constants;
 
 public class QuestController : WindowController
 {
