@@ -14,20 +14,20 @@ public class AutoPositionPathTweenProperty : PositionPathTweenProperty
 	public override void tick(float totalElapsedTime)
 	{
 		float t = this._easeFunction(totalElapsedTime, 0f, 1f, this._ownerTween.duration);
-		Vector3 vector = this._path.getPointOnPath(t);
+		Vector3 point = this._path.getPointOnPath(t);
 		if (this._isRelative)
 		{
-			vector += this._startValue;
+			point += this._startValue;
 		}
 		switch (this._lookAtType)
 		{
 		case GoLookAtType.AlongPath:
 		{
 			// When the new point equals the current position the direction is zero, so identity is
-			// used instead of LookRotation on a zero vector.
-			bool flag = vector.Equals(this._target.position);
-			Vector3 direction = vector - this._target.position;
-			this._smoothedRotation.smoothValue = ((!flag) ? Quaternion.LookRotation(direction) : Quaternion.identity);
+			// used instead of LookRotation on a zero point.
+			bool atTarget = point.Equals(this._target.position);
+			Vector3 direction = point - this._target.position;
+			this._smoothedRotation.smoothValue = ((!atTarget) ? Quaternion.LookRotation(direction) : Quaternion.identity);
 			this._target.rotation = this._smoothedRotation.smoothValue;
 			// Raised every tick on the AlongPath case, with the raw offset, which may be zero
 			// length.
@@ -45,11 +45,11 @@ public class AutoPositionPathTweenProperty : PositionPathTweenProperty
 		// point.
 		if (this._useLocalPosition)
 		{
-			this._target.localPosition = vector;
+			this._target.localPosition = point;
 		}
 		else
 		{
-			this._target.position = vector;
+			this._target.position = point;
 		}
 	}
 

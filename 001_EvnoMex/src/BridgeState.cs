@@ -44,28 +44,28 @@ public class BridgeState : BuildingState
 
 	public void RemoveNavMeshObstable()
 	{
-		NavMeshObstacle component = base.gameObject.GetComponent<NavMeshObstacle>();
-		if (component != null)
+		NavMeshObstacle obstacle = base.gameObject.GetComponent<NavMeshObstacle>();
+		if (obstacle != null)
 		{
 			// Destroy takes effect at the end of the frame, so GetComponent in the same frame
 			// still finds it.
-			Object.Destroy(component);
+			Object.Destroy(obstacle);
 		}
 	}
 
 	private void SetupObstacleFromFootprint(Object prefab)
 	{
 		// Throws if the loaded asset is not a GameObject.
-		GameObject gameObject = (GameObject)prefab;
-		NavMeshObstacle component = gameObject.GetComponent<NavMeshObstacle>();
-		NavMeshObstacle component2 = base.gameObject.GetComponent<NavMeshObstacle>();
+		GameObject prefabObject = (GameObject)prefab;
+		NavMeshObstacle prefabObstacle = prefabObject.GetComponent<NavMeshObstacle>();
+		NavMeshObstacle obstacle = base.gameObject.GetComponent<NavMeshObstacle>();
 		// Copies only when both obstacles exist, so a removal before the load completes leaves
 		// nothing to update.
-		if (component != null && component2 != null)
+		if (prefabObstacle != null && obstacle != null)
 		{
-			component2.height = component.height;
-			component2.radius = component.radius;
-			component2.carving = component.carving;
+			obstacle.height = prefabObstacle.height;
+			obstacle.radius = prefabObstacle.radius;
+			obstacle.carving = prefabObstacle.carving;
 		}
 	}
 }

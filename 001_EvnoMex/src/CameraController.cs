@@ -62,14 +62,14 @@ public class CameraController : MonoBehaviour
 
 	private void LateUpdate()
 	{
-		float num = this.finalZoom;
+		float previousZoom = this.finalZoom;
 		// Eases quickZoom toward its target frame-rate independently; at 60 fps about 15% of the
 		// gap closes per frame.
 		this.quickZoom += (this.targetQuickZoom - this.quickZoom) * (1f - Mathf.Exp(-Time.deltaTime * 10f));
 		this.finalZoom = this.zoom + this.quickZoom;
 		// Zoom never drops below 1 (base FOV) or exceeds maxZoom.
 		this.finalZoom = Mathf.Clamp(this.finalZoom, 1f, this.maxZoom);
-		if (num != this.finalZoom && CameraController.OnZoomChanged != null)
+		if (previousZoom != this.finalZoom && CameraController.OnZoomChanged != null)
 		{
 			CameraController.OnZoomChanged(this.finalZoom);
 		}
@@ -88,9 +88,9 @@ public class CameraController : MonoBehaviour
 		}
 		// Pitch of the path: 0 when level, negative when the path climbs, since Unity pitch is
 		// positive downward.
-		float num2 = Vector3.Angle(this.pathDirection, new Vector3(0f, 1f, 0f)) - 90f;
+		float pathPitch = Vector3.Angle(this.pathDirection, new Vector3(0f, 1f, 0f)) - 90f;
 		// Heading of the path in degrees around the Y axis, 0 along +Z.
-		float num3 = Mathf.Atan2(this.pathDirection.x, this.pathDirection.z) * 57.29578f;
+		float pathYaw = Mathf.Atan2(this.pathDirection.x, this.pathDirection.z) * 57.29578f;
 		// A look-at target overrides both path following and the auto-adjust easing.
 		if (this.lookAtTarget != null)
 		{
@@ -102,27 +102,27 @@ public class CameraController : MonoBehaviour
 			this.yaw = eulerAngles.y;
 			// Maps Unity's 0..360 pitch into -180..180 so clamping works; 350 becomes -10.
 			this.pitch = this.Modulo(eulerAngles.x + 180f, 360f) - 180f;
-			this.yaw += this.AngleDelta(this.yaw, num3) * Time.deltaTime * this.autoAdjustSpeed;
-			this.pitch += this.AngleDelta(this.pitch, num2) * Time.deltaTime * this.autoAdjustSpeed;
+			this.yaw += this.AngleDelta(this.yaw, pathYaw) * Time.deltaTime * this.autoAdjustSpeed;
+			this.pitch += this.AngleDelta(this.pitch, pathPitch) * Time.deltaTime * this.autoAdjustSpeed;
 		}
-		float num4 = this.AngleDelta(this.yaw, num3);
+		float yawFromPath = this.AngleDelta(this.yaw, pathYaw);
 		// Slope only shifts the pitch limits by as much as the camera faces along the path;
 		// looking sideways (90 degrees) gives no shift.
-		float num5 = Mathf.Cos(num4 * 0.0174532924f) * num2;
-		float num6 = this.minPitchAngle;
-		float num7 = this.maxPitchAngle;
+		float slopeShift = Mathf.Cos(yawFromPath * 0.0174532924f) * pathPitch;
+		float minPitch = this.minPitchAngle;
+		float maxPitch = this.maxPitchAngle;
 		if (this.pitchConstrainMode != CameraController.PitchConstrainMode.IgnoreSlope)
 		{
-			num6 += num5;
-			num7 += num5;
+			minPitch += slopeShift;
+			maxPitch += slopeShift;
 		}
 		if (this.pitchConstrainMode == CameraController.PitchConstrainMode.ExpandOnSlope)
 		{
 			// ExpandOnSlope only widens the range, never narrows it below the configured limits.
-			num6 = Mathf.Min(num6, this.minPitchAngle);
-			num7 = Mathf.Max(num7, this.maxPitchAngle);
+			minPitch = Mathf.Min(minPitch, this.minPitchAngle);
+			maxPitch = Mathf.Max(maxPitch, this.maxPitchAngle);
 		}
-		this.pitch = Mathf.Clamp(this.pitch, num6, num7);
+		this.pitch = Mathf.Clamp(this.pitch, minPitch, maxPitch);
 		this.yaw = this.Modulo(this.yaw, 360f);
 		base.transform.eulerAngles = new Vector3(this.pitch, this.yaw, 0f);
 		// Measures how long zoom has sat at the maximum; used by ChangeZoom before firing
@@ -139,24 +139,24 @@ public class CameraController : MonoBehaviour
 
 	private void ProcessLookat()
 	{
-		Vector3 vector = this.lookAtTarget.position - base.transform.position;
-		float num = Vector3.Angle(vector, new Vector3(0f, 1f, 0f)) - 90f;
-		float num2 = Mathf.Atan2(vector.x, vector.z) * 57.29578f;
+		Vector3 toTarget = this.lookAtTarget.position - base.transform.position;
+		float targetPitch = Vector3.Angle(toTarget, new Vector3(0f, 1f, 0f)) - 90f;
+		float targetYaw = Mathf.Atan2(toTarget.x, toTarget.z) * 57.29578f;
 		Vector3 eulerAngles = base.transform.eulerAngles;
 		this.yaw = eulerAngles.y;
 		this.pitch = this.Modulo(eulerAngles.x + 180f, 360f) - 180f;
 		// Frame-rate independent easing toward the target, about 5% of the gap per frame at 60
 		// fps.
-		float num3 = 1f - Mathf.Exp(-Time.deltaTime * 3f);
-		this.yaw += this.AngleDelta(this.yaw, num2) * num3;
-		this.pitch += this.AngleDelta(this.pitch, num) * num3;
+		float easing = 1f - Mathf.Exp(-Time.deltaTime * 3f);
+		this.yaw += this.AngleDelta(this.yaw, targetYaw) * easing;
+		this.pitch += this.AngleDelta(this.pitch, targetPitch) * easing;
 	}
 
-	private float AngleDelta(float a1, float a2)
+	private float AngleDelta(float fromAngle, float toAngle)
 	{
-		float a3 = a2 - a1;
-		// Signed shortest turn from a1 to a2 in -180..180; from 350 to 10 gives +20.
-		return this.Modulo(a3 + 180f, 360f) - 180f;
+		float delta = toAngle - fromAngle;
+		// Signed shortest turn from fromAngle to toAngle in -180..180; from 350 to 10 gives +20.
+		return this.Modulo(delta + 180f, 360f) - 180f;
 	}
 
 	private float Modulo(float a, float n)

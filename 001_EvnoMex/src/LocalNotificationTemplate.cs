@@ -83,14 +83,14 @@ public class LocalNotificationTemplate
 	{
 		// Expects plain '%'-joined text, not the Base64 form. A '%' inside the title or message
 		// shifts every later field. Fewer than four fields throws.
-		string[] array = data.Split("%"[0]);
-		_id = Convert.ToInt32(array[0]);
-		_title = array[1];
-		_message = array[2];
-		_fireDate = new DateTime(Convert.ToInt64(array[3]));
-		if (array.Length > 4)
+		string[] fields = data.Split("%"[0]);
+		_id = Convert.ToInt32(fields[0]);
+		_title = fields[1];
+		_message = fields[2];
+		_fireDate = new DateTime(Convert.ToInt64(fields[3]));
+		if (fields.Length > 4)
 		{
-			_type = array[4];
+			_type = fields[4];
 		}
 		else
 		{

@@ -89,19 +89,19 @@ public class MuseumTooltip : MonoBehaviour
 			stars.sprite = emptyStarSprite;
 		}
 		string uid = exhibitState.GetUid();
-		int num = collectionManager.NumOfPicturesPerRegion(uid);
-		int num2 = collectionManager.TotalNumOfPicturesPerRegion(uid);
-		totalImagesText.text = num2.ToString();
-		completedImageText.text = num.ToString();
-		int num3 = 0;
-		if (num2 > 0)
+		int collectedCount = collectionManager.NumOfPicturesPerRegion(uid);
+		int totalCount = collectionManager.TotalNumOfPicturesPerRegion(uid);
+		totalImagesText.text = totalCount.ToString();
+		completedImageText.text = collectedCount.ToString();
+		int fullStars = 0;
+		if (totalCount > 0)
 		{
 			// For example, 7 of 10 pictures with 5 stars gives floor(3.5) = 3 full stars, so all
 			// stars fill only when the collection is complete. A total of zero leaves every star
 			// empty.
-			num3 = Mathf.FloorToInt((float)num / (float)num2 * (float)starsList.Count);
+			fullStars = Mathf.FloorToInt((float)collectedCount / (float)totalCount * (float)starsList.Count);
 		}
-		for (int i = 0; i < num3 && i < starsList.Count; i++)
+		for (int i = 0; i < fullStars && i < starsList.Count; i++)
 		{
 			Image image = starsList[i];
 			image.sprite = fullStarSprite;

@@ -93,9 +93,9 @@ public class TicketsInfoBubbleController : MonoBehaviour
 
 	private void UpdateBuyTickets()
 	{
-		bool flag = ticketManager.GetCurrentAmountOfTickets() <= 0;
-		buyTickets.SetActive(flag);
-		if (flag)
+		bool outOfTickets = ticketManager.GetCurrentAmountOfTickets() <= 0;
+		buyTickets.SetActive(outOfTickets);
+		if (outOfTickets)
 		{
 			// enoughPremium is refreshed only while the buy button is visible.
 			enoughPremium = ticketManager.CanBuyTicketsPack();

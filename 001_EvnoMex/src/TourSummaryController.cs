@@ -47,13 +47,13 @@ public class TourSummaryController : WindowController
 		DialogStep specificDialog = dialogManager.GetSpecificDialog("Captain", DialogCategory.ITEM_REWARDS);
 		if (specificDialog != null)
 		{
-			string text = string.Empty;
+			string lines = string.Empty;
 			// Collects every line until NextLine returns null, each ending in a newline. Lines "A"
 			// and "B" give "A\nB\n".
-			for (string text2 = null; (text2 = specificDialog.NextLine()) != null; text += text2 + "\n")
+			for (string line = null; (line = specificDialog.NextLine()) != null; lines += line + "\n")
 			{
 			}
-			dialogText.text = text;
+			dialogText.text = lines;
 		}
 		// The button is only switched on here. PreviewVideo is what hides it again.
 		if (ReplayKit.recordingAvailable)
