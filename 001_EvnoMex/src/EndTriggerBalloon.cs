@@ -10,7 +10,7 @@ public class EndTriggerBalloon : MonoBehaviour {
 	Transform balloonTransform;
 	Vector3 startPos, endPos;
 	float startTime;
-	bool flag = true;  
+	bool armed = true;  
 	
 	void Start ()
 	{
@@ -29,7 +29,7 @@ public class EndTriggerBalloon : MonoBehaviour {
 	}
     void OnTriggerEnter(Collider actor)
     {
-        if (actor.tag == "Player" && flag)
+        if (actor.tag == "Player" && armed)
         {
            
 			Balloon.SetActive(true);

@@ -4,7 +4,7 @@ public class EndTriggerFirework : MonoBehaviour
 {
 	ParticleSystem fireworkParticle;
 	public GameObject FireWork;
-    bool flag = true;
+    bool armed = true;
 	// Use this for initialization
 	void Start ()
 	{
@@ -13,7 +13,7 @@ public class EndTriggerFirework : MonoBehaviour
 	}
     void OnTriggerEnter(Collider actor)
     {
-        if (actor.tag == "Player" && flag)
+        if (actor.tag == "Player" && armed)
         {
 			fireworkParticle.Play();
         }

@@ -3,14 +3,14 @@ using UnityEngine;
 public class EndTriggerGeneric : MonoBehaviour {
 
     public GameObject myGameObject;
-	bool flag = true;  
+	bool armed = true;  
 	void Start () {
 	
 	}
     void OnTriggerEnter(Collider actor)
     {
         // Repeated entries just re-activate an already active object.
-        if (actor.tag == "Player" && flag)
+        if (actor.tag == "Player" && armed)
         {
 			myGameObject.SetActive(true);
         }

@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class EndTriggerIrisWipe : MonoBehaviour
 {
-    bool flag = true;
+    bool armed = true;
     void OnTriggerEnter(Collider actor)
     {
         
         
-        if (actor.tag == "Player" && flag)
+        if (actor.tag == "Player" && armed)
         {
-			// flag stays true in this class, so each player entry raises the event again.
+			// armed stays true in this class, so each player entry raises the event again.
 			NotificationCenter.TriggerOnLevelEnded(); 
             
         }

@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class EndTriggerMusic : MonoBehaviour
 {
-    bool flag = true;
+    bool armed = true;
 	public float crossfadeDuration = 2.0f;
     void OnTriggerEnter(Collider actor)
     {
-        if (actor.tag == "Player" && flag)
+        if (actor.tag == "Player" && armed)
         {
             // Cleared on the first player entry, so later entries do nothing.
-            flag = false;
+            armed = false;
         }
     }
 }

@@ -25,7 +25,7 @@ public class SnowballLogic : MonoBehaviour
 	/// <summary>
 	/// Cleared after the first swallowed car so that later triggers destroy nothing.
 	/// </summary>
-	private bool flag = true;
+	private bool armed = true;
 
     void Start()
     {
@@ -64,10 +64,10 @@ public class SnowballLogic : MonoBehaviour
 		}
 
 		GameObject carGO = getRoot.RootGO;
-		if (flag) {
+		if (armed) {
 			Destroy (carGO);
 			animalInsideSnowball.SetActive (true);
-			flag = false;
+			armed = false;
 		}
     }
 }

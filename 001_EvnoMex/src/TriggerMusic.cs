@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class TriggerMusic : MonoBehaviour
 {
-    bool flag = true;
+    bool armed = true;
     void OnTriggerEnter(Collider actor)
     {
-        if (actor.tag == "Player" && flag)
+        if (actor.tag == "Player" && armed)
         {
             // The AudioSource comes from the entering player's object, not this trigger.
             AudioSource audio = actor.GetComponent<AudioSource>();
  
             audio.Play();
-            flag = false;
+            armed = false;
         }
     }
 
