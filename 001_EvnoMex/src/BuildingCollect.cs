@@ -16,7 +16,7 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
     private static float TOOLTIP_COOLDOWN = 3f * 60f;
 
     public GameObject collectGameObject;
-    IBuildingState bs;
+    IBuildingState building;
     PBBuilding buildingDO;
     float collectTime;
     long maxCollect;
@@ -68,7 +68,7 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
     /// </summary>
     void Update () {
         tooltipCoolDown -= Time.deltaTime;
-        bs.SetShowCollectTooltip(buildingDO.CollectState == PBBuilding.CollectStates.COLLECTING && tooltipCoolDown <= 0 && ShouldShowCollectTooltip());
+        building.SetShowCollectTooltip(buildingDO.CollectState == PBBuilding.CollectStates.COLLECTING && tooltipCoolDown <= 0 && ShouldShowCollectTooltip());
     }
 
     /// <summary>
@@ -81,11 +81,11 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
         localizationManager = Singleton<GeneralManager>.Instance.LocalizationManager;
 
 
-        bs = gameObject.GetComponent(typeof (IBuildingState)) as IBuildingState;
-        bs.OnConstructionFinished += OnConstructionFinished;
-        bs.OnConstructionStarted += OnConstructionStarted;
-        buildingDO = bs.BuildingDO;
-        collectConfig = bs.BuildingConfig as ICollectConfig;
+        building = gameObject.GetComponent(typeof (IBuildingState)) as IBuildingState;
+        building.OnConstructionFinished += OnConstructionFinished;
+        building.OnConstructionStarted += OnConstructionStarted;
+        buildingDO = building.BuildingDO;
+        collectConfig = building.BuildingConfig as ICollectConfig;
 
         if (buildingDO.State == PBBuilding.States.BUILT &&
             buildingDO.CollectState == PBBuilding.CollectStates.EMPTY && HasCollectConfiguration()) 
@@ -109,7 +109,7 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
             return;
         }
         StartCollecting ();
-        Dictionary<string, object> replacementDict = new Dictionary<string, object>(){{"BUILDING_NAME", localizationManager.getLocalizedText(bs.BuildingConfig.Name)}};
+        Dictionary<string, object> replacementDict = new Dictionary<string, object>(){{"BUILDING_NAME", localizationManager.getLocalizedText(building.BuildingConfig.Name)}};
         // The key is the unique id plus the type, so CollectNow and OnConstructionStarted cancel
         // this same reminder. The delay is the remaining seconds cut to an int.
         localNotificationManager.ScheduleNotification(buildingDO.UniqueId + NotificationType.COLLECT.ToString(), NotificationType.COLLECT, (int)buildingDO.CollectRemainingTime, replacementDict, null);
@@ -158,7 +158,7 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
                 playerObjectivesManager.TrackProgress(ObjectiveMessages.BUILDING_COLLECT, amountCollected);
                 // Cancel before scheduling so each building has at most one collect reminder.
                 localNotificationManager.CancelNotification(buildingDO.UniqueId + NotificationType.COLLECT.ToString(), NotificationType.COLLECT);
-                Dictionary<string, object> replacementDict = new Dictionary<string, object>(){{"BUILDING_NAME", localizationManager.getLocalizedText(bs.BuildingConfig.Name)}};
+                Dictionary<string, object> replacementDict = new Dictionary<string, object>(){{"BUILDING_NAME", localizationManager.getLocalizedText(building.BuildingConfig.Name)}};
                 localNotificationManager.ScheduleNotification(buildingDO.UniqueId + NotificationType.COLLECT.ToString(), NotificationType.COLLECT, (int)buildingDO.CollectRemainingTime, replacementDict, null);
             } else { // target bank completely full
                 NotificationCenter.TriggerOnFloatingText(localizationManager.getLocalizedText("FLEETING_BANK_MAX_CAPACITY"));
@@ -178,7 +178,7 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
 
     IEnumerator ForceShowContextMenu () {
         yield return new WaitForSeconds(0.5f);
-        bs.ForceShowContextMenu();
+        building.ForceShowContextMenu();
     }
 
     void OnDestroy () {
@@ -201,7 +201,7 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
     
     int GetCollectConfigIndex () {
         // Upgrade level 1 maps to index 0.
-        return bs.UpgradeLevel - 1;
+        return building.UpgradeLevel - 1;
     }
     
     float GetCollectTime () {

@@ -599,15 +599,15 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 	}
 
 	public LevelLoaderConfig LoadLevel (LevelConfig levelConfig) {
-		LevelLoaderConfig lloaderConfig = ConfigureLevelLoader(levelConfig, "LoadingWithCaptain");
-		StartLoadingTour(lloaderConfig);
-		return lloaderConfig;
+		LevelLoaderConfig loaderConfig = ConfigureLevelLoader(levelConfig, "LoadingWithCaptain");
+		StartLoadingTour(loaderConfig);
+		return loaderConfig;
 	}
 	
 	public LevelLoaderConfig LoadLevelOnTourBucket (LevelConfig levelConfig, int tour, bool unlockSlots = false) {
-		LevelLoaderConfig lloaderConfig = ConfigureLevelLoader(levelConfig, tour, unlockSlots, "LoadingWithCaptain");
-		StartLoadingTour(lloaderConfig);
-		return lloaderConfig;
+		LevelLoaderConfig loaderConfig = ConfigureLevelLoader(levelConfig, tour, unlockSlots, "LoadingWithCaptain");
+		StartLoadingTour(loaderConfig);
+		return loaderConfig;
 	}
 
 	/// <summary>
@@ -622,22 +622,22 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 
     public LevelLoaderConfig LoadLevel(string level, string loaderLevel="LoadingWithCaptain", bool autoStart=false)
     {
-		LevelLoaderConfig lloaderConfig = ConfigureLevelLoader (level, loaderLevel, autoStart);
-		lloaderConfig.StartLoading ();
+		LevelLoaderConfig loaderConfig = ConfigureLevelLoader (level, loaderLevel, autoStart);
+		loaderConfig.StartLoading ();
 		PauseQualityCheck(true);
-		return lloaderConfig;
+		return loaderConfig;
     }
 
 	private LevelLoaderConfig ConfigureLevelLoader (LevelConfig levelConfig, string loaderLevel="LoadingWithCaptain") {
-		LevelLoaderConfig lloaderConfig = ConfigureBasicLevelLoader(levelConfig, loaderLevel);
-		lloaderConfig.Init(player, player.Museum, config, luaManager, levelConfig, true, loaderLevel);
-		return lloaderConfig;
+		LevelLoaderConfig loaderConfig = ConfigureBasicLevelLoader(levelConfig, loaderLevel);
+		loaderConfig.Init(player, player.Museum, config, luaManager, levelConfig, true, loaderLevel);
+		return loaderConfig;
 	}
 
 	private LevelLoaderConfig ConfigureLevelLoader (LevelConfig levelConfig, int tour, bool unlockSlots = false, string loaderLevel="LoadingWithCaptain") {
-		LevelLoaderConfig lloaderConfig = ConfigureBasicLevelLoader(levelConfig, loaderLevel);
-		lloaderConfig.Init(player, player.Museum, config, luaManager, levelConfig, true, loaderLevel, tour, unlockSlots);
-		return lloaderConfig;
+		LevelLoaderConfig loaderConfig = ConfigureBasicLevelLoader(levelConfig, loaderLevel);
+		loaderConfig.Init(player, player.Museum, config, luaManager, levelConfig, true, loaderLevel, tour, unlockSlots);
+		return loaderConfig;
 	}
 	
 	/// <summary>
@@ -646,9 +646,9 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 	private LevelLoaderConfig ConfigureBasicLevelLoader (LevelConfig levelConfig, string loaderLevel="LoadingWithCaptain") {
 		Singleton<GeneralManager>.Instance.CurrentLevelUid = levelConfig.Uid;
 		Singleton<GeneralManager>.Instance.CurrentExhibitUid = levelConfig.ExhibitUid;
-		GameObject lloaderGameObj = new GameObject("LevelLoaderConfig");
-		LevelLoaderConfig lloaderConfig = lloaderGameObj.AddComponent<LevelLoaderConfig>();
-		return lloaderConfig;
+		GameObject loaderObject = new GameObject("LevelLoaderConfig");
+		LevelLoaderConfig loaderConfig = loaderObject.AddComponent<LevelLoaderConfig>();
+		return loaderConfig;
 	}
 
 	/// <summary>
@@ -656,10 +656,10 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 	/// passes its own value.
 	/// </summary>
 	private LevelLoaderConfig ConfigureLevelLoader (string level, string loaderLevel = "LoadingLevel", bool autoStart=false) {
-		GameObject lloaderGameObj = new GameObject("LevelLoaderConfig");
-		LevelLoaderConfig lloaderConfig = lloaderGameObj.AddComponent<LevelLoaderConfig>();
-		lloaderConfig.Init(level, false, loaderLevel, autoStart);
-		return lloaderConfig;
+		GameObject loaderObject = new GameObject("LevelLoaderConfig");
+		LevelLoaderConfig loaderConfig = loaderObject.AddComponent<LevelLoaderConfig>();
+		loaderConfig.Init(level, false, loaderLevel, autoStart);
+		return loaderConfig;
 	}
 	
 	public void RetryLevel () {

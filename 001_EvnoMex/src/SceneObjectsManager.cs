@@ -4,11 +4,11 @@ using UnityEngine;
 public class SceneObjectsManager : MonoBehaviour
 {
     /// <summary>
-    /// The list is static and shared across scenes. _CAPACITY is a const, so its value is ready
-    /// here.
+    /// The list is static and shared across scenes. INITIAL_CAPACITY is a const, so its value is
+    /// ready here.
     /// </summary>
-    private static List<GameObject> SceneObjects = new List<GameObject>(_CAPACITY);
-    private const int _CAPACITY = 128;
+    private static List<GameObject> SceneObjects = new List<GameObject>(INITIAL_CAPACITY);
+    private const int INITIAL_CAPACITY = 128;
 
     void Awake()
     {

@@ -41,7 +41,7 @@ public class TakeShot : MonoBehaviour
 	private Material sepiaMaterial;
 	
 	private LevelSession levelSession;
-    private RenderTexture rt;
+    private RenderTexture filteredTexture;
 	private Texture2D screenshot;
 	private PhotoCamera photoCamera;
 
@@ -402,16 +402,16 @@ public class TakeShot : MonoBehaviour
 		if ( material != null ) {
 			int rtW = picture.width;
 			int rtH = picture.height;
-			// Held in rt until OnPreviewUnloaded releases it.
-			rt = RenderTexture.GetTemporary(rtW, rtH, 0, RenderTextureFormat.Default );
+			// Held in filteredTexture until OnPreviewUnloaded releases it.
+			filteredTexture = RenderTexture.GetTemporary(rtW, rtH, 0, RenderTextureFormat.Default );
 
-			rt.filterMode = FilterMode.Bilinear;
-			Graphics.Blit(src, rt, material);
+			filteredTexture.filterMode = FilterMode.Bilinear;
+			Graphics.Blit(src, filteredTexture, material);
 		}
 
-		if ( rt != null ) {
-			// ReadPixels reads the active target, so rt must be made active first.
-			RenderTexture.active = rt;
+		if ( filteredTexture != null ) {
+			// ReadPixels reads the active target, so filteredTexture must be made active first.
+			RenderTexture.active = filteredTexture;
 			int blitW = picture.width;
 			int blitH = picture.height;
 			var output = new Texture2D( blitW, blitH, TextureFormat.RGB24, false );
@@ -428,7 +428,7 @@ public class TakeShot : MonoBehaviour
 	/// Ends a shot: frees its textures, unlocks the camera and only then counts the picture.
 	/// </summary>
 	private void OnPreviewUnloaded() {
-		RenderTexture.ReleaseTemporary(rt);
+		RenderTexture.ReleaseTemporary(filteredTexture);
 		Destroy(screenshot);
 		cameraLocked = false;
 		picsTaken++;

@@ -50,18 +50,18 @@ namespace EvnoMex.NodeCanvas.Conditions
             namesArray = names.Split(',');
 
             //Find or Add AgentUtilities component to the Object so the OnCollisionEnter call get through
-            AgentUtilities  _t = collider.value.GetComponent<AgentUtilities>();
+            AgentUtilities  agentUtilities = collider.value.GetComponent<AgentUtilities>();
             // Events arrive through AgentUtilities on the collider object rather than on the
             // agent. collider.value must be set by OnInit.
-            if (_t == null)
+            if (agentUtilities == null)
             {
-                _t = collider.value.gameObject.AddComponent<AgentUtilities>();
+                agentUtilities = collider.value.gameObject.AddComponent<AgentUtilities>();
             }
 
             // Tell the AgentUtilities whose callback is called
-            foreach (string _mess in messages)
+            foreach (string message in messages)
             {
-                _t.Listen(this, _mess);
+                agentUtilities.Listen(this, message);
             }
 
             return null;

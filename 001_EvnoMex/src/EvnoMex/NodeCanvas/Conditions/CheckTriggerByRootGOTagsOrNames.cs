@@ -46,16 +46,16 @@ namespace EvnoMex.NodeCanvas.Conditions
             namesArray = names.Split(',');
 
             //Find or Add AgentUtilities component to the Object so the OnTriggerEnter call get through
-            AgentUtilities  _t = collider.value.GetComponent<AgentUtilities>();
-            if (_t == null)
+            AgentUtilities  agentUtilities = collider.value.GetComponent<AgentUtilities>();
+            if (agentUtilities == null)
             {
-                _t = collider.value.gameObject.AddComponent<AgentUtilities>();
+                agentUtilities = collider.value.gameObject.AddComponent<AgentUtilities>();
             }
 
             // Tell the AgentUtilities whose callback is called
-            foreach (string _mess in messages)
+            foreach (string message in messages)
             {
-                _t.Listen(this, _mess);
+                agentUtilities.Listen(this, message);
             }
 
             return null;
