@@ -59,8 +59,7 @@ public class BarrenLook : MonoBehaviour
 			while (radius < animationMaxRadius)
 			{
 				radius += Time.deltaTime * animationSpeed;
-				Material[] array = transitionMaterials;
-				foreach (Material material in array)
+				foreach (Material material in transitionMaterials)
 				{
 					material.SetFloat("_Radius", radius);
 				}
@@ -84,8 +83,7 @@ public class BarrenLook : MonoBehaviour
 		List<Material> originalMaterials = new List<Material>(renderers.Length);
 		Dictionary<Material, Material> materialMap = new Dictionary<Material, Material>();
 		int colorPropertyId = Shader.PropertyToID("_Color");
-		MeshRenderer[] array = renderers;
-		foreach (MeshRenderer renderer in array)
+		foreach (MeshRenderer renderer in renderers)
 		{
 			Material mat = renderer.sharedMaterial;
 			originalMaterials.Add(mat);
@@ -125,16 +123,14 @@ public class BarrenLook : MonoBehaviour
 		// Originals were stored in renderer order, so restoring by index relies on this same
 		// array.
 		int oldMaterialsIndex = 0;
-		MeshRenderer[] array2 = renderers;
-		foreach (MeshRenderer renderer2 in array2)
+		foreach (MeshRenderer renderer2 in renderers)
 		{
 			renderer2.sharedMaterial = originalMaterials[oldMaterialsIndex++];
 		}
 		// Hidden objects become active only after the decos animation has finished.
 		if (hiddenGameObjects != null)
 		{
-			GameObject[] array3 = hiddenGameObjects;
-			foreach (GameObject go in array3)
+			foreach (GameObject go in hiddenGameObjects)
 			{
 				go.SetActive(true);
 			}
