@@ -114,18 +114,18 @@ public class BarrenLook : MonoBehaviour
 		while (radius < animationMaxRadius)
 		{
 			radius += Time.deltaTime * animationSpeed;
-			foreach (Material mat2 in animatedMaterials)
+			foreach (Material material in animatedMaterials)
 			{
-				mat2.SetFloat("_Radius", radius);
+				material.SetFloat("_Radius", radius);
 			}
 			yield return null;
 		}
 		// Originals were stored in renderer order, so restoring by index relies on this same
 		// array.
 		int oldMaterialsIndex = 0;
-		foreach (MeshRenderer renderer2 in renderers)
+		foreach (MeshRenderer renderer in renderers)
 		{
-			renderer2.sharedMaterial = originalMaterials[oldMaterialsIndex++];
+			renderer.sharedMaterial = originalMaterials[oldMaterialsIndex++];
 		}
 		// Hidden objects become active only after the decos animation has finished.
 		if (hiddenGameObjects != null)
