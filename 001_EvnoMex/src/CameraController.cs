@@ -278,8 +278,6 @@ public class CameraController : MonoBehaviour
 
 	private float targetQuickZoom;
 
-	private bool flag;
-
 	private LevelSession levelSession;
 
 	private PhotoCamera photoCamera;
