@@ -75,7 +75,7 @@ public class CameraController : MonoBehaviour
 		}
 		// Zoom divides the tangent of the half angle, not the angle: FOV 45 at zoom 2 gives about
 		// 23.5 degrees.
-		base.camera.fieldOfView = Mathf.Atan(Mathf.Tan(this.FOV * 0.0174532924f * 0.5f) / this.finalZoom) * 57.29578f * 2f;
+		base.camera.fieldOfView = Mathf.Atan(Mathf.Tan(this.FOV * Mathf.Deg2Rad * 0.5f) / this.finalZoom) * 57.29578f * 2f;
 		// After touch input, automatic turning resumes only once cameraAutoAdjustTime seconds pass
 		// without input.
 		if (!this.smoothAutoAdjust)
@@ -108,7 +108,7 @@ public class CameraController : MonoBehaviour
 		float yawFromPath = this.AngleDelta(this.yaw, pathYaw);
 		// Slope only shifts the pitch limits by as much as the camera faces along the path;
 		// looking sideways (90 degrees) gives no shift.
-		float slopeShift = Mathf.Cos(yawFromPath * 0.0174532924f) * pathPitch;
+		float slopeShift = Mathf.Cos(yawFromPath * Mathf.Deg2Rad) * pathPitch;
 		float minPitch = this.minPitchAngle;
 		float maxPitch = this.maxPitchAngle;
 		if (this.pitchConstrainMode != CameraController.PitchConstrainMode.IgnoreSlope)
