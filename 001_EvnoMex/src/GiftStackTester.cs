@@ -81,7 +81,7 @@ public class GiftStackTester : MonoBehaviour {
 
         for (int i = 0; i < numberOfGifts; i++) {
             PBWorldDrop drop = new PBWorldDrop();
-            drop.Type = 2;
+            drop.Type = (int)PBWorldDrop.DropType.Gift;
             // The thumbnail cycles through six avatars: i=0 gives Social_Avatar_01, i=5 gives
             // Social_Avatar_06, and i=6 gives Social_Avatar_01 again.
             drop.Data =  new Dictionary<string, string>{ {"from",string.Format("user_{0}",i)},
