@@ -95,7 +95,7 @@ public class CollectionRequirementDetailController : WindowController {
 					this.noMasteryBadges[i].gameObject.SetActive(!mastered);
 				}
 
-				if (collectionSlot.Mastery == 3)
+				if (collectionSlot.Mastery == CollectionManager.MASTERY_MEDAL_LEVEL)
 					this.introText.SetTextId("ALBUM_YOUGOT");
 
 				this.emptySlotAssets.SetActive(false);

@@ -203,7 +203,7 @@ public class DialogModalManager : MonoBehaviour, IDialogModalManager
                 {
                     // Mastery of at least 3 is required here, so this count can never exceed the
                     // perfect-score count above.
-                    int masteryPics = collectionManager.TotalSlotsWithMinMastery(3); 
+                    int masteryPics = collectionManager.TotalSlotsWithMinMastery(CollectionManager.MASTERY_MEDAL_LEVEL); 
                     if(masteryPics >= totalPics)
                     {
                         player.Flags[MasteryFlag] = "true";

@@ -802,7 +802,7 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 		userAttributes["Total_Available_Slots"] = collectionManager.TotalAvailableSlots();
 		userAttributes["Albums_Completed"] = collectionManager.AlbumAnimalsCompleted();
 		// The number of slots with a mastery of at least 3.
-		userAttributes["Total_Mastery"] = collectionManager.TotalSlotsWithMinMastery(3);
+		userAttributes["Total_Mastery"] = collectionManager.TotalSlotsWithMinMastery(CollectionManager.MASTERY_MEDAL_LEVEL);
 		userAttributes["Animals_Unlocked"] = player.Museum.TotalAnimalsUnlocked;
 		userAttributes["DinoExhibit_Lvl"] = buildingManager.GetBuildingLevel("DinoExhibit");
 		Amplitude.Instance.setUserProperties(userAttributes);

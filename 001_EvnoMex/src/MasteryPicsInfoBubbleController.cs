@@ -13,7 +13,7 @@ public class MasteryPicsInfoBubbleController : MonoBehaviour
         ICollectionManager cm = GeneralManager.Instance.CollectionManager;
 
         // Mastery Level 3, Right now we are hard coding up to 3
-        int total = cm.TotalSlotsWithMinMastery(3);
+        int total = cm.TotalSlotsWithMinMastery(CollectionManager.MASTERY_MEDAL_LEVEL);
         int totalDinos = cm.TotalNumOfPicturesPerRegion("DinoExhibit");
         string text = GeneralManager.Instance.LocalizationManager.getLocalizedText("WORLDHUD_MASTERY_PICS");
 

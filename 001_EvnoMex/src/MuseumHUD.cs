@@ -356,7 +356,7 @@ public class MuseumHUD : MonoBehaviour
         // Minimum mastery 1 counts the perfect slots; minimum mastery 3 below counts the mastery
         // slots.
         int perfect    = collectionManager.TotalSlotsWithMinMastery(1);
-        int mastery    = collectionManager.TotalSlotsWithMinMastery(3);
+        int mastery    = collectionManager.TotalSlotsWithMinMastery(CollectionManager.MASTERY_MEDAL_LEVEL);
         captainPicsText.text  = string.Format("{0} / {1}", discovered, total);
         perfectPicsText.text  = string.Format("{0} / {1}", perfect, total);
         masteryPicsText.text  = string.Format("{0} / {1}", mastery, total);

@@ -54,7 +54,7 @@ public class MuseumValueInfoBubbleController : MonoBehaviour {
 
 
 		// Counts only slots that have a mastery of 3 or more.
-		totalPictureMasteryCountText.text = GeneralManager.Instance.CollectionManager.TotalSlotsWithMinMastery(3).ToString();
+		totalPictureMasteryCountText.text = GeneralManager.Instance.CollectionManager.TotalSlotsWithMinMastery(CollectionManager.MASTERY_MEDAL_LEVEL).ToString();
 		IslandMasteryText1.text = GetMasteryText(islandOne,im);
 		IslandMasteryText2.text = GetMasteryText(islandTwo,im);
 		IslandMasteryText3.text = GetMasteryText(islandThree,im);
