@@ -105,7 +105,7 @@ public class ArchipelagoHudTooltip : MonoBehaviour
 			{
 				// Stars fill in proportion to completion, rounded down: 7 of 10 pictures with 5
 				// stars gives floor(3.5) = 3 full stars.
-				numFullStar = Mathf.FloorToInt((float)numPictures/(float)numAvailablePictures * starsList.Count);
+				numFullStar = Mathf.FloorToInt((float)numPictures/numAvailablePictures * starsList.Count);
 			}
 
 			// The Count bound caps the stars when numPictures exceeds numAvailablePictures.

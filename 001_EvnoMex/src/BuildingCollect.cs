@@ -150,7 +150,7 @@ public class BuildingCollect : MonoBehaviour, ILocalNotificationManagerRequired,
             if (amountCollected > 0) {
                 // The next cycle's length is set in proportion to the share taken. Example: 90
                 // taken of 150 gives 0.6, so a 10-minute cycle restarts at 360 s.
-                float extraLeft = (float)amountCollected / (float)maxCollect;
+                float extraLeft = (float)amountCollected / maxCollect;
                 float remaining = collectTime * 60 * extraLeft;
                 buildingDO.CollectRemainingTime = remaining;
                 buildingDO.CollectState = PBBuilding.CollectStates.COLLECTING;

@@ -24,7 +24,7 @@ public class GameSettings {
 
     private static void ApplySfxSetting(bool value) {
         // AudioListener.volume is global, so turning sfx off silences all audio, music included.
-        AudioListener.volume = (float) (value ? 1 : 0);
+        AudioListener.volume = value ? 1f : 0f;
     }
 
     public class NotificationSettings {

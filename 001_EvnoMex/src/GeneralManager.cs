@@ -500,7 +500,7 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 	/// object.
 	/// </summary>
 	private T CreateComponent<T>() where T : Component {
-		return (T)(components[typeof(T).ToString()] = (Component)gameObject.AddComponent<T>());
+		return (T)(components[typeof(T).ToString()] = gameObject.AddComponent<T>());
 	}
 	
 	/// <summary>

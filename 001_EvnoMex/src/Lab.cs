@@ -51,7 +51,7 @@ public class Lab : Building, ILabPredicates
 
     protected override System.Collections.IDictionary GetConfig()
     {
-        return (System.Collections.IDictionary)config.Get<LabConfig>();
+        return config.Get<LabConfig>();
     }
 
     private LabConfig LabConfig

@@ -241,7 +241,7 @@ public class LevelLoader : MonoBehaviour {
 				for (int i = 0; i < _assetProgress.Count; i++) {
 					totalProgress += _assetProgress[i];
 				}
-				totalProgress = totalProgress / (float)assetsToDownload * 1f;
+				totalProgress = totalProgress / assetsToDownload;
 			} else {
 				totalProgress = 1;
 			}

@@ -194,7 +194,7 @@ public class LocalNotificationManager : ILocalNotificationManager
 			{
 				PBLocalNotification notification = item.Value;
 				CancelNotificationOnPlatform(notification.NotificationId, (NotificationType)notification.NotificationType);
-				((ICollection<KeyValuePair<int, PBLocalNotification>>)player.LocalNotifications).Remove(item);
+				player.LocalNotifications.Remove(item);
 				// store the notifications for the player sorted by date.
 				this.notificationsSorted.Remove(notification);
 			}

@@ -99,7 +99,7 @@ public class MuseumTooltip : MonoBehaviour
 			// For example, 7 of 10 pictures with 5 stars gives floor(3.5) = 3 full stars, so all
 			// stars fill only when the collection is complete. A total of zero leaves every star
 			// empty.
-			fullStars = Mathf.FloorToInt((float)collectedCount / (float)totalCount * (float)starsList.Count);
+			fullStars = Mathf.FloorToInt((float)collectedCount / totalCount * starsList.Count);
 		}
 		for (int i = 0; i < fullStars && i < starsList.Count; i++)
 		{

@@ -137,8 +137,8 @@ public class NPCDirector : MonoBehaviour, INPCDirector {
 
         // Spawn bounds are 75% and 90% of the total. For maxVisitors 10, RoundToInt(7.5) gives 8
         // (it rounds halves to even) and 9 stays 9.
-        this.blackboard.SetDataValue("minSpawnVisitors", Mathf.RoundToInt((float)this.maxVisitors * 0.75f));
-        this.blackboard.SetDataValue("maxSpawnVisitors", Mathf.RoundToInt((float)this.maxVisitors * 0.9f));
+        this.blackboard.SetDataValue("minSpawnVisitors", Mathf.RoundToInt(this.maxVisitors * 0.75f));
+        this.blackboard.SetDataValue("maxSpawnVisitors", Mathf.RoundToInt(this.maxVisitors * 0.9f));
         this.blackboard.SetDataValue("maxVisitors", this.maxVisitors);
 
     }

@@ -534,7 +534,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
             }
             int nextPicsReq = int.Parse(nextLockConfig.Value_1);
 
-            return (float)(currentCollectionPics - currentPicsReq) / (float)(nextPicsReq - currentPicsReq);
+            return (float)(currentCollectionPics - currentPicsReq) / (nextPicsReq - currentPicsReq);
         }
 
         return 0;

@@ -39,7 +39,7 @@ public class VehicleManager : IVehicleManager
         // Only the first entry of each config list is read, so upgrade levels beyond index zero
         // are never priced here.
         PBConfig.VehicleConfig q = (PBConfig.VehicleConfig)config[Uid];
-        return (long)q.Prices[0];
+        return q.Prices[0];
 	}
     
     public float GetVehicleUpgradeTime(string Uid)
@@ -51,6 +51,6 @@ public class VehicleManager : IVehicleManager
     public int GetVehicleFastFinishPrice(string Uid)
 	{
         PBConfig.VehicleConfig q = (PBConfig.VehicleConfig)config[Uid];
-        return (int)q.InstantFinishPrices[0];
+        return q.InstantFinishPrices[0];
 	}
 }

@@ -112,7 +112,7 @@ public class WorldDropsManager : MonoBehaviour, ITimeManagerRequired
         var typeConfig = GetDropTypeConfig(type);
 
         //num of drops
-        int count = (int)Mathf.FloorToInt(secondsSinceLastDrop * typeConfig.OfflineSpawnRate);
+        int count = Mathf.FloorToInt(secondsSinceLastDrop * typeConfig.OfflineSpawnRate);
         count = Mathf.Min(count, typeConfig.OfflineMaxDrops);
 
         for (int i = 0; i < count; i++)

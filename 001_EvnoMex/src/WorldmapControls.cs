@@ -394,7 +394,7 @@ public class WorldmapControls : MonoBehaviour
 			
 			// Wider screens shrink the allowed x range. At 16:9 each side moves in by about 178
 			// units, which collapses the default range to its middle, x 35.
-			float ratio = (float)Screen.width / (float)Screen.height;
+			float ratio = (float)Screen.width / Screen.height;
 			boundsMax.x -= archipelagoBoundsAspectRatioCorrection * ratio;
 			boundsMin.x += archipelagoBoundsAspectRatioCorrection * ratio;
 
