@@ -305,8 +305,7 @@ public abstract class BuildingState : MonoBehaviour, IBuildingManagerRequired, I
     }
 
     public virtual Vector3 GetContextMenuPosition () {
-        Vector3 center = buildingCollider.bounds.center;
-        return center;
+        return buildingCollider.bounds.center;
     }
 
     public void StartFixingRuins () {

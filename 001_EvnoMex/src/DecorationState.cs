@@ -38,8 +38,7 @@ public class DecorationState : BuildingState {
     }
 
     protected override Building CreateBuilding () {
-        DecoBuilding decoBuilding = new DecoBuilding (config, museum, player, gameObject.name, uniqueId, this, playerManager, Singleton<GeneralManager>.Instance.LockManager, buildingManager, Singleton<GeneralManager>.Instance.LocalNotificationManager, localizationManager, BuildingType.DECORATION);
-        return decoBuilding;
+        return new DecoBuilding (config, museum, player, gameObject.name, uniqueId, this, playerManager, Singleton<GeneralManager>.Instance.LockManager, buildingManager, Singleton<GeneralManager>.Instance.LocalNotificationManager, localizationManager, BuildingType.DECORATION);
     }
 
     /// <summary>

@@ -73,8 +73,7 @@ public class DialogStep
 		if (currentLine.MoveNext())
 		{
 			// Lines hold localization keys, not display text.
-			string localization = Singleton<GeneralManager>.Instance.LocalizationManager.getLocalizedText(currentLine.Current);
-			return localization;
+			return Singleton<GeneralManager>.Instance.LocalizationManager.getLocalizedText(currentLine.Current);
 		}
 		else
 			return null;

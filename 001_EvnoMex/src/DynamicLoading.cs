@@ -41,7 +41,6 @@ public class DynamicLoading : MonoBehaviour
 	private static string GetImageName()
 	{
 		var gameSettings = GeneralManager.Instance.GameSettings;
-		var fileName = gameSettings.general.loadingScreen.Value;
-		return fileName;
+		return gameSettings.general.loadingScreen.Value;
 	}
 }

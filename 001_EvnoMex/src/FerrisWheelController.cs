@@ -371,8 +371,7 @@ public class FerrisWheelController : MonoBehaviour, IWindow
 		// CurrentReSpinTry 4, the index is 2 and the price is c. ReSpinPrice needs at least one
 		// entry.
 		int respinIndex = Mathf.Min(prizeConfig.ReSpinPrice.Count - 1, player.FerrisWheel.CurrentReSpinTry);
-		int price = prizeConfig.ReSpinPrice[respinIndex];
-		return price;
+		return prizeConfig.ReSpinPrice[respinIndex];
 	}
 
 	private void Reset()

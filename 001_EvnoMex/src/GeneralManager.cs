@@ -647,8 +647,7 @@ public class GeneralManager : Singleton<GeneralManager>, IPlayerRequired {
 		Singleton<GeneralManager>.Instance.CurrentLevelUid = levelConfig.Uid;
 		Singleton<GeneralManager>.Instance.CurrentExhibitUid = levelConfig.ExhibitUid;
 		GameObject loaderObject = new GameObject("LevelLoaderConfig");
-		LevelLoaderConfig loaderConfig = loaderObject.AddComponent<LevelLoaderConfig>();
-		return loaderConfig;
+		return loaderObject.AddComponent<LevelLoaderConfig>();
 	}
 
 	/// <summary>

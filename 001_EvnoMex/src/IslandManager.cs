@@ -112,8 +112,7 @@ public class IslandManager:IIslandManager
 
 		public int getTotalNumberOfIslands()
 		{
-			int islandsCount = islandConfigs.Keys.Count;
-			return islandsCount;
+			return islandConfigs.Keys.Count;
 		}
 
 		// Notifications

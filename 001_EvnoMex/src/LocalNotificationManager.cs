@@ -139,8 +139,7 @@ public class LocalNotificationManager : ILocalNotificationManager
 
 		// Braces are doubled to escape them in string.Format. ItemName is the first enumerated
 		// parameter value, or empty when there are no parameters. Type is the numeric enum value.
-		string json = string.Format("{{\"Title\": \"{0}\", \"Message\" : \"{1}\", \"StackTitle\" : \"{2}\", \"ItemName\": \"{3}\", \"Id\":\"{4}\", \"Type\":\"{5}\" }}", title, message, stackMessage, itemName, notificationId, (int)type);
-		return json;
+		return string.Format("{{\"Title\": \"{0}\", \"Message\" : \"{1}\", \"StackTitle\" : \"{2}\", \"ItemName\": \"{3}\", \"Id\":\"{4}\", \"Type\":\"{5}\" }}", title, message, stackMessage, itemName, notificationId, (int)type);
 	}
 
 	private string GetMessage(NotificationType type, IDictionary<string, object> parameters)

@@ -174,9 +174,7 @@ public class Museum : IAnimalVault, IMuseum, IMuseumPredicates
 
     public int MaxVisitorsCapacity()
     {
-        int num = GeneralManager.Instance.NPCManager.GetMaxVisitorCapacity();
-
-        return num;
+        return GeneralManager.Instance.NPCManager.GetMaxVisitorCapacity();
     }
 
     /// <summary>
@@ -220,8 +218,7 @@ public class Museum : IAnimalVault, IMuseum, IMuseumPredicates
     public PBBuilding GetBuildingByName(string name)
     {
         // Returns the first building whose Uid matches, or null if none does.
-        PBBuilding bld = Buildings.FirstOrDefault(b => b.Uid == name);
-        return bld;
+        return Buildings.FirstOrDefault(b => b.Uid == name);
     }
 
     public void AddBuilding(PBBuilding building)

@@ -69,8 +69,7 @@ public class MuseumValueInfoBubbleController : MonoBehaviour {
 		string galleryPicText = GeneralManager.Instance.LocalizationManager.getLocalizedText("WORLDHUD_GALLERYPICS");
 		// The island name is treated as a localization key.
 		string islandName = GeneralManager.Instance.LocalizationManager.getLocalizedText(im.getIslandWithThisExhibit(exhibitUid).Name);
-		string text = string.Format("{0} {1}",islandName,galleryPicText);
-		return text;
+		return string.Format("{0} {1}",islandName,galleryPicText);
 	}
 
 	string GetMasteryCountText(string exhibitUid, ICollectionManager cm)

@@ -45,32 +45,24 @@ public class ObjectiveMessages
     {
         // Resource "wood" on island "i2" gives "collect-wood-i2"; ids containing hyphens can make
         // different pairs give the same key.
-        string key = "collect-" + resourceId + "-" + islandId;
-
-        return key;
+        return "collect-" + resourceId + "-" + islandId;
     }
     
     public static string PictureAnimalMessage(string animalId)
     {
-        string key = "picture-" + animalId;
-
-        return key;
+        return "picture-" + animalId;
     }
 
     public static string AnimalDiscoveredMessage(string animalId)
     {
-        string key = "discovered-" + animalId;
-
-        return key;
+        return "discovered-" + animalId;
     }
 
 	
 	public static string AlbumPlaceSlot(string animalId, int slot)
     {
         // Animal "lion" and slot 2 give "album_slot_place-lion-2".
-        string key = "album_slot_place-" + animalId + "-" + slot.ToString();
-
-        return key;
+        return "album_slot_place-" + animalId + "-" + slot.ToString();
     }
 	
 	public static string UnbarrenModalShown(string islandId)

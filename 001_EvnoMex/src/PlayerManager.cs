@@ -395,9 +395,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
         long xpForLevel = currentLevelConfig.RequiredXP;
         long xpForNextLevel = nextLevelConfig.RequiredXP;
 
-        long playerXP = xpForLevel + (long)Mathf.Round((xpForNextLevel - xpForLevel) * progress) + player.ExtraXP;
-
-        return playerXP;
+        return xpForLevel + (long)Mathf.Round((xpForNextLevel - xpForLevel) * progress) + player.ExtraXP;
     }
     
     /// <summary>
@@ -588,8 +586,7 @@ public class PlayerManager : MonoBehaviour, IConfigRequired, ILockManagerRequire
 
     public int CurrentMuseumLevel()
     {
-        int museumLevel = buildingManager.GetBuildingLevel(Exhibit.EXHIBIT_ID);
-        return museumLevel;
+        return buildingManager.GetBuildingLevel(Exhibit.EXHIBIT_ID);
     }
 
     public int MaxMuseumLevel()

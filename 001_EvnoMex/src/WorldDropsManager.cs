@@ -162,9 +162,7 @@ public class WorldDropsManager : MonoBehaviour, ITimeManagerRequired
         var lastTimeStamp = Singleton<GeneralManager>.Instance.TimeManager.CurrentTimeStamp();
         double lastDropTimeStamp = dropDOs.LastDropTime[(int)type];
 
-        float elapsed = (float)(lastTimeStamp - lastDropTimeStamp);
-
-        return elapsed;
+        return (float)(lastTimeStamp - lastDropTimeStamp);
     }
 
     public void SetLastDropTime(WorldDrop.DropType type)
