@@ -72,8 +72,8 @@ public class BallLogic : MonoBehaviour, IAIIdentifier
 			// An angle of 165 to 180 degrees from down means the contact normal points nearly
 			// straight up, so the ball sits on a floor-like surface; landing on an Animal never
 			// counts.
-			float num = Vector3.Angle(normal, Vector3.down);
-			if (num <= 180f && num >= 165f && !tag.Equals("Animal"))
+			float angle = Vector3.Angle(normal, Vector3.down);
+			if (angle <= 180f && angle >= 165f && !tag.Equals("Animal"))
 			{
 				this.PostLandingActions();
 			}

@@ -37,9 +37,9 @@ public class BridgeState : BuildingState
 		}
 		// UpgradeLevel must be a valid index into FinishedPrefabs.
 		string prefab_name = BuildingConfig.FinishedPrefabs[BuildingDO.UpgradeLevel];
-		RemoteAssetLoader component = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
+		RemoteAssetLoader assetLoader = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
 		// The callback may run later, after a download, so the values are copied only then.
-		component.LoadAssetOrAsyncDownload<Object>(prefab_name, SetupObstacleFromFootprint, AssetDownloadManager.Priority.NORMAL, null);
+		assetLoader.LoadAssetOrAsyncDownload<Object>(prefab_name, SetupObstacleFromFootprint, AssetDownloadManager.Priority.NORMAL, null);
 	}
 
 	public void RemoveNavMeshObstable()

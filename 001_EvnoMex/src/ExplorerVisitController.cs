@@ -125,8 +125,8 @@ public class ExplorerVisitController : WindowController {
 	}
 	
 	void CleanRewardIcons() {
-		foreach(Transform transform in rewardIconsPanel.transform) {
-			Destroy(transform.gameObject);
+		foreach(Transform child in rewardIconsPanel.transform) {
+			Destroy(child.gameObject);
 		}
 	}
 	
@@ -149,8 +149,8 @@ public class ExplorerVisitController : WindowController {
 	}
 	
 	void ClearPrices() {
-		foreach(Transform transform in grid.transform) {
-			Destroy(transform.gameObject);
+		foreach(Transform child in grid.transform) {
+			Destroy(child.gameObject);
 		}
 	}
 }

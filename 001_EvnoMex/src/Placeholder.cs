@@ -22,12 +22,12 @@ public class Placeholder : MonoBehaviour {
 	protected virtual void OnAssetLoaded(UnityEngine.Object prefab) {
 		// need to instantiate the prop
 		prefab = prefab as GameObject;
-		var prefab2 = Instantiate(prefab) as GameObject;
+		var prop = Instantiate(prefab) as GameObject;
 		
 		// set prefab and placeholder to same position
-		prefab2.transform.parent = this.transform;
-		prefab2.transform.localPosition = Vector3.zero;
-		BoxCollider prefabCollider = prefab2.GetComponentInChildren<BoxCollider>();
+		prop.transform.parent = this.transform;
+		prop.transform.localPosition = Vector3.zero;
+		BoxCollider prefabCollider = prop.GetComponentInChildren<BoxCollider>();
 		// The placeholder takes a trigger box the size of the prop's first BoxCollider. That box
 		// is not offset by the collider's center.
 		BoxCollider boxCollider2 = this.gameObject.AddComponent<BoxCollider>();
@@ -37,9 +37,9 @@ public class Placeholder : MonoBehaviour {
 		// The prop's own collider is removed, so only the placeholder's trigger stays for hits.
 		Destroy(prefabCollider);
 		// Listeners are told of the new model before the caller's callback runs.
-		this.TriggerModelChanged(prefab2);
+		this.TriggerModelChanged(prop);
 
-		this.callback(prefab2);	
+		this.callback(prop);	
 	}
 
 	protected virtual void TriggerModelChanged(GameObject newModel) 

@@ -146,13 +146,13 @@ public class QuestListController : MonoBehaviour {
 	}
 	
 	GameObject CreateCell(QuestObjectiveConfig objectiveConfig) {
-		GameObject gameObject = (GameObject) Instantiate(QuestCellPrefab, Vector3.zero, Quaternion.identity);
+		GameObject cellObject = (GameObject) Instantiate(QuestCellPrefab, Vector3.zero, Quaternion.identity);
 		
-		QuestListCell cell = gameObject.GetComponent<QuestListCell>();
+		QuestListCell cell = cellObject.GetComponent<QuestListCell>();
 		cell.OnQuestCellSelected += OnCellSelected;
 		cell.Init(questManager, objectiveConfig);
 		
-		return gameObject;
+		return cellObject;
 	}
 	
 	private void OnCellSelected(QuestObjectiveConfig objectiveConfig) {

@@ -15,15 +15,15 @@ public class QuickLookUpManager : MonoBehaviour
     {
         // The leading slash limits the search to root objects, so a nested object with this name
         // is not found.
-        GameObject gameObject = GameObject.Find("/"+"QuickLookUpManager");
-        if (gameObject == null)
+        GameObject managerObject = GameObject.Find("/"+"QuickLookUpManager");
+        if (managerObject == null)
         {
             // Adding the component here runs Awake at once, so members exists before the first
             // AddObjectToList.
-            gameObject = new GameObject("QuickLookUpManager", typeof(QuickLookUpManager));
+            managerObject = new GameObject("QuickLookUpManager", typeof(QuickLookUpManager));
         }
 
-        return gameObject.GetComponent<QuickLookUpManager>();
+        return managerObject.GetComponent<QuickLookUpManager>();
     }
  
     /// <summary>

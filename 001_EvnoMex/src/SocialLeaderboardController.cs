@@ -155,23 +155,23 @@ public class SocialLeaderboardController : WindowController
 			// is absent, meStats stays hidden (Clear hid it) and the stored rank is not touched.
 			if (leaderboardPlayerStats.user.customId == MinoVo.Social.localUser.customId)
 			{
-				int num = i + 1;
-				SetMeStats(leaderboardPlayerStats, num);
+				int rank = i + 1;
+				SetMeStats(leaderboardPlayerStats, rank);
 				switch (type)
 				{
 				case LeaderboardType.Global:
-					positionInGlobal = num;
+					positionInGlobal = rank;
 					break;
 				case LeaderboardType.Friends:
-					positionInFriends = num;
+					positionInFriends = rank;
 					break;
 				}
 				break;
 			}
 		}
-		foreach (Leaderboard leaderboard2 in _leaderboards)
+		foreach (Leaderboard tab in _leaderboards)
 		{
-			leaderboard2.toggle.interactable = true;
+			tab.toggle.interactable = true;
 		}
 		leaderboardLoadingActivity.SetActive(false);
 	}

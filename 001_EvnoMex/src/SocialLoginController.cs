@@ -117,15 +117,15 @@ public class SocialLoginController : WindowController
 		if (button != null)
 		{
 			button.interactable = !disable;
-			LocalizedText componentInChildren = button.GetComponentInChildren<LocalizedText>();
-			if (componentInChildren != null)
+			LocalizedText label = button.GetComponentInChildren<LocalizedText>();
+			if (label != null)
 			{
 				if (!color.HasValue)
 				{
 					color = new Color(0.1882353f, 0.84705883f, 12f / 17f);
 				}
-				componentInChildren.color = color.Value;
-				componentInChildren.SetTextId(textId);
+				label.color = color.Value;
+				label.SetTextId(textId);
 			}
 		}
 	}
@@ -134,11 +134,11 @@ public class SocialLoginController : WindowController
 	{
 		if (button != null)
 		{
-			LocalizedText componentInChildren = button.GetComponentInChildren<LocalizedText>();
-			if (componentInChildren != null)
+			LocalizedText label = button.GetComponentInChildren<LocalizedText>();
+			if (label != null)
 			{
-				componentInChildren.color = new Color(0.58431375f, 0.49019608f, 0.29411766f);
-				componentInChildren.SetTextId(textId);
+				label.color = new Color(0.58431375f, 0.49019608f, 0.29411766f);
+				label.SetTextId(textId);
 			}
 		}
 	}

@@ -92,29 +92,29 @@ public class TourSummaryController : WindowController
 
 	public void SetMultipleAnimalsFound(int quantity)
 	{
-		RemoteAssetLoader component = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
+		RemoteAssetLoader assetLoader = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
 		// Both this and NewAnimalFound load into animalThumbnail through OnImageLoaded. Whichever
 		// load finishes last decides the picture.
-		component.LoadAssetAsync<Sprite>("Generic_Animal_Icon", OnImageLoaded, AssetDownloadManager.Priority.NORMAL, null);
+		assetLoader.LoadAssetAsync<Sprite>("Generic_Animal_Icon", OnImageLoaded, AssetDownloadManager.Priority.NORMAL, null);
 		animalsFoundText.text = string.Format("{0} {1}", quantity, Singleton<GeneralManager>.Instance.LocalizationManager.getLocalizedText("TOURSUMMARY_ANIMALSFOUND"));
 	}
 
 	public void NewAnimalFound(string collectionUid, string animalUid)
 	{
-		IDictionary iDictionary = ConfigProvider.GetConfig().Get<CollectionConfig>();
-		IDictionary iDictionary2 = ConfigProvider.GetConfig().Get<AnimalConfig>();
+		IDictionary collectionConfigs = ConfigProvider.GetConfig().Get<CollectionConfig>();
+		IDictionary animalConfigs = ConfigProvider.GetConfig().Get<AnimalConfig>();
 		// An unknown collection leaves both image and text unchanged. An unknown animal still
 		// loads the collection thumbnail but leaves the text unchanged.
-		if (!iDictionary.Contains(collectionUid))
+		if (!collectionConfigs.Contains(collectionUid))
 		{
 			return;
 		}
-		CollectionConfig collectionConfig = iDictionary[collectionUid] as CollectionConfig;
-		RemoteAssetLoader component = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
-		component.LoadAssetAsync<Sprite>(collectionConfig.Thumbnail, OnImageLoaded, AssetDownloadManager.Priority.NORMAL, null);
-		if (iDictionary2.Contains(animalUid))
+		CollectionConfig collectionConfig = collectionConfigs[collectionUid] as CollectionConfig;
+		RemoteAssetLoader assetLoader = Singleton<GeneralManager>.Instance.GetComponent<RemoteAssetLoader>();
+		assetLoader.LoadAssetAsync<Sprite>(collectionConfig.Thumbnail, OnImageLoaded, AssetDownloadManager.Priority.NORMAL, null);
+		if (animalConfigs.Contains(animalUid))
 		{
-			AnimalConfig animalConfig = iDictionary2[animalUid] as AnimalConfig;
+			AnimalConfig animalConfig = animalConfigs[animalUid] as AnimalConfig;
 			animalsFoundText.text = string.Format("{0} {1}", Singleton<GeneralManager>.Instance.LocalizationManager.getLocalizedText(animalConfig.Name), Singleton<GeneralManager>.Instance.LocalizationManager.getLocalizedText("TOURSUMMARY_NEWANIMAL"));
 		}
 	}
