@@ -39,7 +39,7 @@ public class ConstructionTooltip : MonoBehaviour
             titleLabel.text = GeneralManager.Instance.LocalizationManager.getLocalizedText (buildingConfig.Name);
             timeLeftLabel.text = MinoVo.Util.SecondsToStringFormat (buildingState.ConstructionRemainingTime (), MinoVo.TimeStringFormatType.ALL, 3);
             instantFinishLabel.text = buildingState.FastFinishPrice.ToString ();
-            progressBar.value = (float)buildingState.ConstructionPercentage ();
+            progressBar.value = buildingState.ConstructionPercentage ();
 
             string regionImagePath = buildingState.GetRegionImage ();
             GameObject regionImage = Resources.Load<GameObject> (regionImagePath);
@@ -57,7 +57,7 @@ public class ConstructionTooltip : MonoBehaviour
         // only after a refresh.
         if (buildingState != null && updateTime > 0.5f) {
             timeLeftLabel.text = MinoVo.Util.SecondsToStringFormat (buildingState.ConstructionRemainingTime (), MinoVo.TimeStringFormatType.ALL, 3);
-            progressBar.value = (float)buildingState.ConstructionPercentage ();
+            progressBar.value = buildingState.ConstructionPercentage ();
 
             long instantFinishPrice = buildingState.FastFinishPrice;
             // A price of zero or less shows the localized free text instead of a currency amount.

@@ -45,7 +45,7 @@ public class VehicleManager : IVehicleManager
     public float GetVehicleUpgradeTime(string Uid)
 	{
         PBConfig.VehicleConfig q = (PBConfig.VehicleConfig)config[Uid];
-        return (float)q.UpgradeTimes[0];
+        return q.UpgradeTimes[0];
 	}
     
     public int GetVehicleFastFinishPrice(string Uid)
