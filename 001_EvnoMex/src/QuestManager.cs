@@ -428,7 +428,7 @@ public class QuestManager : IObjectiveConfigProvider
     public int GetRemainingActiveTime(string questId, string objectiveId)
     {
         var objectiveProgress = GetObjectiveProgress(questId, objectiveId);
-        var num = 0;
+        var remainingTime = 0;
 
         if (objectiveProgress != null)
         {
@@ -436,12 +436,12 @@ public class QuestManager : IObjectiveConfigProvider
 
             if (questConfig != null)
             {
-                num = questConfig.DurationTime
+                remainingTime = questConfig.DurationTime
                       - playerObjectivesManager.GetObjectiveActiveTime(objectiveProgress);
             }
         }
 
-        return num;
+        return remainingTime;
     }
 
     /// <summary>
@@ -451,19 +451,19 @@ public class QuestManager : IObjectiveConfigProvider
     public float GetObjectiveCompletionProgress(QuestObjectiveConfig objConfig)
     {
         var objectiveProgress = objConfig.ProgressObjective;
-        float num2;
+        float progress;
 
         if (string.IsNullOrEmpty(objConfig.ProgressCondition))
         {
             var questObjective = GetObjectiveProgress(objConfig.QuestId, objConfig.Uid);
-            num2 = questObjective.Accumulator;
+            progress = questObjective.Accumulator;
         }
         else
         {
-            num2 = (float)luaManager.Evaluate<double>(objConfig.ProgressCondition);
+            progress = (float)luaManager.Evaluate<double>(objConfig.ProgressCondition);
         }
 
-        var num3 = Mathf.Clamp01(num2 / objectiveProgress);
+        var num3 = Mathf.Clamp01(progress / objectiveProgress);
         return num3;
     }
 
@@ -516,7 +516,7 @@ public class QuestManager : IObjectiveConfigProvider
     /// </summary>
     public int GetNumberOfStarsForQuest(string questId)
     {
-        var num = 0;
+        var stars = 0;
 
         if (questId != null && questsConfig.Contains(questId))
         {
@@ -531,12 +531,12 @@ public class QuestManager : IObjectiveConfigProvider
 
                 if (objectiveStatus == ObjectiveState.COMPLETED)
                 {
-                    num++;
+                    stars++;
                 }
             }
         }
 
-        return num;
+        return stars;
     }
 
     public QuestCategoryConfig GetQuestCategoryConfig(string category)
@@ -597,20 +597,20 @@ public class QuestManager : IObjectiveConfigProvider
     /// </summary>
     private bool CanStartQuest(QuestConfig quest)
     {
-        var flag = true;
+        var hasCategorySlot = true;
 
         if (numQuestsByCategory.ContainsKey(quest.Category))
         {
-            flag = numQuestsByCategory[quest.Category] < MaxQuestsActiveByCategory;
+            hasCategorySlot = numQuestsByCategory[quest.Category] < MaxQuestsActiveByCategory;
         }
 
-        return flag && IsQuestEligible(quest) && IsQuestAvailable(quest);
+        return hasCategorySlot && IsQuestEligible(quest) && IsQuestAvailable(quest);
     }
 
     private bool CheckQuestCompletion(QuestConfig quest)
     {
         var objectives = quest.Objectives;
-        var num = 0;
+        var completed = 0;
         var enumerator = objectives.GetEnumerator();
 
         while (enumerator.MoveNext())
@@ -620,11 +620,11 @@ public class QuestManager : IObjectiveConfigProvider
 
             if (objectiveStatus == ObjectiveState.COMPLETED)
             {
-                num++;
+                completed++;
             }
         }
 
-        return num == objectives.Count;
+        return completed == objectives.Count;
     }
 
     /// <summary>
@@ -738,14 +738,14 @@ public class QuestManager : IObjectiveConfigProvider
     /// </summary>
     private bool IsQuestAvailable(QuestConfig quest)
     {
-        var flag = true;
+        var available = true;
 
         if (!string.IsNullOrEmpty(quest.EnableCondition))
         {
-            flag = luaManager.CachedEvaluateExpression(quest.EnableCondition);
+            available = luaManager.CachedEvaluateExpression(quest.EnableCondition);
         }
 
-        return flag;
+        return available;
     }
 
 
@@ -795,11 +795,11 @@ public class QuestManager : IObjectiveConfigProvider
 
         if (quest.Reward != null)
         {
-            var enumerator2 = quest.Reward.Keys.GetEnumerator();
+            var rewardKeyEnumerator = quest.Reward.Keys.GetEnumerator();
 
-            while (enumerator2.MoveNext())
+            while (rewardKeyEnumerator.MoveNext())
             {
-                var key = enumerator2.Current;
+                var key = rewardKeyEnumerator.Current;
                 dictionary["Reward_" + key] = long.Parse(quest.Reward[key]);
             }
         }
@@ -1024,7 +1024,7 @@ public class QuestManager : IObjectiveConfigProvider
 
         if (collection != null)
         {
-            var num = timeManager.CurrentTimeStamp();
+            var now = timeManager.CurrentTimeStamp();
             var enumerator = collection.GetEnumerator();
 
             while (enumerator.MoveNext())
@@ -1037,7 +1037,7 @@ public class QuestManager : IObjectiveConfigProvider
                 if (pbobjectiveProgress.State == 1 && questConfig != null && questConfig.DurationTime > 0
                     && pbobjectiveProgress.Duration == 0)
                 {
-                    pbobjectiveProgress.CreatedAt = num;
+                    pbobjectiveProgress.CreatedAt = now;
                     pbobjectiveProgress.Duration = questConfig.DurationTime;
                 }
             }
@@ -1096,29 +1096,29 @@ public class QuestManager : IObjectiveConfigProvider
 
         // Removal happens after the loop so the collection being enumerated above is not changed
         // while it is walked.
-        var enumerator2 = list.GetEnumerator();
+        var orphanedEnumerator = list.GetEnumerator();
 
-        while (enumerator2.MoveNext())
+        while (orphanedEnumerator.MoveNext())
         {
-            var current = enumerator2.Current;
+            var current = orphanedEnumerator.Current;
             playerObjectivesManager.RemoveObjective(current.ParentUid, current.Uid);
         }
 
         list.Clear();
         // Free quest slots, for example MaxQuestsActive 5 with 3 quest objectives running gives 2.
         // If more than the maximum are running, this is negative and no orphan is restarted.
-        var num = Mathf.Min(
+        var freeSlots = Mathf.Min(
             MaxQuestsActive - playerObjectivesManager.CountObjectivesByType(PlayerObjectiveType.QUEST),
             MaxQuestsActive);
 
-        num = Mathf.Min(num, orphanObjectivesInProgress.Count);
+        freeSlots = Mathf.Min(freeSlots, orphanObjectivesInProgress.Count);
         var i = 0;
-        var num2 = 0;
+        var restarted = 0;
         PBObjectiveProgress item = null;
 
         // Index-based loop with removals deferred to the end, so indices stay stable while orphans
         // are examined.
-        while (num2 < num && i < orphanObjectivesInProgress.Count)
+        while (restarted < freeSlots && i < orphanObjectivesInProgress.Count)
         {
             item = orphanObjectivesInProgress[i];
             var questConfig = GetQuestConfig(item.ParentUid);
@@ -1141,7 +1141,7 @@ public class QuestManager : IObjectiveConfigProvider
                     // and does not use up a free slot.
                     if (!playerObjectivesManager.CheckObjectiveExpiration(objectiveConfig, item))
                     {
-                        num2++;
+                        restarted++;
                     }
                     else
                     {
@@ -1161,11 +1161,11 @@ public class QuestManager : IObjectiveConfigProvider
             i++;
         }
 
-        var enumerator3 = list.GetEnumerator();
+        var handledEnumerator = list.GetEnumerator();
 
-        while (enumerator3.MoveNext())
+        while (handledEnumerator.MoveNext())
         {
-            var objProgressToRemove = enumerator3.Current;
+            var objProgressToRemove = handledEnumerator.Current;
             orphanObjectivesInProgress.Remove(objProgressToRemove);
         }
     }
