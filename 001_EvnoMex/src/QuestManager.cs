@@ -157,7 +157,7 @@ public class QuestManager : IObjectiveConfigProvider
     }
 
     /// <summary>
-    /// Only states 1 and 2 are listed, ordered by quest priority and then objective.
+    /// Only states IN_PROGRESS and DONE are listed, ordered by quest priority and then objective.
     /// </summary>
     public List<QuestObjectiveConfig> GetObjectivesInProgress()
     {
@@ -168,7 +168,8 @@ public class QuestManager : IObjectiveConfigProvider
         {
             foreach (var current in collection)
             {
-                if (current.State != 1 && current.State != 2)
+                if (current.State != (int)ObjectiveState.IN_PROGRESS
+                    && current.State != (int)ObjectiveState.DONE)
                 {
                     continue;
                 }
@@ -669,7 +670,7 @@ public class QuestManager : IObjectiveConfigProvider
 
     /// <summary>
     /// Counts every in-progress quest objective toward its category, so loaded quests take up
-    /// category slots before CheckQuests runs. Objectives in state 2 are recorded as waiting for a
+    /// category slots before CheckQuests runs. Objectives in state DONE are recorded as waiting for a
     /// claim.
     /// </summary>
     private void CheckReadyToClaim()
@@ -690,7 +691,7 @@ public class QuestManager : IObjectiveConfigProvider
                     continue;
                 }
 
-                if (pbobjectiveProgress.State == 2)
+                if (pbobjectiveProgress.State == (int)ObjectiveState.DONE)
                 {
                     objectivesToClaim[pbobjectiveProgress.ParentUid] = pbobjectiveProgress.Uid;
                 }
@@ -821,7 +822,7 @@ public class QuestManager : IObjectiveConfigProvider
 
     private void OnPlayerObjectiveCompleted(PBObjectiveProgress progress)
     {
-        if (progress.Type != 1)
+        if (progress.Type != (int)PlayerObjectiveType.QUEST)
         {
             return;
         }
@@ -851,7 +852,7 @@ public class QuestManager : IObjectiveConfigProvider
 
     private void OnPlayerObjectiveExpired(PBObjectiveProgress progress)
     {
-        if (progress.Type != 1)
+        if (progress.Type != (int)PlayerObjectiveType.QUEST)
         {
             return;
         }
@@ -1034,8 +1035,8 @@ public class QuestManager : IObjectiveConfigProvider
 
                 // A running objective with Duration 0 whose quest now has a DurationTime is given
                 // a limit. Its timer counts from this check, not from when the objective started.
-                if (pbobjectiveProgress.State == 1 && questConfig != null && questConfig.DurationTime > 0
-                    && pbobjectiveProgress.Duration == 0)
+                if (pbobjectiveProgress.State == (int)ObjectiveState.IN_PROGRESS && questConfig != null
+                    && questConfig.DurationTime > 0 && pbobjectiveProgress.Duration == 0)
                 {
                     pbobjectiveProgress.CreatedAt = now;
                     pbobjectiveProgress.Duration = questConfig.DurationTime;
@@ -1128,7 +1129,7 @@ public class QuestManager : IObjectiveConfigProvider
                 var objectiveConfig = GetObjectiveConfig(questConfig, item.Uid);
                 var objectiveStatus = playerObjectivesManager.GetObjectiveStatus(item.ParentUid, item.Uid);
 
-                if (objectiveConfig != null && objectiveStatus == 0)
+                if (objectiveConfig != null && objectiveStatus == ObjectiveState.INACTIVE)
                 {
                     playerObjectivesManager.StartObjective(
                         objectiveConfig,
