@@ -464,15 +464,13 @@ public class QuestManager : IObjectiveConfigProvider
             progress = (float)luaManager.Evaluate<double>(objConfig.ProgressCondition);
         }
 
-        var num3 = Mathf.Clamp01(progress / objectiveProgress);
-        return num3;
+        return Mathf.Clamp01(progress / objectiveProgress);
     }
 
     public float GetObjectiveCompletionGoal(string questId, string objectiveId)
     {
         var objectiveConfig = GetObjectiveConfig(questId, objectiveId);
-        var progressObjective = objectiveConfig.ProgressObjective;
-        return progressObjective;
+        return objectiveConfig.ProgressObjective;
     }
 
     public bool HasQuestsToClaim()
