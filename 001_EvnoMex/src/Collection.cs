@@ -57,7 +57,7 @@ public class Collection
 							masteredSlots[masterIdx] ++;
 						}
 
-						if (mastery == 3)
+						if (mastery == CollectionManager.MASTERY_MEDAL_LEVEL)
 						{
 							masteryPerAnimal[animalCollection.AnimalUid]++;
 						}
@@ -166,7 +166,7 @@ public class Collection
 		}
 
 		// Mastery stops at 3. Going from level 1 to 2 moves one count from index 0 to index 1.
-		if (slots[slotIdx].Mastery < 3 && mastery)
+		if (slots[slotIdx].Mastery < CollectionManager.MASTERY_MEDAL_LEVEL && mastery)
 		{
 			slots[slotIdx].Mastery ++;
 			int masterIdx = slots[slotIdx].Mastery-1;
@@ -182,7 +182,7 @@ public class Collection
 				masteryPerAnimal[animalUid] = 0;
 			}
 			// masteryPerAnimal counts the slots that reached level 3.
-			if (slots[slotIdx].Mastery == 3)
+			if (slots[slotIdx].Mastery == CollectionManager.MASTERY_MEDAL_LEVEL)
 			{
 				masteryPerAnimal[animalUid]++;
 			}

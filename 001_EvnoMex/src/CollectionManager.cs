@@ -1104,8 +1104,7 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 		PBCollectionSlot c = collection.GetSlot(animalUid, Mathf.Max(0, slot-1));
 		bool masteryCompleted = false;
 		if (c != null) {
-			// 3 is MASTERY_MEDAL_LEVEL.
-			masteryCompleted = c.Mastery == 3;
+			masteryCompleted = c.Mastery == MASTERY_MEDAL_LEVEL;
 		}
 		return masteryCompleted;
 	}

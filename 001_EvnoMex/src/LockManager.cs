@@ -568,10 +568,10 @@ public class LockManager :
 					case LockItemType.TotalMasterySlots:
 					// Mastery 3 is fixed for TotalMasterySlots and MasterySlotsExhibit.
 					// TotalMasteryLevel takes its mastery from Value_2.
-					unlockStatus[lItem] = currentUnlockStatus = (collectionManager.TotalSlotsWithMinMastery(3) >= int.Parse(lItem.Value_1));
+					unlockStatus[lItem] = currentUnlockStatus = (collectionManager.TotalSlotsWithMinMastery(CollectionManager.MASTERY_MEDAL_LEVEL) >= int.Parse(lItem.Value_1));
 					break;
 					case LockItemType.MasterySlotsExhibit:
-					unlockStatus[lItem] = currentUnlockStatus = (collectionManager.SlotsByExhibitAndMinMastery(lItem.Value_2, 3) >= int.Parse(lItem.Value_1));
+					unlockStatus[lItem] = currentUnlockStatus = (collectionManager.SlotsByExhibitAndMinMastery(lItem.Value_2, CollectionManager.MASTERY_MEDAL_LEVEL) >= int.Parse(lItem.Value_1));
 					break;
 					case LockItemType.TotalMasteryLevel:
 					unlockStatus[lItem] = currentUnlockStatus = (collectionManager.TotalSlotsWithMinMastery(int.Parse(lItem.Value_2)) >= int.Parse(lItem.Value_1));
