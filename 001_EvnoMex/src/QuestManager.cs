@@ -161,31 +161,31 @@ public class QuestManager : IObjectiveConfigProvider
     /// </summary>
     public List<QuestObjectiveConfig> GetObjectivesInProgress()
     {
-        var list = new List<QuestObjectiveConfig>();
+        var objectives = new List<QuestObjectiveConfig>();
         var collection = playerObjectivesManager.GetAllObjectivesInProgress(PlayerObjectiveType.QUEST);
 
         if (collection != null)
         {
-            foreach (var current in collection)
+            foreach (var progress in collection)
             {
-                if (current.State != (int)ObjectiveState.IN_PROGRESS
-                    && current.State != (int)ObjectiveState.DONE)
+                if (progress.State != (int)ObjectiveState.IN_PROGRESS
+                    && progress.State != (int)ObjectiveState.DONE)
                 {
                     continue;
                 }
 
-                var objectiveConfig = GetObjectiveConfig(current.ParentUid, current.Uid);
+                var objectiveConfig = GetObjectiveConfig(progress.ParentUid, progress.Uid);
 
                 if (objectiveConfig != null)
                 {
-                    list.Add(objectiveConfig);
+                    objectives.Add(objectiveConfig);
                 }
             }
         }
 
         var questPriorityComparer = new QuestObjectivePriorityComparer(this, new QuestPriorityComparer());
-        list.Sort(questPriorityComparer);
-        return list;
+        objectives.Sort(questPriorityComparer);
+        return objectives;
     }
 
     public List<QuestConfig> GetEligibles()
@@ -200,7 +200,7 @@ public class QuestManager : IObjectiveConfigProvider
 
     public string GetCategoryThumbnail(QuestObjectiveConfig objectiveConfig)
     {
-        var str = string.Empty;
+        var thumbnail = string.Empty;
         var questConfig = GetQuestConfig(objectiveConfig.QuestId);
 
         if (questConfig != null)
@@ -209,11 +209,11 @@ public class QuestManager : IObjectiveConfigProvider
 
             if (questCategoryConfig != null)
             {
-                str = questCategoryConfig.Thumbnail;
+                thumbnail = questCategoryConfig.Thumbnail;
             }
         }
 
-        return str;
+        return thumbnail;
     }
 
     public void ClaimReward(string questId, string objId)
@@ -718,9 +718,9 @@ public class QuestManager : IObjectiveConfigProvider
 
             while (enumerator.MoveNext())
             {
-                var item = enumerator.Current;
-                var completed = completedQuests.Contains(item);
-                var expired = expiredQuests.Contains(item);
+                var requiredQuest = enumerator.Current;
+                var completed = completedQuests.Contains(requiredQuest);
+                var expired = expiredQuests.Contains(requiredQuest);
 
                 if (!completed && !expired)
                 {
@@ -884,8 +884,8 @@ public class QuestManager : IObjectiveConfigProvider
 
             while (enumerator.MoveNext())
             {
-                var objectiveConfig2 = enumerator.Current;
-                playerObjectivesManager.RemoveObjective(questConfig.Uid, objectiveConfig2.Uid);
+                var questObjective = enumerator.Current;
+                playerObjectivesManager.RemoveObjective(questConfig.Uid, questObjective.Uid);
             }
 
             if (recentlyStartedQuests.ContainsKey(questConfig.Uid))
@@ -986,11 +986,11 @@ public class QuestManager : IObjectiveConfigProvider
 
         while (enumerator.MoveNext())
         {
-            var current = enumerator.Current;
+            var orphan = enumerator.Current;
 
-            if (current.ParentUid.Equals(obj.QuestId) && current.Uid.Equals(obj.Uid))
+            if (orphan.ParentUid.Equals(obj.QuestId) && orphan.Uid.Equals(obj.Uid))
             {
-                result = current;
+                result = orphan;
                 break;
             }
         }
@@ -1072,7 +1072,7 @@ public class QuestManager : IObjectiveConfigProvider
     private void ValidateInProgressQuests()
     {
         var collection = playerObjectivesManager.GetAllObjectivesInProgress(PlayerObjectiveType.QUEST);
-        IList<PBObjectiveProgress> list = new List<PBObjectiveProgress>();
+        IList<PBObjectiveProgress> toRemove = new List<PBObjectiveProgress>();
 
         if (collection != null)
         {
@@ -1089,21 +1089,21 @@ public class QuestManager : IObjectiveConfigProvider
                 }
 
                 orphanObjectivesInProgress.Add(progress);
-                list.Add(progress);
+                toRemove.Add(progress);
             }
         }
 
         // Removal happens after the loop so the collection being enumerated above is not changed
         // while it is walked.
-        var orphanedEnumerator = list.GetEnumerator();
+        var orphanedEnumerator = toRemove.GetEnumerator();
 
         while (orphanedEnumerator.MoveNext())
         {
-            var current = orphanedEnumerator.Current;
-            playerObjectivesManager.RemoveObjective(current.ParentUid, current.Uid);
+            var orphan = orphanedEnumerator.Current;
+            playerObjectivesManager.RemoveObjective(orphan.ParentUid, orphan.Uid);
         }
 
-        list.Clear();
+        toRemove.Clear();
         // Free quest slots, for example MaxQuestsActive 5 with 3 quest objectives running gives 2.
         // If more than the maximum are running, this is negative and no orphan is restarted.
         var freeSlots = Mathf.Min(
@@ -1149,18 +1149,18 @@ public class QuestManager : IObjectiveConfigProvider
 
                     // Handled orphans are dropped from the orphan list whether they were restarted
                     // or expired, so they are never restarted twice.
-                    list.Add(item);
+                    toRemove.Add(item);
                 }
                 else if (objectiveConfig != null)
                 {
-                    list.Add(item);
+                    toRemove.Add(item);
                 }
             }
 
             i++;
         }
 
-        var handledEnumerator = list.GetEnumerator();
+        var handledEnumerator = toRemove.GetEnumerator();
 
         while (handledEnumerator.MoveNext())
         {
