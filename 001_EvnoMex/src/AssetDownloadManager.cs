@@ -116,10 +116,10 @@ public class AssetDownloadManager : MonoBehaviour
 		        return (filename.Equals(p.filename));
 			}
 	
-		    public bool Equals(FileInfo f2)
+		    public bool Equals(FileInfo other)
 		    {
 		        // Return true if the fields match:
-		        return filename.Equals(f2.filename);
+		        return filename.Equals(other.filename);
 		    }
 		 
 		    public override int GetHashCode()

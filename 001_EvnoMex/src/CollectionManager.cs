@@ -902,21 +902,21 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 	}
 	
 	public bool HasUnlockedNewSlots(string exhibitUid) {
-		bool flag = false;
+		bool hasNew = false;
 		Collection collection = GetCollection(exhibitUid);
 		if (collection != null) {
-			flag = collection.HasUnlockedNewSlots();
+			hasNew = collection.HasUnlockedNewSlots();
 		}
-		return flag;
+		return hasNew;
 	}
 	
 	public bool HasFillNewPictures(string exhibitUid) {
-		bool flag = false;
+		bool hasNew = false;
 		Collection collection = GetCollection(exhibitUid);
 		if (collection != null) {
-			flag = collection.HasFillNewPictures();
+			hasNew = collection.HasFillNewPictures();
 		}
-		return flag;
+		return hasNew;
 	}
 	
 	public CollectionConfig GetCollectionConfig (PictureScoreData psd) {

@@ -192,10 +192,10 @@ public class DailySnapManager : IDailySnapManager, IDailySnapManagerPredicates
 	public void ResetDailySnap() {
 		DateTime now = Util.UnixTimeStampToDateTime(Util.UnixLocalTimestamp());
 
-		string text = string.Format("{0}:{1}", now.Hour, now.Minute);
+		string startTime = string.Format("{0}:{1}", now.Hour, now.Minute);
 		// Overwrites the shared config start time with the local time now, so the forced snap's
 		// window begins at this minute.
-		dailySnapConfig.DailyStartTime = text;
+		dailySnapConfig.DailyStartTime = startTime;
 
 		InitBuckets();
 		SetupDailySnap(true);
@@ -754,9 +754,9 @@ public class DailySnapManager : IDailySnapManager, IDailySnapManagerPredicates
 		int D6 = Util.SECONDS_IN_A_DAY * 6;
 		int D9 = Util.SECONDS_IN_A_DAY * 9;
 
-		PBGame.PBLocalNotification notification = localNotificationManager.GetScheduledNotification("DAILY_SNAP_D3", NotificationType.DAILY_SNAP_D3);
-		PBGame.PBLocalNotification notification2 = localNotificationManager.GetScheduledNotification("DAILY_SNAP_D6", NotificationType.DAILY_SNAP_D6);
-		PBGame.PBLocalNotification notification3 = localNotificationManager.GetScheduledNotification("DAILY_SNAP_D9", NotificationType.DAILY_SNAP_D9);
+		PBGame.PBLocalNotification d3Notification = localNotificationManager.GetScheduledNotification("DAILY_SNAP_D3", NotificationType.DAILY_SNAP_D3);
+		PBGame.PBLocalNotification d6Notification = localNotificationManager.GetScheduledNotification("DAILY_SNAP_D6", NotificationType.DAILY_SNAP_D6);
+		PBGame.PBLocalNotification d9Notification = localNotificationManager.GetScheduledNotification("DAILY_SNAP_D9", NotificationType.DAILY_SNAP_D9);
 
 		Dictionary<string, string> customData = new Dictionary<string, string>
 		{
@@ -764,18 +764,18 @@ public class DailySnapManager : IDailySnapManager, IDailySnapManagerPredicates
 		};
 
 		// D3, D6 and D9 form a chain. When only later ones are still pending, the missing earlier
-		// ones are rescheduled relative to notification3.Time. When none are pending, all three
+		// ones are rescheduled relative to d9Notification.Time. When none are pending, all three
 		// are scheduled from now.
-		if (notification == null && notification2 != null && notification3 != null)
+		if (d3Notification == null && d6Notification != null && d9Notification != null)
 		{
-			localNotificationManager.ScheduleNotification("DAILY_SNAP_D3", NotificationType.DAILY_SNAP_D3, D3 + (int)notification3.Time, null, customData);
+			localNotificationManager.ScheduleNotification("DAILY_SNAP_D3", NotificationType.DAILY_SNAP_D3, D3 + (int)d9Notification.Time, null, customData);
 		}
-		else if (notification == null && notification2 == null && notification3 != null)
+		else if (d3Notification == null && d6Notification == null && d9Notification != null)
 		{
-			localNotificationManager.ScheduleNotification("DAILY_SNAP_D3", NotificationType.DAILY_SNAP_D3, D3 + (int)notification3.Time, null, customData);
-			localNotificationManager.ScheduleNotification("DAILY_SNAP_D6", NotificationType.DAILY_SNAP_D6, D6 + (int)notification3.Time, null, customData);
+			localNotificationManager.ScheduleNotification("DAILY_SNAP_D3", NotificationType.DAILY_SNAP_D3, D3 + (int)d9Notification.Time, null, customData);
+			localNotificationManager.ScheduleNotification("DAILY_SNAP_D6", NotificationType.DAILY_SNAP_D6, D6 + (int)d9Notification.Time, null, customData);
 		}
-		else if (notification == null && notification2 == null && notification3 == null)
+		else if (d3Notification == null && d6Notification == null && d9Notification == null)
 		{
 			localNotificationManager.ScheduleNotification("DAILY_SNAP_D3", NotificationType.DAILY_SNAP_D3, D3, null, customData);
 			localNotificationManager.ScheduleNotification("DAILY_SNAP_D6", NotificationType.DAILY_SNAP_D6, D6, null, customData);

@@ -46,12 +46,12 @@ public class Player : IPlayer
         {
             // Up to 3 tickets move from "tickets" earnings into "tickets_gen". For example, 5 held
             // gives 3 moved and 2 left; 2 held moves both.
-            long ticketMax = wallet.GetAmount("tickets");
-            long ticketMaxFixed = ticketMax > 3 ? 3 : ticketMax;
+            long ticketsHeld = wallet.GetAmount("tickets");
+            long ticketsMoved = ticketsHeld > 3 ? 3 : ticketsHeld;
             // This indexer throws if the wallet has no "tickets" entry.
             PBGame.PBWalletCurrency ticketCurrency = player.Wallet["tickets"];
-            wallet.SetEarnedAmount("tickets", ticketCurrency.Earned - ticketMaxFixed);
-            wallet.IncEarnedAmount("tickets_gen", ticketMaxFixed);
+            wallet.SetEarnedAmount("tickets", ticketCurrency.Earned - ticketsMoved);
+            wallet.IncEarnedAmount("tickets_gen", ticketsMoved);
         }
 
         if (player.Resources == null) player.Resources = new Dictionary<string, PBGame.PBResource>();

@@ -417,17 +417,17 @@ public class SocialManager : IPlayerRequired, ISocialManager, ISocialManagerPred
 			// Update stats
 			IConfig config = ConfigProvider.GetConfig();
 			IDictionary exhibitDictionary = config.Get<ExhibitConfig>();
-			GeneralManager s_GeneralManager = Singleton<GeneralManager>.Instance;
-			CollectionManager m_CollectionManger = s_GeneralManager.CollectionManager;
+			GeneralManager generalManager = Singleton<GeneralManager>.Instance;
+			CollectionManager collectionManager = generalManager.CollectionManager;
 			int totalNumPictures = 0;
 			foreach (ExhibitConfig eveExhibitConfig in exhibitDictionary.Values)
 			{
 				string eveRegionID = eveExhibitConfig.Uid;
-				totalNumPictures += m_CollectionManger.NumOfPicturesPerRegion(eveRegionID);
+				totalNumPictures += collectionManager.NumOfPicturesPerRegion(eveRegionID);
 			}
 			// Each slot counts once for every threshold it meets: a slot at mastery 3 adds 3, one
 			// at mastery 1 adds 1, so three slots at levels 1, 2 and 3 give 6.
-			int numMasteries = m_CollectionManger.TotalSlotsWithMinMastery(1) + m_CollectionManger.TotalSlotsWithMinMastery(2) + m_CollectionManger.TotalSlotsWithMinMastery(3);
+			int numMasteries = collectionManager.TotalSlotsWithMinMastery(1) + collectionManager.TotalSlotsWithMinMastery(2) + collectionManager.TotalSlotsWithMinMastery(3);
 			MinoVo.Social.localUser.SetStatValue("TotalCaptainPictures", totalNumPictures);
 			MinoVo.Social.localUser.SetStatValue("TotalMasteries", numMasteries);
 			MinoVo.Social.localUser.SetStatValue("AlbumScore", calculateAlbumScore(totalNumPictures, numMasteries));
