@@ -703,7 +703,7 @@ public class AchievementManager : IObjectiveConfigProvider
 			if(accumulator > 0f)
 			{
 				// Only change achievement's progress if googleAchievement's progress is lower, otherwise log a warning
-				float googleAchievementProgress = (float)googleAchievement.CurrentSteps / (float)googleAchievement.TotalSteps;
+				float googleAchievementProgress = (float)googleAchievement.CurrentSteps / googleAchievement.TotalSteps;
 				// Progress only moves forward. With Google at 3 of 10 steps (0.3), a ratio of 0.4
 				// is reported. An equal ratio leaves progress at 0, so no call is made and the
 				// callback gets true.

@@ -135,7 +135,7 @@ public class AnimalSpawner
 		if (UseCurrentBucket ())
 		{
 			// This is the bucket of the highest tour reached. Max 20 with size 8 gives bucket 3.
-			bucketIndex = Mathf.CeilToInt((float)maxTour / (float)TourBucketSize());
+			bucketIndex = Mathf.CeilToInt((float)maxTour / TourBucketSize());
 		}
 		else
 		{
@@ -194,7 +194,7 @@ public class AnimalSpawner
 			museum.LevelTourShuffleBag[levelUid].TourShuffleBag = new List<int>();
 		}
 		// Counts the buckets before the current one. Max 48 with size 8 gives 5.
-		int numBuckets = Mathf.CeilToInt((float)maxTour / (float)TourBucketSize()) - 1;
+		int numBuckets = Mathf.CeilToInt((float)maxTour / TourBucketSize()) - 1;
 		// Below 2 buckets the formula would divide by zero or less, so only bucket 1 goes in.
 		if (numBuckets >= 2)
 		{

@@ -107,7 +107,7 @@ public class AssetDownloadManager : MonoBehaviour
 	
 		        // If parameter cannot be cast to FileInfo return false.
 		        FileInfo p = obj as FileInfo;
-		        if ((object)p == null)
+		        if (p == null)
 		        {
 		            return false;
 		        }

@@ -477,7 +477,7 @@ public class DailySnapManager : IDailySnapManager, IDailySnapManagerPredicates
 		}
 
 		// Pick a random value that falls in the total range
-		int prob = (int)UnityEngine.Random.Range(0, totalWeight) + 1;
+		int prob = UnityEngine.Random.Range(0, totalWeight) + 1;
 
 		// Determine which one the value fell in and return the index
 		int current = 3;
@@ -513,7 +513,7 @@ public class DailySnapManager : IDailySnapManager, IDailySnapManagerPredicates
 		}
 
 		// Pick a random value that falls in the total range
-		int prob = (int)UnityEngine.Random.Range(0, totalWeight) + 1;
+		int prob = UnityEngine.Random.Range(0, totalWeight) + 1;
 
 		// Determine which one the value fell in and return the index
 		for (int i = 0; i < config.SilsTypeWeights.Count; ++i)
@@ -820,7 +820,7 @@ public class DailySnapManager : IDailySnapManager, IDailySnapManagerPredicates
 			totalWeight += pair.Value.SelWeight;
 
 		// Pick a random value that falls in the total range
-		int prob = (int)UnityEngine.Random.Range(0, totalWeight) + 1;
+		int prob = UnityEngine.Random.Range(0, totalWeight) + 1;
 
 		// Determine which one the value fell in and return the index
 		foreach (KeyValuePair<string, PBConfig.PrizeProb> pair in wins)

@@ -90,7 +90,7 @@ public class IrisWipeV2Controller : MonoBehaviour {
 			// about 1.147 plus the border.
 			float borderSizeAdjusted = irisSize * (borderSize + (new Vector2(Screen.width, Screen.height).magnitude / Screen.width));
 
-			irisMaterial.SetFloat("_AspectRatio", (float)Screen.height/(float)Screen.width);
+			irisMaterial.SetFloat("_AspectRatio", (float)Screen.height/Screen.width);
 			irisMaterial.SetFloat("_IrisSize", borderSizeAdjusted);
 		}
 

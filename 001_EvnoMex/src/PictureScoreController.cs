@@ -130,7 +130,7 @@ public class PictureScoreController : WindowController {
         dialogManager = new DialogManager(config, GeneralManager.Instance.LuaManager, GeneralManager.Instance.Player);
 		
 		captureAnalyzer = new CaptureAnalyzer ();
-		levelSession = FindObjectOfType<LevelSession> () as LevelSession;
+		levelSession = FindObjectOfType<LevelSession> ();
 		playerObjectivesManager = GeneralManager.Instance.PlayerObjectivesManager;
 		collectionManager = GeneralManager.Instance.CollectionManager;
 

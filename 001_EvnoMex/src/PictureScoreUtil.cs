@@ -193,7 +193,7 @@ class PictureScoreUtil
 
     private static int InterpolateScoreFloat(float x, float x0, int y0, float x1, int y1)
     {
-        return (int) Mathf.Round(y0 + ((float) y1 - (float) y0) * (x - x0) / (x1 - x0));
+        return (int) Mathf.Round(y0 + ((float) y1 - y0) * (x - x0) / (x1 - x0));
     }
 
     public static float GetSizeThreshold(AnimalCapture animalCapture)

@@ -460,7 +460,7 @@ public class UpgradeModalController : WindowController
             if (buildingState.IsUnderConstructionOrUpgrading ()) {
                 remainingTimeLabel.text = Util.SecondsToStringFormat(buildingState.ConstructionRemainingTime(), TimeStringFormatType.ALL, 3);
             } else if (buildingState.UpgradeAvailable) {
-                upgradeTimeLabel.text = Util.SecondsToStringFormat((float)buildingState.UpgradeTime, TimeStringFormatType.ALL, 3);
+                upgradeTimeLabel.text = Util.SecondsToStringFormat(buildingState.UpgradeTime, TimeStringFormatType.ALL, 3);
             }
 
             // Prices are refreshed only when unlocked. When locked, the price panel is hidden
