@@ -282,15 +282,13 @@ public class AchievementManager : IObjectiveConfigProvider
 		}
 		// Example: accumulator 30 with goal 40 gives 0.75, and 50 gives 1. A ProgressCondition
 		// script replaces the stored accumulator.
-		float prog = Mathf.Clamp01(accumulator/goal);
-		return prog;
+		return Mathf.Clamp01(accumulator/goal);
 	}
 
 	public float GetObjectiveCompletionGoal(string achievementId, string objectiveId)
 	{
 		AchievementObjectiveConfig cfg = GetObjectiveConfig(achievementId, objectiveId);
-		float goal = cfg.ProgressObjective;
-		return goal;
+		return cfg.ProgressObjective;
 	}
 
 	public bool HasAchievementsToClaim()

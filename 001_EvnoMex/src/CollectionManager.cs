@@ -920,8 +920,7 @@ public class CollectionManager : ICollectionManager, ICollectionPredicates {
 	}
 	
 	public CollectionConfig GetCollectionConfig (PictureScoreData psd) {
-		CollectionConfig config = GetConfig(psd.exhibitUid, psd.picture.MainAnimal);
-		return config;
+		return GetConfig(psd.exhibitUid, psd.picture.MainAnimal);
 	}
 
 	/// <summary>

@@ -318,8 +318,7 @@ public class PictureScoreController : WindowController {
 		// Bonus raw scores act as percentages on the base price. Example: slot price 50, average 8
 		// gives 0.8; group 10 and pose 5 give 1.15; 50 × 0.8 × 1.15 = 46. Mathf.Round sends exact
 		// halves to the even integer.
-		int sellPrice = (int)Mathf.Round(config_price * score * GetBonusMultiplier());
-		return sellPrice ;
+		return (int)Mathf.Round(config_price * score * GetBonusMultiplier());
 	}		
 
 	/// <summary>
