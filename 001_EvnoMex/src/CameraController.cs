@@ -75,7 +75,7 @@ public class CameraController : MonoBehaviour
 		}
 		// Zoom divides the tangent of the half angle, not the angle: FOV 45 at zoom 2 gives about
 		// 23.5 degrees.
-		base.camera.fieldOfView = Mathf.Atan(Mathf.Tan(this.FOV * Mathf.Deg2Rad * 0.5f) / this.finalZoom) * 57.29578f * 2f;
+		base.camera.fieldOfView = Mathf.Atan(Mathf.Tan(this.FOV * Mathf.Deg2Rad * 0.5f) / this.finalZoom) * Mathf.Rad2Deg * 2f;
 		// After touch input, automatic turning resumes only once cameraAutoAdjustTime seconds pass
 		// without input.
 		if (!this.smoothAutoAdjust)
@@ -90,7 +90,7 @@ public class CameraController : MonoBehaviour
 		// positive downward.
 		float pathPitch = Vector3.Angle(this.pathDirection, new Vector3(0f, 1f, 0f)) - 90f;
 		// Heading of the path in degrees around the Y axis, 0 along +Z.
-		float pathYaw = Mathf.Atan2(this.pathDirection.x, this.pathDirection.z) * 57.29578f;
+		float pathYaw = Mathf.Atan2(this.pathDirection.x, this.pathDirection.z) * Mathf.Rad2Deg;
 		// A look-at target overrides both path following and the auto-adjust easing.
 		if (this.lookAtTarget != null)
 		{
@@ -141,7 +141,7 @@ public class CameraController : MonoBehaviour
 	{
 		Vector3 toTarget = this.lookAtTarget.position - base.transform.position;
 		float targetPitch = Vector3.Angle(toTarget, new Vector3(0f, 1f, 0f)) - 90f;
-		float targetYaw = Mathf.Atan2(toTarget.x, toTarget.z) * 57.29578f;
+		float targetYaw = Mathf.Atan2(toTarget.x, toTarget.z) * Mathf.Rad2Deg;
 		Vector3 eulerAngles = base.transform.eulerAngles;
 		this.yaw = eulerAngles.y;
 		this.pitch = this.Modulo(eulerAngles.x + 180f, 360f) - 180f;
