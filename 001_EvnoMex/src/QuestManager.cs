@@ -681,17 +681,17 @@ public class QuestManager : IObjectiveConfigProvider
 
             while (enumerator.MoveNext())
             {
-                var pbobjectiveProgress = enumerator.Current;
-                var questConfig = GetQuestConfig(pbobjectiveProgress.ParentUid);
+                var progress = enumerator.Current;
+                var questConfig = GetQuestConfig(progress.ParentUid);
 
                 if (questConfig == null)
                 {
                     continue;
                 }
 
-                if (pbobjectiveProgress.State == (int)ObjectiveState.DONE)
+                if (progress.State == (int)ObjectiveState.DONE)
                 {
-                    objectivesToClaim[pbobjectiveProgress.ParentUid] = pbobjectiveProgress.Uid;
+                    objectivesToClaim[progress.ParentUid] = progress.Uid;
                 }
 
                 IncQuestOnCategory(questConfig.Category);
@@ -789,7 +789,7 @@ public class QuestManager : IObjectiveConfigProvider
 
         // The analytics payload has one "Reward_" entry per reward currency, parsed the same way
         // as in ClaimReward.
-        IDictionary<string, object> dictionary = new Dictionary<string, object>
+        IDictionary<string, object> eventData = new Dictionary<string, object>
             { { "Quest_Uid", quest.Uid } };
 
         if (quest.Reward != null)
@@ -799,11 +799,11 @@ public class QuestManager : IObjectiveConfigProvider
             while (rewardKeyEnumerator.MoveNext())
             {
                 var key = rewardKeyEnumerator.Current;
-                dictionary["Reward_" + key] = long.Parse(quest.Reward[key]);
+                eventData["Reward_" + key] = long.Parse(quest.Reward[key]);
             }
         }
 
-        Analytics.LogEvent("Quest_Completed", dictionary);
+        Analytics.LogEvent("Quest_Completed", eventData);
     }
 
     private QuestObjectiveConfig GetObjectiveConfig(string questUid, string objId)
@@ -856,13 +856,13 @@ public class QuestManager : IObjectiveConfigProvider
         }
 
         var objectiveConfig = GetObjectiveConfig(progress.ParentUid, progress.Uid);
-        IDictionary<string, object> dictionary = new Dictionary<string, object>
+        IDictionary<string, object> eventData = new Dictionary<string, object>
         {
             { "Quest_Uid", objectiveConfig.QuestId },
             { "Objective_Uid", objectiveConfig.Uid }
         };
 
-        Analytics.LogEvent("Quest_Objective_Expired", dictionary);
+        Analytics.LogEvent("Quest_Objective_Expired", eventData);
         var questConfig = GetQuestConfig(objectiveConfig.QuestId);
         QuestObjectiveConfig questObjectiveConfig = null;
 
@@ -1028,16 +1028,16 @@ public class QuestManager : IObjectiveConfigProvider
 
             while (enumerator.MoveNext())
             {
-                var pbobjectiveProgress = enumerator.Current;
-                var questConfig = GetQuestConfig(pbobjectiveProgress.ParentUid);
+                var progress = enumerator.Current;
+                var questConfig = GetQuestConfig(progress.ParentUid);
 
                 // A running objective with Duration 0 whose quest now has a DurationTime is given
                 // a limit. Its timer counts from this check, not from when the objective started.
-                if (pbobjectiveProgress.State == (int)ObjectiveState.IN_PROGRESS && questConfig != null
-                    && questConfig.DurationTime > 0 && pbobjectiveProgress.Duration == 0)
+                if (progress.State == (int)ObjectiveState.IN_PROGRESS && questConfig != null
+                    && questConfig.DurationTime > 0 && progress.Duration == 0)
                 {
-                    pbobjectiveProgress.CreatedAt = now;
-                    pbobjectiveProgress.Duration = questConfig.DurationTime;
+                    progress.CreatedAt = now;
+                    progress.Duration = questConfig.DurationTime;
                 }
             }
         }
