@@ -1726,7 +1726,7 @@ namespace MinoVo
                             callback: (result) =>
                             {                            
                                 bool success = string.IsNullOrEmpty(result.Error);
-                                var list = new List<string>();
+                                var recipientIds = new List<string>();
                                 if(onComplete != null)
                                 {
                                     if(success)
@@ -1739,12 +1739,12 @@ namespace MinoVo
                                             var friendsIds = (IEnumerable<object>)dataPayload;
                                             foreach(var id in friendsIds)
                                             {
-                                                list.Add((string)id);
+                                                recipientIds.Add((string)id);
                                             }
                                         }
                                     }
                                     
-                                    onComplete(success, list);
+                                    onComplete(success, recipientIds);
                                 }
                             });
 
