@@ -514,7 +514,7 @@ public class EconomyTests
 			exhibit.OnUpgradeClicked();
 			Assert.Equal((0L, true), (Amount("regular"), exhibit.IsUpgrading()));
 			PBExhibitData data = boot.Player.Museum.ExhibitsData["ArcticExhibit"];
-			Assert.Equal((2, 3 + 5), (data.CurrentLevel, data.TotalPicSlots));
+			Assert.Equal((2, 5), (data.CurrentLevel, data.TotalPicSlots));
 			world.NoErrors();
 		}
 	}

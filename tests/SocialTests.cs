@@ -391,6 +391,10 @@ public class SocialTests : IDisposable
 			Assert.Equal("Social_Avatar_03", kept.thumbnail);
 			Assert.False(window.gameObject.activeSelf);
 			Assert.True(invite.gameObject.activeSelf);
+			// Linked to Facebook with a stock avatar kept: no copy of it stands in the Facebook picture's slot.
+			LinkFacebook(boot);
+			window.Show();
+			Assert.Equal(MinoVo.Social.User.avatars.Count, scroll.content.childCount);
 		}
 	}
 

@@ -22,8 +22,7 @@ public class DialogModalController : WindowController {
 
 	/// <summary>
 	/// Each show moves the dialog on one step. The step's first line is the title and its second is
-	/// the message. The text changes only when a building is set, and "&lt;name&gt;" becomes the
-	/// building's localised name.
+	/// the message. When a building is set, "&lt;name&gt;" becomes the building's localised name.
 	/// </summary>
 	public override void OnShow()
 	{
@@ -40,9 +39,12 @@ public class DialogModalController : WindowController {
 				{
 					string animalName = GeneralManager.Instance.LocalizationManager.getLocalizedText(buildingState.BuildingConfig.Name);
 
-					this.messageText.text = message.Replace("<name>", animalName);
-					this.titleText.text = title.Replace("<name>", animalName);
+					message = message.Replace("<name>", animalName);
+					title = title.Replace("<name>", animalName);
 				}
+
+				this.messageText.text = message;
+				this.titleText.text = title;
 
 				// Kept for OnCallToAction.
 				takeMeThereParam = dialogStep.TakeMeThereParam;

@@ -48,12 +48,12 @@ public class ExhibitManager : MonoBehaviour, IConfigRequired, IMuseumRequired {
       return;
     }
     
-    // PicSlots is indexed by the level before the increment, so the first expansion adds
-    // PicSlots[0]; an index past the array end throws after construction or upgrade has already
-    // started.
+    // PicSlots holds each level's frame total and is indexed by the level before the increment,
+    // so the first expansion gives PicSlots[0]; an index past the array end throws after
+    // construction or upgrade has already started.
     int usedPics = ((ExhibitConfig) (object) exhibitState.BuildingConfig).PicSlots[exhibitData.CurrentLevel];
     exhibitData.CurrentLevel += 1;
-    exhibitData.TotalPicSlots += usedPics;
+    exhibitData.TotalPicSlots = usedPics;
   }
 
   public ExhibitConfig ExhibitConfig {

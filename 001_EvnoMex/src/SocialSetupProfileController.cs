@@ -51,7 +51,9 @@ public class SocialSetupProfileController : WindowController
             }
 
             this.avatarScrollView.OnSelectionChanged += OnSelectionChanged;
-            this.addFacebookPicture = FB.IsLoggedIn && FB.UserId == Social.localUser.facebookId;
+            // Only a stored picture that is no stock avatar is the Facebook one.
+            this.addFacebookPicture = FB.IsLoggedIn && FB.UserId == Social.localUser.facebookId
+                && !string.IsNullOrEmpty(Social.localUser.thumbnail) && !Social.User.avatars.Contains(Social.localUser.thumbnail);
             GameObject avatarPrefab = Util.LoadPrefab("Social_Avatar");
             // The materials are built once and reused on later shows. The half-alpha grayscale
             // copy marks unselected avatars.
